@@ -20,8 +20,8 @@ namespace DrameNex.Helper
         {
             get
             {
-                // Takes only the directory part of the executing assembly's CodeBase.
-                return Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                // The plain folder of the executing assembly, taken from its CodeBase URI.
+                return Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             }
         }
 

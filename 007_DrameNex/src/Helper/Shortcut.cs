@@ -21,80 +21,80 @@ namespace DrameNex.Helper
             /// </summary>
             public static Color ColorFocusBack
             {
-                get { return Session.ColorFocusBack; }
-                set { Session.ColorFocusBack = value; }
+                get { return EvriLix.Helper.Session.ColorFocusBack; }
+                set { EvriLix.Helper.Session.ColorFocusBack = value; }
             }
 
             public static Color ColorFocusFore
             {
-                get { return Session.ColorFocusFore; }
-                set { Session.ColorFocusFore = value; }
+                get { return EvriLix.Helper.Session.ColorFocusFore; }
+                set { EvriLix.Helper.Session.ColorFocusFore = value; }
             }
 
             public static Color ColorLabelBack
             {
-                get { return Session.ColorLabelBack; }
-                set { Session.ColorLabelBack = value; }
+                get { return EvriLix.Helper.Session.ColorLabelBack; }
+                set { EvriLix.Helper.Session.ColorLabelBack = value; }
             }
 
             public static Color ColorLabelFore
             {
-                get { return Session.ColorLabelFore; }
-                set { Session.ColorLabelFore = value; }
+                get { return EvriLix.Helper.Session.ColorLabelFore; }
+                set { EvriLix.Helper.Session.ColorLabelFore = value; }
             }
 
             public static Color ColorTextBack
             {
-                get { return Session.ColorTextBack; }
-                set { Session.ColorTextBack = value; }
+                get { return EvriLix.Helper.Session.ColorTextBack; }
+                set { EvriLix.Helper.Session.ColorTextBack = value; }
             }
 
             public static Color ColorTextFore
             {
-                get { return Session.ColorTextFore; }
-                set { Session.ColorTextFore = value; }
+                get { return EvriLix.Helper.Session.ColorTextFore; }
+                set { EvriLix.Helper.Session.ColorTextFore = value; }
             }
 
             public static Color ColorButtonBack
             {
-                get { return Session.ColorButtonBack; }
-                set { Session.ColorButtonBack = value; }
+                get { return EvriLix.Helper.Session.ColorButtonBack; }
+                set { EvriLix.Helper.Session.ColorButtonBack = value; }
             }
 
             public static Color ColorButtonFore
             {
-                get { return Session.ColorButtonFore; }
-                set { Session.ColorButtonFore = value; }
+                get { return EvriLix.Helper.Session.ColorButtonFore; }
+                set { EvriLix.Helper.Session.ColorButtonFore = value; }
             }
 
             public static Color ColorListSeparator
             {
-                get { return Session.ColorListSeparator; }
-                set { Session.ColorListSeparator = value; }
+                get { return EvriLix.Helper.Session.ColorListSeparator; }
+                set { EvriLix.Helper.Session.ColorListSeparator = value; }
             }
 
             public static Color ColorListBack
             {
-                get { return Session.ColorListBack; }
-                set { Session.ColorListBack = value; }
+                get { return EvriLix.Helper.Session.ColorListBack; }
+                set { EvriLix.Helper.Session.ColorListBack = value; }
             }
 
             public static Color ColorListItemBack
             {
-                get { return Session.ColorListItemBack; }
-                set { Session.ColorListItemBack = value; }
+                get { return EvriLix.Helper.Session.ColorListItemBack; }
+                set { EvriLix.Helper.Session.ColorListItemBack = value; }
             }
 
             public static Color ColorListTitleFore
             {
-                get { return Session.ColorListTitleFore; }
-                set { Session.ColorListTitleFore = value; }
+                get { return EvriLix.Helper.Session.ColorListTitleFore; }
+                set { EvriLix.Helper.Session.ColorListTitleFore = value; }
             }
 
             public static Color ColorListDescriptionFore
             {
-                get { return Session.ColorListDescriptionFore; }
-                set { Session.ColorListDescriptionFore = value; }
+                get { return EvriLix.Helper.Session.ColorListDescriptionFore; }
+                set { EvriLix.Helper.Session.ColorListDescriptionFore = value; }
             }
 
             /// <summary>
@@ -103,26 +103,26 @@ namespace DrameNex.Helper
             /// </summary>
             public static Font FontListTitle
             {
-                get { return Session.FontListTitle; }
-                set { Session.FontListTitle = value; }
+                get { return EvriLix.Helper.Session.FontListTitle; }
+                set { EvriLix.Helper.Session.FontListTitle = value; }
             }
 
             public static Font FontListDescription
             {
-                get { return Session.FontListDescription; }
-                set { Session.FontListDescription = value; }
+                get { return EvriLix.Helper.Session.FontListDescription; }
+                set { EvriLix.Helper.Session.FontListDescription = value; }
             }
 
             public static Font FontComboTitle
             {
-                get { return Session.FontComboTitle; }
-                set { Session.FontComboTitle = value; }
+                get { return EvriLix.Helper.Session.FontComboTitle; }
+                set { EvriLix.Helper.Session.FontComboTitle = value; }
             }
 
             public static Font FontComboDescription
             {
-                get { return Session.FontComboDescription; }
-                set { Session.FontComboDescription = value; }
+                get { return EvriLix.Helper.Session.FontComboDescription; }
+                set { EvriLix.Helper.Session.FontComboDescription = value; }
             }
 
             /// <summary>
@@ -131,7 +131,7 @@ namespace DrameNex.Helper
             /// </summary>
             public static Image Image(string key)
             {
-                return Session.Image(key);
+                return EvriLix.Helper.Session.Image(key);
             }
 
             /// <summary>
@@ -139,7 +139,7 @@ namespace DrameNex.Helper
             /// </summary>
             public static Image ImageLarge(string key)
             {
-                return Session.ImageLarge(key);
+                return EvriLix.Helper.Session.ImageLarge(key);
             }
         }
     }

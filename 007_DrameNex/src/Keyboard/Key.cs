@@ -237,7 +237,7 @@ namespace DrameNex.Keyboard
             {
                 if (this.profile == null || this.Recompute)
                 {
-                    this.profile = Session.CurrentKeyboardProfile;
+                    this.profile = Helper.Session.CurrentKeyboardProfile;
                     this.SubProfile = this.profile.SubProfiles[0];
                 }
 
