@@ -6,6 +6,7 @@ using System.Drawing.Drawing2D;
 using ElveVio;
 using TControl;
 using AutoExpense.Helper;
+using Shortcut = AutoExpense.Helper.Shortcut;
 using System.ComponentModel;
 
 namespace AutoExpense
@@ -188,13 +189,13 @@ namespace AutoExpense
         }
 
         /// <summary>
-        /// Opens the licence report and chains its open and close events to this form's handlers,
+        /// Opens the licence form and chains its open and close events to this form's handlers,
         /// so the host keeps managing the form stack.
         /// </summary>
         private void licenceMenuItem_Click(object sender, EventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
-            Report.Licence licence = new AutoExpense.Report.Licence();
+            Licence licence = new AutoExpense.Licence();
             licence.CustomMenu.Right = Shortcut.Data.Database.Tables.Translation.Translate("OK");
             licence.CastClose += this.CastClose;
             licence.CastOpen += this.CastOpen;

@@ -133,11 +133,11 @@ namespace AutoExpense
             menu.CastRefresh += CastSupplimentarMenu;
 
             menu.listControl.AddItem(Helper.Shortcut.Data.Database.Tables.Translation.Translate("New"),
-                                    null, Helper.Shortcut.Media.Image("New"), TControl.eSuplimentMenu.eSuplimentNew);
+                                    null, Helper.Shortcut.Media.Image("New"), TControl.eSuplimentMenu.New);
             menu.listControl.AddItem(Helper.Shortcut.Data.Database.Tables.Translation.Translate("Edit"),
-                                    null, Helper.Shortcut.Media.Image("Edit"), TControl.eSuplimentMenu.eSuplimentEdit);
+                                    null, Helper.Shortcut.Media.Image("Edit"), TControl.eSuplimentMenu.Edit);
             menu.listControl.AddItem(Helper.Shortcut.Data.Database.Tables.Translation.Translate("Delete"),
-                                    null, Helper.Shortcut.Media.Image("Delete"), TControl.eSuplimentMenu.eSuplimentDelete);
+                                    null, Helper.Shortcut.Media.Image("Delete"), TControl.eSuplimentMenu.Delete);
             
             CastOpen(menu);
         }

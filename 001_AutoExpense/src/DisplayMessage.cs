@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using TControl;
 using ElveVio;
-using AutoExpense.Helper.Shortcut;
+using static AutoExpense.Helper.Shortcut;
 using AutoExpense.Detail;
 using DalvoTra;
 

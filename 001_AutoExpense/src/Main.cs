@@ -1,6 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
-using AutoExpense.Helper.Shortcut;
+using static AutoExpense.Helper.Shortcut;
 using AutoExpense.List;
 using TControl;
 using Label = TControl.Label;
@@ -234,9 +234,9 @@ namespace AutoExpense
             if (source.ToString() != "Right") return;
             // The current operator's account and password are stored under "RAccount" and "RPwd"
             // only after the exit is confirmed, then saved before Application.Exit ends the
-            // process.
+            // process. The row holds the password encoded; Login fills in and checks it as typed.
             Data.Protect.Write("RAccount", Data.CurrentOperatorRow.Account);
-            Data.Protect.Write("RPwd", Data.CurrentOperatorRow.Password);
+            Data.Protect.Write("RPwd", DalvoTra.Helper.Code.Decode(Data.CurrentOperatorRow.Password));
             Data.Protect.Save();
             Application.Exit();
         }

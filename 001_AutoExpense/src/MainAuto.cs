@@ -13,6 +13,7 @@ using System.Windows.Forms;
 using TControl;
 using ElveVio;
 using AutoExpense.Helper;
+using Shortcut = AutoExpense.Helper.Shortcut;
 using AutoExpense.List;
 using DalvoTra.Tables;
 using AutoExpense.Detail;

@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using TControl;
-using AutoExpense.Helper.Shortcut;
+using Shortcut = AutoExpense.Helper.Shortcut;
+using MenuItem = System.Windows.Forms.MenuItem;
+using static AutoExpense.Helper.Shortcut;
 using AutoExpense.Helper;
 using TControl.Helper;
 using ElveVio;
@@ -85,6 +87,8 @@ namespace AutoExpense
             Application.DoEvents();
             this.Enabled = false;
             InitializeComponent();
+            this.leftMenuItem.Click += new System.EventHandler(this.leftMenuItem_Click);
+            this.rightMenuItem.Click += new System.EventHandler(this.rightMenuItem_Click);
             Step0();
         }
        
@@ -310,6 +314,8 @@ namespace AutoExpense
                 menuLanguage.CastOpen += new ElveVio.dvGeneralEvent(AddControl);
                 menuLanguage.CustomMenu.Left = "Exit";
                 AddControl(menuLanguage);
+                // Choosing a language closes the picker as its Exit key does.
+                menuLanguage.CastTranslation += delegate { menuLanguage.LeftMenu(); };
                 return;
             }
 
@@ -323,14 +329,14 @@ namespace AutoExpense
         /// </summary>
         private void InitiateLogin(object source)
         {
+            // The picker's language combo closes its pick list through the same handler; only the
+            // picker itself leads on to the login.
+            if (source != null && source != menuLanguage)
+                return;
             if(source != null)
                 Retranslate(null);
 
             this.BackColor = Shortcut.Media.ColorListBack;
-            // The soft-key click handlers are attached here and not in InitializeComponent. They
-            // are added once per call to this method.
-            this.leftMenuItem.Click += new System.EventHandler(this.leftMenuItem_Click);
-            this.rightMenuItem.Click += new System.EventHandler(this.rightMenuItem_Click);
             
             DalvoTra.Database Just2Load = new DalvoTra.Database();
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using AutoExpense.Code;
 using AutoExpense.Detail;
 
 namespace AutoExpense {
@@ -75,7 +74,9 @@ namespace AutoExpense {
       auto.CastOpen += this.CastOpen;
       auto.CastRefresh += new ElveVio.dvGeneralEvent(RefreshAutoRow);
 
-      this.CastOpen(new object[] { auto, Helper.Shortcut.Data.Database.Tables.Translation.Translate("Cancel"), Helper.Shortcut.Data.Database.Tables.Translation.Translate("Save") });
+      auto.CustomMenu.Left = Helper.Shortcut.Data.Database.Tables.Translation.Translate("Cancel");
+      auto.CustomMenu.Right = Helper.Shortcut.Data.Database.Tables.Translation.Translate("Save");
+      this.CastOpen(auto);
       // This list closes right after the detail form opens. Refresh callbacks still reach it
       // through the subscription above.
       this.CastClose(this);
@@ -94,7 +95,7 @@ namespace AutoExpense {
       
       // An added row is appended. Any other state updates the selected entry, which assumes the
       // edited car is still selected.
-      if ( row.RowState == DalvoTra.Tables.RowItem.eRowState.Added ) {
+      if ( row.RowState == DalvoTra.Tables.RowItem.eRowState.New ) {
         try {
           listControl.AddItem(row.Description, string.Format("{0}:{1}; {2}:{3}", km, row.KM, lastRefresh, row.LastRefresh.ToString(Helper.Shortcut.Data.DateShortFormat)), row.IDAuto);
         }
@@ -118,7 +119,8 @@ namespace AutoExpense {
       Nomenclator nomenclator = new Nomenclator();
       nomenclator.CastClose += this.CastClose;
       nomenclator.CastOpen += this.CastOpen;
-      CastOpen(new object[] { nomenclator, Helper.Shortcut.Data.Database.Tables.Translation.Translate("Exit"), null });
+      nomenclator.CustomMenu.Left = Helper.Shortcut.Data.Database.Tables.Translation.Translate("Exit");
+      CastOpen(nomenclator);
     }
 
     public void RightMenu() {

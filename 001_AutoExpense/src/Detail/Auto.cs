@@ -1,5 +1,5 @@
 using AutoExpense.Helper;
-using AutoExpense.Helper.Shortcut;
+using static AutoExpense.Helper.Shortcut;
 using System;
 using System.Windows.Forms;
 using TControl;

@@ -88,7 +88,7 @@ namespace AutoExpense.Detail
             }
 
             // Caption
-            if (driverRow.RowState == RowItem.eRowState.None)
+            if (driverRow.RowState == RowItem.eRowState.New)
             {
                 this.Text = string.Format("{0} {1}", Helper.Shortcut.Data.Database.Tables.Translation.Translate("Detail"), Helper.Shortcut.Data.Database.Tables.Translation.Translate("Driver"));
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using AutoExpense.Helper;
+using Shortcut = AutoExpense.Helper.Shortcut;
 using DalvoTra.Tables;
 using System.Drawing;
 
@@ -348,7 +349,7 @@ namespace AutoExpense.Detail
 				return;
 			// A new row has no reason yet, so the title shows only the vehicle; an existing row
 			// also shows its reason.
-			if (fineRow.RowState == DalvoTra.Tables.RowItem.eRowState.Add)
+			if (fineRow.RowState == DalvoTra.Tables.RowItem.eRowState.New)
 				this.Text = string.Format("{0} {1}", Shortcut.Data.Database.Tables.Translation.Translate("Detail"), Shortcut.Data.Auto.Description);
 			else
 				this.Text = string.Format("{0}: {1}; {2}", Shortcut.Data.Database.Tables.Translation.Translate("Detail"), Shortcut.Data.Auto.Description, fineRow.Reason);

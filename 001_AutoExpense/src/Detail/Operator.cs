@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using AutoExpense.Helper.Shortcut;
+using static AutoExpense.Helper.Shortcut;
 using TControl;
 
 namespace AutoExpense.Detail

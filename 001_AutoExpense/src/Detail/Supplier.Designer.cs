@@ -161,7 +161,7 @@ namespace AutoExpense.Detail
 			{
 				return;
 			}
-			if (supplierRow.RowState == global::DalvoTra.Tables.RowItem.eRowState.NewRow)
+			if (supplierRow.RowState == global::DalvoTra.Tables.RowItem.eRowState.New)
 			{
 				Text = string.Format("{0} {1}", global::AutoExpense.Helper.Shortcut.Data.Database.Tables.Translation.Translate("Detail"), global::AutoExpense.Helper.Shortcut.Data.Database.Tables.Translation.Translate("Supplier"));
 			}

@@ -183,7 +183,7 @@ namespace AutoExpense.Detail
 
             // A new row has no meaningful code yet, so the caption uses the generic words instead
             // of the code.
-            if (this.translationRow.RowState == DalvoTra.Tables.RowItem.eRowState.NEW)
+            if (this.translationRow.RowState == DalvoTra.Tables.RowItem.eRowState.New)
                 this.Text = String.Format("{0} {1}", Helper.Shortcut.Data.Database.Tables.Translation.Translate("Detail"), Helper.Shortcut.Data.Database.Tables.Translation.Translate("Translation"));
             else
                 this.Text = String.Format("{0}: {1}", Helper.Shortcut.Data.Database.Tables.Translation.Translate("Detail"), this.translationRow.Code);

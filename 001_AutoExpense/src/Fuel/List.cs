@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using TControl;
-using AutoExpense.Helper.Shortcut;
+using static AutoExpense.Helper.Shortcut;
 using System.Linq;
 
 namespace AutoExpense.Fuel
@@ -230,7 +230,7 @@ namespace AutoExpense.Fuel
             Cursor.Current = Cursors.WaitCursor;
 
             confirm = new MessageInput(Data.Database.Tables.Translation.Translate("Confirmation"),
-                string.Format(Data.Database.Tables.Translation.Translate("ConfirmDeleteWithInheritedData"), listControl.SelectedItem.Title), MessageInput.eTypeMessage.YesNo);
+                string.Format(Data.Database.Tables.Translation.Translate("ConfirmDeleteWithInheritedData"), listControl.SelectedItem.Title), MessageInput.eTypeMessage.Information);
             confirm.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Cancel");
             confirm.CustomMenu.Right = Data.Database.Tables.Translation.Translate("OK");
             confirm.CastClose += this.CastClose;
@@ -244,7 +244,7 @@ namespace AutoExpense.Fuel
         {
             MessageInput.eResponse response = (MessageInput.eResponse)source;
             // Only an explicit No aborts; any other response goes on to delete.
-            if (response == MessageInput.eResponse.No)
+            if (response == MessageInput.eResponse.Left)
                 return;
 
             Cursor.Current = Cursors.WaitCursor;

@@ -8,12 +8,10 @@ using TControl;
 using EvriLix;
 using System.Drawing.Drawing2D;
 using DalvoTra.Helper;
-using TChart;
-using DalvoTra.Helper.Session;
+using static DalvoTra.Helper.Session;
 using AutoExpense.Helper;
 using DalvoTra.Tables;
 using DalvoTra;
-using DalvoTra.IO.XML;
 using Shortcut = AutoExpense.Helper.Shortcut;
 
 namespace AutoExpense.Fuel
@@ -51,12 +49,12 @@ namespace AutoExpense.Fuel
             if (!Shortcut.Data.IsRuntime)
                 return;
 
-            startingWithDateTimePickerControl.DateDisplay = DalvoTra.Helper.Session.eDateDisplay.Date;
+            startingWithDateTimePickerControl.DateDisplay = DalvoTra.Helper.Session.eDateDisplay.DateShortFormat;
             // Start of the range is midnight on the first day of the current month, e.g. 15 March
             // gives 1 March 00:00:00.
             startingWithDateTimePickerControl.DateTime = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1, 0, 0, 0);
 
-            endingWithDateTimePickerControl.DateDisplay = DalvoTra.Helper.Session.eDateDisplay.Date;
+            endingWithDateTimePickerControl.DateDisplay = DalvoTra.Helper.Session.eDateDisplay.DateShortFormat;
             // End of the range is 23:59:59 today so entries made later today still fall inside it;
             // entries in the last second fraction after 23:59:59 would not.
             endingWithDateTimePickerControl.DateTime = new DateTime(DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day, 23, 59, 59);

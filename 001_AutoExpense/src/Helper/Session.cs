@@ -3,7 +3,7 @@ using System.Reflection;
 using System.IO;
 using System.Windows.Forms;
 using TControl;
-using AutoExpense.Helper.Shortcut;
+using static AutoExpense.Helper.Shortcut;
 
 namespace AutoExpense.Helper
 {
@@ -19,9 +19,8 @@ namespace AutoExpense.Helper
         {
             get
             {
-                // CodeBase is a URI string, so the directory taken from it can keep a "file:"
-                // prefix.
-                return System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                // CodeBase is a URI string, so its local path gives the plain folder.
+                return Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             }
         }
 

@@ -4,9 +4,9 @@ using System.Collections.Generic;
 using TControl;
 using TControl.Helper;
 using DalvoTra;
-using DalvoTra.Tables.Auto;
-using DalvoTra.Tables.Driver;
-using DalvoTra.Tables.Operator;
+using static DalvoTra.Tables.Auto;
+using static DalvoTra.Tables.Driver;
+using static DalvoTra.Tables.Operator;
 
 namespace AutoExpense.Helper
 {
@@ -84,12 +84,12 @@ namespace AutoExpense.Helper
             /// <summary>
             /// Get/set a setting list with AutoExpenses settings
             /// </summary>
-            public static Setting.List Setting { get { return DalvoTra.Helper.Session.Setting; } set { DalvoTra.Helper.Session.Setting = value; } }
+            public static DalvoTra.Setting.List Setting { get { return DalvoTra.Helper.Session.Setting; } set { DalvoTra.Helper.Session.Setting = value; } }
 
             /// <summary>
             /// Get/set a protect list with AutoExpenses protect settings
             /// </summary>
-            public static Protect.List Protect { get { return DalvoTra.Helper.Session.Protect; } set { DalvoTra.Helper.Session.Protect = value; } }
+            public static DalvoTra.Protect.List Protect { get { return DalvoTra.Helper.Session.Protect; } set { DalvoTra.Helper.Session.Protect = value; } }
 
             /// <summary>
             /// Get/set the current logged in user

@@ -7,11 +7,10 @@ using System.Windows.Forms;
 namespace AutoExpense.List
 {
     using TControl;
-    using TControl.Standard;
-    using DalvoTra.Tables.Auto;
+    using static DalvoTra.Tables.Auto;
     using EvriLix;
     using ElveVio;
-    using AutoExpense.Helper.Shortcut;
+    using static AutoExpense.Helper.Shortcut;
 
     /// <summary>
     /// Lists the user's vehicles sorted by description, with mileage and last refuel date, and
@@ -133,14 +132,14 @@ namespace AutoExpense.List
         {
             if (listControl.SelectedItem == null)
             {
-                MessageInput warning = new MessageInput(Data.Database.Tables.Translation.Translate("Warning"), Data.Database.Tables.Translation.Translate("YouHaventSpecifyValue"), MessageInput.eTypeMessage.Info);
+                MessageInput warning = new MessageInput(Data.Database.Tables.Translation.Translate("Warning"), Data.Database.Tables.Translation.Translate("YouHaventSpecifyValue"), MessageInput.eTypeMessage.Warning);
                 warning.CustomMenu.Right = "OK";
                 warning.CastClose += this.CastClose;
                 this.CastOpen(warning);
             }
             else if((long)listControl.SelectedItem.Value == Data.Auto.IDAuto)
             {
-                MessageInput info = new MessageInput(Data.Database.Tables.Translation.Translate("Warning"), Data.Database.Tables.Translation.Translate("CurrentLoadedAutoCanNotBeDeleted"), MessageInput.eTypeMessage.Info);
+                MessageInput info = new MessageInput(Data.Database.Tables.Translation.Translate("Warning"), Data.Database.Tables.Translation.Translate("CurrentLoadedAutoCanNotBeDeleted"), MessageInput.eTypeMessage.Warning);
                 info.CustomMenu.Right = "OK";
                 info.CastClose += this.CastClose;
                 this.CastOpen(info);
@@ -150,7 +149,7 @@ namespace AutoExpense.List
                 Cursor.Current = Cursors.WaitCursor;
                 // Deletion goes through a confirmation dialog; the actual delete happens in
                 // AutoDeleteConfirmation once the user responds.
-                MessageInput confirmDelete = new MessageInput(Data.Database.Tables.Translation.Translate("Confirmation"), String.Format(Data.Database.Tables.Translation.Translate("ConfirmDeleteWithInheritedData"), listControl.SelectedItem.Title), MessageInput.eTypeMessage.Input);
+                MessageInput confirmDelete = new MessageInput(Data.Database.Tables.Translation.Translate("Confirmation"), String.Format(Data.Database.Tables.Translation.Translate("ConfirmDeleteWithInheritedData"), listControl.SelectedItem.Title), MessageInput.eTypeMessage.Information);
                 confirmDelete.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Cancel");
                 confirmDelete.CustomMenu.Right = Data.Database.Tables.Translation.Translate("OK");
                 confirmDelete.CastClose += this.CastClose;
@@ -162,9 +161,9 @@ namespace AutoExpense.List
 
         private void AutoDeleteConfirmation(object source)
         {
-            // Any response other than NeverMind is treated as confirmation.
+            // Any response other than Left (Cancel) is treated as confirmation.
             MessageInput.eResponse response = (MessageInput.eResponse)source;
-            if (response == MessageInput.eResponse.NeverMind)
+            if (response == MessageInput.eResponse.Left)
             {
                 return;
             }

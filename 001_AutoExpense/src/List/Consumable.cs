@@ -150,7 +150,7 @@ namespace AutoExpense.List
             MessageInput messageInput2 = new MessageInput(Helper.Shortcut.Data.Database.Tables.Translation.Translate("Confirmation"),
                                                           string.Format(Helper.Shortcut.Data.Database.Tables.Translation.Translate("ConfirmDeleteWithInheritedData"),
                                                                         this.listControl.SelectedItem.Title), 
-                                                          MessageInput.eTypeMessage.Question);
+                                                          MessageInput.eTypeMessage.Information);
 
 
             messageInput2.CustomMenu.Left = Helper.Shortcut.Data.Database.Tables.Translation.Translate("Cancel");
@@ -170,7 +170,7 @@ namespace AutoExpense.List
         {
             MessageInput.eResponse message = (MessageInput.eResponse)source;
 
-            if (message == MessageInput.eResponse.Cancel) { return; }
+            if (message == MessageInput.eResponse.Left) { return; }
 
             Cursor.Current = Cursors.WaitCursor;
 
@@ -212,7 +212,7 @@ namespace AutoExpense.List
             
             switch (eSuplimentMenu)
             {
-                case eSuplimentMenu.Add:
+                case eSuplimentMenu.New:
                     EditConsumable(-1);
                     break;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using AutoExpense.Helper.Shortcut;
+using static AutoExpense.Helper.Shortcut;
 using TControl;
 using DalvoTra.Tables;
 using ElveVio;
@@ -164,7 +164,7 @@ namespace AutoExpense.List
             MessageInput smsg = new MessageInput(
                 Data.Database.Tables.Translation.Translate("Confirmation"),
                 string.Format(Data.Database.Tables.Translation.Translate("ConfirmDeleteWithInheritedData"), listControl.SelectedItem.Title),
-                (MessageInput.eTypeMessage.Question));
+                (MessageInput.eTypeMessage.Information));
 
             smsg.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Cancel");
             smsg.CustomMenu.Right = Data.Database.Tables.Translation.Translate("OK");
@@ -182,7 +182,7 @@ namespace AutoExpense.List
         private void DriverDeleteConfirmation(object source)
         {
             MessageInput.eResponse response = (MessageInput.eResponse)source;
-            if (response == MessageInput.eResponse.Cancel) return;
+            if (response == MessageInput.eResponse.Left) return;
 
             Cursor.Current = Cursors.WaitCursor;
 

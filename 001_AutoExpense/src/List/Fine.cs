@@ -7,7 +7,7 @@ namespace AutoExpense.List {
 	using TControl;
 	using DalvoTra;
 	using DalvoTra.Tables;
-	using AutoExpense.Helper.Shortcut;
+	using static AutoExpense.Helper.Shortcut;
 	using AutoExpense.Detail;
 
 	public class Fine : DefaultList {
@@ -134,7 +134,7 @@ namespace AutoExpense.List {
 		void FineDeleteConfirmation(object source) {
 			MessageInput.eResponse response = (MessageInput.eResponse)source;
 			// Only Cancel stops the delete, and any other response goes ahead.
-			if (response == MessageInput.eResponse.Cancel) return;
+			if (response == MessageInput.eResponse.Left) return;
 
 			Cursor.Current = Cursors.WaitCursor;
 			// The id is read from the item selected when the answer arrives, not when the question

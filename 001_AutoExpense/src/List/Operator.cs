@@ -4,7 +4,7 @@ using System.Linq;
 using AutoExpense.Detail;
 using AutoExpense.Helper;
 using TControl;
-using DalvoTra.Tables.Operator;
+using static DalvoTra.Tables.Operator;
 using ElveVio;
 using Cursor = System.Windows.Forms.Cursor;
 using Cursors = System.Windows.Forms.Cursors;
@@ -97,7 +97,7 @@ namespace AutoExpense.List
             }
             Cursor.Current = Cursors.WaitCursor;
             // The translated text is a format string that takes the selected item's title as {0}.
-            MessageInput message = new MessageInput ( Shortcut.Data.Database.Tables.Translation.Translate( "Confirmation" ) , string.Format( Shortcut.Data.Database.Tables.Translation.Translate( "ConfirmDeleteWithInheritedData" ) , this.listControl.SelectedItem.Title ) , MessageInput.eTypeMessage.Question );
+            MessageInput message = new MessageInput ( Shortcut.Data.Database.Tables.Translation.Translate( "Confirmation" ) , string.Format( Shortcut.Data.Database.Tables.Translation.Translate( "ConfirmDeleteWithInheritedData" ) , this.listControl.SelectedItem.Title ) , MessageInput.eTypeMessage.Information );
             message.CustomMenu.Left = Shortcut.Data.Database.Tables.Translation.Translate( "Cancel" );
             message.CustomMenu.Right = Shortcut.Data.Database.Tables.Translation.Translate( "OK" );
             message.CastClose += this.CastClose;
@@ -110,7 +110,7 @@ namespace AutoExpense.List
         {
             // Unlike the clone prompt, this prompt returns the bare response, not an object array.
             MessageInput.eResponse responsevalue = ( MessageInput.eResponse )source;
-            if ( responsevalue == MessageInput.eResponse.Cancel )
+            if ( responsevalue == MessageInput.eResponse.Left )
                 return;
             Cursor.Current = Cursors.WaitCursor;
             // Uses the item still selected when the prompt was opened. The list item is removed
@@ -147,7 +147,7 @@ namespace AutoExpense.List
             switch ( id )
             {
                 //Add New
-                case eSuplimentMenu.AddNew:
+                case eSuplimentMenu.New:
                     this.EditOperator( -1 );
                     break;
                 //Edit

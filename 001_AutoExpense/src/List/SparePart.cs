@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-using AutoExpense.Code;
 using AutoExpense.Detail;
 
 namespace AutoExpense.List {
@@ -108,7 +107,7 @@ namespace AutoExpense.List {
 
       oMessageInput = ( new TControl.MessageInput(Helper.Shortcut.Data.Database.Tables.Translation.Translate("Confirmation"),
                         string.Format(Helper.Shortcut.Data.Database.Tables.Translation.Translate("ConfirmDeleteWithInheritedData"), listControl.SelectedItem.Title), 
-                        TControl.MessageInput.eTypeMessage.Confirmation) );
+                        TControl.MessageInput.eTypeMessage.Information) );
 
       oMessageInput.CustomMenu.Left = Helper.Shortcut.Data.Database.Tables.Translation.Translate("Cancel");
       oMessageInput.CustomMenu.Right = Helper.Shortcut.Data.Database.Tables.Translation.Translate("OK");
@@ -128,7 +127,7 @@ namespace AutoExpense.List {
     void SparePartDeleteConfirmation(object source) {
       TControl.MessageInput.eResponse response = (TControl.MessageInput.eResponse)source;
       // Only Cancel aborts. Any other response deletes.
-      if ( response == TControl.MessageInput.eResponse.Cancel ) return;
+      if ( response == TControl.MessageInput.eResponse.Left ) return;
 
       Cursor.Current = Cursors.WaitCursor;
 
@@ -165,7 +164,7 @@ namespace AutoExpense.List {
       TControl.eSuplimentMenu menu = (TControl.eSuplimentMenu)source;
 
       switch ( menu ) {
-        case TControl.eSuplimentMenu.Add: EditSparePart(-1);
+        case TControl.eSuplimentMenu.New: EditSparePart(-1);
           break;
 
         // Edit with no selection does nothing. Unlike a click, the value is not checked for null.

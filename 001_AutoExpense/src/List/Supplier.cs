@@ -13,6 +13,7 @@ using TControl;
 using ElveVio;
 using AutoExpense.Detail;
 using AutoExpense.Helper;
+using Shortcut = AutoExpense.Helper.Shortcut;
 using System.Drawing;
 using DalvoTra.Tables;
 using SupplierRow = DalvoTra.Tables.Supplier.SupplierRow;
@@ -168,7 +169,7 @@ namespace AutoExpense.List
             // The selected item's title fills placeholder {0} of the translated confirmation text.
             info = new MessageInput(Shortcut.Data.Database.Tables.Translation.Translate("Confirmation")
                 , String.Format(Shortcut.Data.Database.Tables.Translation.Translate("ConfirmDeleteWithInheritedData"), listControl.SelectedItem.Title)
-                , MessageInput.eTypeMessage.Confirmation);
+                , MessageInput.eTypeMessage.Information);
             info.CustomMenu.Left = Shortcut.Data.Database.Tables.Translation.Translate("Cancel");
             info.CustomMenu.Right = Shortcut.Data.Database.Tables.Translation.Translate("OK");
             info.CastClose += CastClose;
@@ -185,7 +186,7 @@ namespace AutoExpense.List
         {
             // Only Cancel stops the deletion; every other response goes on to delete.
             MessageInput.eResponse response = (MessageInput.eResponse)source;
-            if (response == MessageInput.eResponse.Cancel)
+            if (response == MessageInput.eResponse.Left)
             {
                 return;
             }

@@ -10,7 +10,7 @@ namespace AutoExpense.Report
     using TControl;
     using JalneBex;
     using ElveVio;
-    using AutoExpense.Helper.Shortcut;
+    using static AutoExpense.Helper.Shortcut;
 
     /// <summary>
     /// Shows expense series in a chart and builds a context menu to toggle series, choose the

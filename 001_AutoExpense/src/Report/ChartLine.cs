@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.Linq;
 
-using AutoExpense.Code;
-using AutoExpense.Validation;
 
 namespace AutoExpense.Report {
   public partial class ChartLine : TControl.DefaultForm, TControl.InterfaceForm {

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using AutoExpense.Helper;
 using JalneBex;
-using AutoExpense.Helper.Shortcut;
+using static AutoExpense.Helper.Shortcut;
 using DalvoTra;
 using ElveVio;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using AutoExpense.Code;
 
 namespace AutoExpense.Report {
   public partial class EstimationMain : TControl.DefaultForm, TControl.InterfaceForm {

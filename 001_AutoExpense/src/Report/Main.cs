@@ -1,4 +1,4 @@
-using AutoExpense.Helper.Shortcut;
+using static AutoExpense.Helper.Shortcut;
 using System;
 using System.Windows.Forms;
 using TControl;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 
 using AutoExpense.Helper;
-using AutoExpense.Data;
 using ElveVio;
 using TControl;
 

@@ -4,8 +4,8 @@ using System.Windows.Forms;
 
 using TControl;
 using DalvoTra.Tables;
-using DalvoTra.Tables.Supplier;
-using DalvoTra.Tables.Service;
+using static DalvoTra.Tables.Supplier;
+using static DalvoTra.Tables.Service;
 using ElveVio;
 
 using AutoExpense.Helper;
@@ -43,7 +43,7 @@ namespace AutoExpense.Service
                 
                 // A row that was just added has no id to show yet, so the title uses a generic
                 // text for it.
-                if (serviceRow.RowState == RowItem.eRowState.Added)
+                if (serviceRow.RowState == RowItem.eRowState.New)
                     Text = string.Format("{0} {1}", AutoExpense.Helper.Shortcut.Data.Database.Tables.Translation.Translate("Detail"),
                         AutoExpense.Helper.Shortcut.Data.Database.Tables.Translation.Translate("Service"));
                 else
@@ -163,7 +163,7 @@ namespace AutoExpense.Service
             {
                 dateTimePickerControl.DateTime = System.DateTime.Now;
                 // Only suppliers of type Entreprise can be chosen as the garage.
-                supplierComboBox.ComboItems = Helper.Shortcut.Data.Database.Tables.Supplier.AsComboItems(SupplierRow.eTypeSupplier.Entreprise);
+                supplierComboBox.ComboItems = Helper.Shortcut.Data.Database.Tables.Supplier.AsComboItems(SupplierRow.eTypeSupplier.Service);
                 kmNumericBox.typeValue = typeof(long);
                 laborHandNumericBox.typeValue = typeof(decimal);
             }

@@ -153,7 +153,7 @@ namespace AutoExpense.Service
             if (Helper.Shortcut.Data.IsRuntime)
             {
                 // Caption
-                if (serviceConsumableRow.RowState == DalvoTra.Tables.RowItem.eRowState.NEW)
+                if (serviceConsumableRow.RowState == DalvoTra.Tables.RowItem.eRowState.New)
                     this.Text = String.Format("{0} {1}", Helper.Shortcut.Data.Database.Tables.Translation.Translate("Detail"), Helper.Shortcut.Data.Database.Tables.Translation.Translate("Consumable"));
                 else
                     this.Text = String.Format("{0}: {1}", Helper.Shortcut.Data.Database.Tables.Translation.Translate("Detail"), serviceConsumableRow.IDService);

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using AutoExpense.Helper;
-using AutoExpense.Helper.Shortcut;
+using static AutoExpense.Helper.Shortcut;
 using DrameNex.Keyboard;
 
 namespace AutoExpense.Service

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using TControl;
 using AutoExpense.Helper;
 using DalvoTra.Tables;
-using AutoExpense.Helper.Shortcut;
+using static AutoExpense.Helper.Shortcut;
 
 namespace AutoExpense.Service
 {

@@ -5,10 +5,10 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using TControl;
 using ElveVio;
-using DalvoTra.Tables.Service;
-using AutoExpense.Helper.Shortcut;
+using static DalvoTra.Tables.Service;
+using static AutoExpense.Helper.Shortcut;
 using AutoExpense.Helper;
-using DalvoTra.Tables.Auto;
+using static DalvoTra.Tables.Auto;
 using DalvoTra.Tables;
 
 namespace AutoExpense.Service
@@ -65,7 +65,7 @@ namespace AutoExpense.Service
             if (listControl.SelectedItem == null || listControl.SelectedItem.Value == null)
             {
                 MessageInput messageInput = new MessageInput(Data.Database.Tables.Translation.Translate("Warning"),
-                        Data.Database.Tables.Translation.Translate("YouHaventSpecifyValue"), MessageInput.eTypeMessage.OK);
+                        Data.Database.Tables.Translation.Translate("YouHaventSpecifyValue"), MessageInput.eTypeMessage.Warning);
                 messageInput.CustomMenu.Right = "OK";
                 messageInput.CastClose += (CastClose);
                 CastOpen(messageInput);
@@ -75,7 +75,7 @@ namespace AutoExpense.Service
                 Cursor.Current = Cursors.WaitCursor;
                 MessageInput messageInput = new MessageInput(Data.Database.Tables.Translation.Translate("Confirmation"),
                     String.Format(Data.Database.Tables.Translation.Translate("ConfirmDeleteWithInheritedData"), listControl.SelectedItem.Title),
-                    MessageInput.eTypeMessage.YesNo);
+                    MessageInput.eTypeMessage.Information);
                 messageInput.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Cancel");
                 messageInput.CustomMenu.Right = Data.Database.Tables.Translation.Translate("OK");
                 messageInput.CastClose += (CastClose);
@@ -88,7 +88,7 @@ namespace AutoExpense.Service
         private void ServiceDeleteConfirmation(object source)
         {
             MessageInput.eResponse response = (MessageInput.eResponse)source;
-            if (response == MessageInput.eResponse.No) return;
+            if (response == MessageInput.eResponse.Left) return;
 
             Cursor.Current = Cursors.WaitCursor;
             DalvoTra.Tables.Service.ServiceRow serviceRow = Data.Database.Tables.Service.FindDisplayByID((long)listControl.SelectedItem.Value);

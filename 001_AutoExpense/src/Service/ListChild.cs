@@ -6,8 +6,8 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using TControl;
-using DalvoTra.Tables.ServiceConsumable;
-using DalvoTra.Tables.ServiceSparePart;
+using static DalvoTra.Tables.ServiceConsumable;
+using static DalvoTra.Tables.ServiceSparePart;
 using ElveVio;
 
 namespace AutoExpense.Service
@@ -200,7 +200,7 @@ namespace AutoExpense.Service
 
             // The selected item's title is put into the confirmation text. The actual delete
             // happens only in AutoDeleteConfirmation, when the dialog reports its response.
-            message = new MessageInput(Helper.Shortcut.Data.Database.Tables.Translation.Translate("Confirmation"), string.Format(Helper.Shortcut.Data.Database.Tables.Translation.Translate("ConfirmDeleteWithInheritedData"), listControl.SelectedItem.Title), MessageInput.eTypeMessage.Confirmation);
+            message = new MessageInput(Helper.Shortcut.Data.Database.Tables.Translation.Translate("Confirmation"), string.Format(Helper.Shortcut.Data.Database.Tables.Translation.Translate("ConfirmDeleteWithInheritedData"), listControl.SelectedItem.Title), MessageInput.eTypeMessage.Information);
             message.CustomMenu.Left = Helper.Shortcut.Data.Database.Tables.Translation.Translate("Cancel");
             message.CustomMenu.Right = Helper.Shortcut.Data.Database.Tables.Translation.Translate("OK");
             message.CastClose += CastClose;
@@ -219,7 +219,7 @@ namespace AutoExpense.Service
             // object is cast straight to the response enum. Any response other than Cancel goes on
             // to delete.
             MessageInput.eResponse response = (MessageInput.eResponse)source;
-            if (response == MessageInput.eResponse.Cancel)
+            if (response == MessageInput.eResponse.Left)
                 return;
 
             Cursor.Current = Cursors.WaitCursor;
@@ -260,7 +260,7 @@ namespace AutoExpense.Service
                     NewServiceChild();
                     break;
 
-                case eSuplimentMenu.Update:
+                case eSuplimentMenu.Edit:
                     EditServiceChild();
                     break;
 

@@ -151,12 +151,12 @@ namespace AutoExpense.Service
             // runtime does nothing.
             if (Shortcut.Data.IsRuntime == false) return;
 
-            startingWithDateTimePickerControl.DateDisplay = DalvoTra.Helper.Session.eDateDisplay.DateTime;
+            startingWithDateTimePickerControl.DateDisplay = DalvoTra.Helper.Session.eDateDisplay.DateTimeFormat;
             // The range starts on the first day of this month at midnight. For example, on 14
             // March it runs from 1 March 00:00:00 to 14 March 23:59:59.
             startingWithDateTimePickerControl.DateTime = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1, 0, 0, 0); //03/03/2003 00:00:00
 
-            endingWithDateTimePickerControl.DateDisplay = DalvoTra.Helper.Session.eDateDisplay.DateTime;
+            endingWithDateTimePickerControl.DateDisplay = DalvoTra.Helper.Session.eDateDisplay.DateTimeFormat;
             // The range ends at the last second of today, so records dated any time today fall
             // inside it.
             endingWithDateTimePickerControl.DateTime = new DateTime(DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day, 23, 59, 59); //03/03/2003 23:59:59

@@ -133,7 +133,7 @@ namespace AutoExpense.Setting
             }
             Cursor.Current = Cursors.WaitCursor;
             MessageInput messageClear = new MessageInput ( Shortcut.Data.Database.Tables.Translation.Translate( "Confirmation" ) , Shortcut.Data.Database.Tables.Translation.Translate( "CloneLanguage" ) ,
-                string.Empty , MessageInput.eTypeMessage.Question );
+                string.Empty , MessageInput.eTypeMessage.Information );
             messageClear.CustomMenu.Left = Shortcut.Data.Database.Tables.Translation.Translate( "Cancel" );
             messageClear.CustomMenu.Right = Shortcut.Data.Database.Tables.Translation.Translate( "OK" );
             messageClear.CastClose += this.CastClose;
@@ -147,7 +147,7 @@ namespace AutoExpense.Setting
             // The prompt returns an object array: index 0 holds the response, index 1 the entered
             // text.
             MessageInput.eResponse response = ( MessageInput.eResponse )( ( object[] )source )[ 0 ];
-            if ( response == MessageInput.eResponse.Cancel )
+            if ( response == MessageInput.eResponse.Left )
                 return;
 
             string cloneLanguage = ( string )( ( object[] )source )[ 1 ];

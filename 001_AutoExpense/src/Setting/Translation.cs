@@ -2,7 +2,7 @@ namespace AutoExpense.Setting {
 	using System;
 	using System.Linq;
 	using ElveVio;
-	using AutoExpense.Helper.Shortcut;
+	using static AutoExpense.Helper.Shortcut;
 	using DalvoTra;
 	using TControl;
 		
