@@ -8,7 +8,6 @@ using TControl;
 using EvriLix;
 using System.Drawing.Drawing2D;
 using DalvoTra.Helper;
-using static DalvoTra.Helper.Session;
 using AutoExpense.Helper;
 using DalvoTra.Tables;
 using DalvoTra;

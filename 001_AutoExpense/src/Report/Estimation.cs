@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Linq;
 using AutoExpense.Helper;
+using Shortcut = AutoExpense.Helper.Shortcut;
 
 namespace AutoExpense.Report
 {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 
 using AutoExpense.Helper;
+using Shortcut = AutoExpense.Helper.Shortcut;
 using ElveVio;
 using TControl;
 

@@ -5,6 +5,7 @@ using TControl;
 using ElveVio;
 using DalvoTra;
 using AutoExpense.Helper;
+using Shortcut = AutoExpense.Helper.Shortcut;
 using EvriLix;
 
 namespace AutoExpense.Report
