@@ -72,7 +72,7 @@ namespace AutoExpense.Fuel
                 startingWithDateTimePickerControl.CastOpen -= base.CastOpen;
                 endingWithDateTimePickerControl.CastOpen -= base.CastOpen;
                 startingWithDateTimePickerControl.CastClose -= base.CastClose;
-                endingWithDateTimePickerControl.CastOpen -= base.CastClose;
+                endingWithDateTimePickerControl.CastClose -= base.CastClose;
                 components.Dispose();
             }
             base.Dispose(disposing);
