@@ -316,6 +316,10 @@ namespace AutoExpense.Service
             // Save 
             Helper.Shortcut.Data.Database.Tables.ServiceConsumable.Save();
 
+            // Refresh
+            if (this.CastRefresh != null)
+                this.CastRefresh(this.serviceConsumableRow);
+
             // Close Detail
             this.LeftMenu();
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;

@@ -91,6 +91,7 @@ namespace AutoExpense.Service
 
             // The change is written through the shared table, then the form closes itself.
             Data.Database.Tables.ServiceSparePart.Save();
+            if (CastRefresh != null) CastRefresh(serviceSparePartRow);
 
             LeftMenu();
             Cursor.Current = Cursors.Default;

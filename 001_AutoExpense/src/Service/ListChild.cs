@@ -62,6 +62,16 @@ namespace AutoExpense.Service
             // The supplementary menu's New, Update and Delete commands reach this form through
             // this handler.
             this.CastSupplimentarMenu += new dvGeneralEvent(MenuEventCasted);
+            // A detail that saved a line reaches this handler too, so the open list reloads it.
+            this.CastRefresh += new dvGeneralEvent(ChildAskedRefresh);
+        }
+
+        /// <summary>
+        /// Handles ChildAskedRefresh
+        /// </summary>
+        private void ChildAskedRefresh(object source)
+        {
+            SetRange();
         }
 
         /// <summary>
