@@ -275,10 +275,10 @@ namespace JalneBex
             // (no render has set it, or every value rounds to 0) the division gives infinity or
             // NaN, and Convert.ToInt16 then throws.
             double x = 100 * Convert.ToDouble(point.ValueY) / maximalHeightOfY;
-            // Integer division: a chart height of 250 gives 2, not 2.5, so points sit lower than
-            // the axis labels. Convert.ToInt16 throws when the scaled value is beyond the short
-            // range.
-            double z = rectGraph.Height / 100;
+            // The top axis label stands StepYDisplay pixels per label above the x axis, so one
+            // percent is a hundredth of that. Convert.ToInt16 throws when the scaled value is
+            // beyond the short range.
+            double z = StepYDisplay * NoXDisplay / 100.0;
             double v = z * x;
             // Y grows downwards, so the offset is taken from the bottom of rectGraph, lifted by
             // one text line height to sit above the x-axis labels.
@@ -369,11 +369,11 @@ namespace JalneBex
             int y = rectGraph.Top + (rectGraph.Height - (int)sizeZero.Height);
 
             //displaying the values in the y-axis
+            maximalHeightOfY = 0;
             for (int j = 1; j <= NoXDisplay; j++)
             {
                 double value = (double)inValue * j;
-                // maximalHeightOfY is a field and is never reset here, so it keeps the largest top
-                // label seen over all renders of this instance. It is the divisor in
+                // maximalHeightOfY ends as the top label of this render. It is the divisor in
                 // SetGraficPoint_Y, so it must be set before any point is placed.
                 if (maximalHeightOfY < value)
                 {
