@@ -8,6 +8,7 @@ using System.Windows.Forms;
 namespace AutoExpense.Report
 {
     using TControl;
+    using MenuItem = System.Windows.Forms.MenuItem;
     using JalneBex;
     using ElveVio;
     using static AutoExpense.Helper.Shortcut;
@@ -135,11 +136,11 @@ namespace AutoExpense.Report
                     {
                         avgAppear = true;
                     }
-                    if (serie.Has(GrafSerie.eAgregate.Maximum))
+                    if (serie.Has(GrafSerie.eAgregate.Max))
                     {
                         maxAppear = true;
                     }
-                    if (serie.Has(GrafSerie.eAgregate.Minimum))
+                    if (serie.Has(GrafSerie.eAgregate.Min))
                     {
                         minAppear = true;
                     }
@@ -363,7 +364,7 @@ namespace AutoExpense.Report
 
             foreach (GrafSerie serie in myChart.GrafSeries)
             {
-                serie.Agregate = GrafSerie.eAgregate.Minimum;
+                serie.Agregate = GrafSerie.eAgregate.Min;
             }
             myChart.Render();
             Cursor.Current = Cursors.Default;
@@ -378,7 +379,7 @@ namespace AutoExpense.Report
 
             foreach (GrafSerie serie in myChart.GrafSeries)
             {
-                serie.Agregate = GrafSerie.eAgregate.Maximum;
+                serie.Agregate = GrafSerie.eAgregate.Max;
             }
             myChart.Render();
             Cursor.Current = Cursors.Default;

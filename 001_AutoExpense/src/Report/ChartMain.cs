@@ -121,6 +121,7 @@ namespace AutoExpense.Report
             }
 
             #endregion
+            formChart.myChart.Render();
             // The context menu handler is attached only after the form has been opened and filled.
             formChart.CastContextMenu += CastContextMenu;
             Cursor.Current = Cursors.Default;
@@ -168,6 +169,7 @@ namespace AutoExpense.Report
                 }
             }
             #endregion
+            formChartLine.myChartLine.Render();
             formChartLine.CastContextMenu += CastContextMenu;
             Cursor.Current = Cursors.Default;
         }
