@@ -417,8 +417,8 @@ namespace JalneBex
                 }
             }
 
-            //ordering of the values in the x axis
-            IOrderedEnumerable<object> valuesX = listValueX.OrderBy(points => points);
+            //ordering of the values in the x axis by the XOrder of their points (week labels such as "9/2026" do not sort as text)
+            IOrderedEnumerable<object> valuesX = listValueX.OrderBy(points => GrafSeries.SelectMany(items => items.GrafPoints).First(items => items.ValueX.Equals(points)).XOrder);
 
             //display of values in the x axis
             int potez = rectangleZona.Width / valuesX.Count();

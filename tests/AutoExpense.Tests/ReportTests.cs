@@ -11,15 +11,22 @@ namespace AutoExpense.Tests
         // Pixels of the colour, and the height above the bottom edge of the lowest one.
         static int CountPixels(Image image, Color color, out int lowest)
         {
+            int x;
+            return CountPixels(image, color, out lowest, out x);
+        }
+
+        static int CountPixels(Image image, Color color, out int lowest, out int lowestX)
+        {
             Bitmap bitmap = (Bitmap)image;
             int count = 0;
             lowest = -1;
+            lowestX = -1;
             for (int x = 0; x < bitmap.Width; x++)
                 for (int y = 0; y < bitmap.Height; y++)
                     if (bitmap.GetPixel(x, y).ToArgb() == color.ToArgb())
                     {
                         count++;
-                        if (lowest == -1 || bitmap.Height - y < lowest) lowest = bitmap.Height - y;
+                        if (lowest == -1 || bitmap.Height - y < lowest) { lowest = bitmap.Height - y; lowestX = x; }
                     }
             return count;
         }
@@ -73,6 +80,20 @@ namespace AutoExpense.Tests
             chart.Render();
             Assert.Equal(0, CountPixels(chart.Image, Color.Red, out lowTotal));
             Assert.True(CountPixels(chart.Image, Color.Navy, out lowTotal) > 0);
+        }
+
+        [Fact]
+        public void ChartOrdersTheWeeksByTheirOrderAndNotAsText()
+        {
+            Chart chart = new Chart();
+            chart.Size = new Size(240, 254);
+            chart.AddGrafSerie(new GrafSerie("Fuel", Color.Red, Color.White)).AddGrafPoint(new GrafPoint("10/2026", 202610, string.Empty, 100, 100, 100, 100));
+            chart.AddGrafSerie(new GrafSerie("Service", Color.Navy, Color.White)).AddGrafPoint(new GrafPoint("9/2026", 202609, string.Empty, 100, 100, 100, 100));
+            chart.Render();
+            int low, week10, week9;
+            CountPixels(chart.Image, Color.Red, out low, out week10);
+            CountPixels(chart.Image, Color.Navy, out low, out week9);
+            Assert.True(week9 < week10);
         }
     }
 }
