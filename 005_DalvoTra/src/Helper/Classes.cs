@@ -44,9 +44,8 @@ namespace DalvoTra.Helper
 
 		public static string AppExePath
 		{
-			// CodeBase is in URI form, so the directory taken from it is a URI-style path rather
-			// than a plain file system path.
-			get { return Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase); }
+			// CodeBase is in URI form, so its local path is taken to get the plain folder.
+			get { return Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath); }
 		}
 
 		public static string DatabaseFile
@@ -93,7 +92,7 @@ namespace DalvoTra.Helper
 		public static Operator.OperatorRow CurrentOperatorRow;
 		public static Driver.DriverRow DriverRow;
 
-		private static DalvoTra.Helper.Database database;
+		private static DalvoTra.Database database;
 
 		public static Database Database
 		{
