@@ -5,7 +5,7 @@
 #region
 
 using System.Windows.Forms;
-using TControl.Helper.Shortcut;
+using static TControl.Helper.Shortcut;
 
 #endregion
 

@@ -8,7 +8,7 @@
  */
 #region
 
-using TControl.Helper.Shortcut;
+using static TControl.Helper.Shortcut;
 
 #endregion
 

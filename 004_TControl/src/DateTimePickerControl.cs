@@ -4,6 +4,7 @@ using System.Drawing;
 using ElveVio;
 using DalvoTra;
 using TControl.Helper;
+using Shortcut = TControl.Helper.Shortcut;
 using EvriLix; 
 using DalvoTra.Helper;
 
@@ -17,7 +18,7 @@ namespace TControl
     {
         #region declarations
 
-        public DalvoTra.Helper.Session.eDateDisplay DateDisplay=DalvoTra.Helper.Session.eDateDisplay.Short;
+        public DalvoTra.Helper.Session.eDateDisplay DateDisplay=DalvoTra.Helper.Session.eDateDisplay.DateShortFormat;
         /// <summary>
         /// Starts at the current time until a date is set or picked.
         /// </summary>
@@ -143,7 +144,7 @@ namespace TControl
                 using (SolidBrush brush = new SolidBrush(Shortcut.Media.ColorTextFore))
                 {
                     // DateDisplay picks the short date format or the full date-and-time format.
-                    e.Graphics.DrawString(dateTime.ToString(DateDisplay == DalvoTra.Helper.Session.eDateDisplay.Short ? Shortcut.Data.DateShortFormat : Shortcut.Data.DateTimeFormat), Shortcut.Media.FontComboTitle, brush, new Rectangle(1, 1, Width, Height));
+                    e.Graphics.DrawString(dateTime.ToString(DateDisplay == DalvoTra.Helper.Session.eDateDisplay.DateShortFormat ? Shortcut.Data.DateShortFormat : Shortcut.Data.DateTimeFormat), Shortcut.Media.FontComboTitle, brush, new Rectangle(1, 1, Width, Height));
                 }
             }
         }

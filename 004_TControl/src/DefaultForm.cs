@@ -1,9 +1,9 @@
 using TControl;
 using System.Windows.Forms;
 using System.Drawing;
-using ElveVio.Interface;
 using ElveVio;
 using TControl.Helper;
+using Shortcut = TControl.Helper.Shortcut;
 using DalvoTra.Helper;
 using ElveVio.Helper;
 

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using TControl.Helper;
-using ElveVio.Interface;
+using Shortcut = TControl.Helper.Shortcut;
 
 namespace TControl
 {

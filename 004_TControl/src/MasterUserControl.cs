@@ -8,10 +8,9 @@ using System.Drawing.Drawing2D;
 using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
 using System.Windows.Forms;
-using TControl.Helper.Shortcut;
+using Shortcut = TControl.Helper.Shortcut;
 using TControl.List;
 using DalvoTra;
-using DalvoTra.DataBase.Event.DataBaseSelectExtra;
 using ElveVio;
 
 namespace TControl

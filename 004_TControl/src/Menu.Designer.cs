@@ -5,9 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using TControl;
 using TControl.List;
-using TControl.Helper.Shortcut;
+using Shortcut = TControl.Helper.Shortcut;
 using DalvoTra;
-using DalvoTra.DataBase.Event;
 using EvriLix;
 using ElveVio;
 

@@ -42,7 +42,10 @@ namespace TControl
             // The Right anchor lets the label stretch with the panel while the icon keeps its
             // 32-pixel column.
             textLabel.Anchor = (AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Bottom);
-            pictureBox.Click += new EventHandler(MenuItem_Click);
+            // A click on the icon or on the label, which between them cover the panel, is raised
+            // as the panel's own Click, so screens listening to Click and CastMouseEvent hear it.
+            pictureBox.Click += new EventHandler(Part_Click);
+            textLabel.Click += new EventHandler(Part_Click);
             //Привязываем события к элементу 
             base.Click += new EventHandler(MenuItem_Click);
         }//Конец конструктора 
@@ -111,10 +114,16 @@ namespace TControl
                 CastMouseEvent(this);
         }//Конец события 
 
+        private void Part_Click(object sender, EventArgs e)
+        {//Начало события 
+            this.OnClick(e);
+        }//Конец события 
+
         protected override void Dispose(bool disposing)
         {
             // Handlers are detached before the base disposes the child controls.
-            pictureBox.Click -= new EventHandler(MenuItem_Click);
+            pictureBox.Click -= new EventHandler(Part_Click);
+            textLabel.Click -= new EventHandler(Part_Click);
             base.Click -= new EventHandler(MenuItem_Click);
             base.Dispose(disposing);
         }

@@ -11,6 +11,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using TControl.Helper;
+using Shortcut = TControl.Helper.Shortcut;
 
 namespace TControl
 {
@@ -59,6 +60,17 @@ namespace TControl
 
         //Acts as input?
         private bool bActAsInput;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="MessageInput"/> class as an information
+        /// message.
+        /// </summary>
+        /// <param name="title">The title of the message.</param>
+        /// <param name="message">The body of the message.</param>
+        public MessageInput(string title, string message)
+            : this(title, message, eTypeMessage.Information)
+        {
+        }
 
         /// <summary>
         /// Initializes a new instance of the <see cref="MessageInput"/> class.

@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using TControl;
-using TControl.Helper.Shortcut;
+using Shortcut = TControl.Helper.Shortcut;
 using ElveVio;
 
 namespace TControl
