@@ -44,7 +44,7 @@ namespace DalvoTra.Helper
 
 		public static string AppExePath
 		{
-			// CodeBase is in URI form, so its local path is taken to get the plain folder.
+			// The plain folder of the executing assembly, taken from its CodeBase URI.
 			get { return Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath); }
 		}
 
