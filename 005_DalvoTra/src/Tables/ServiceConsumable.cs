@@ -221,6 +221,7 @@ namespace DalvoTra.Tables
                 else if (row.RowState == RowItem.eRowState.Deleted)
                 {
                     Delete(row);
+                    i--;
                 }
             }
 
@@ -244,7 +245,7 @@ namespace DalvoTra.Tables
                 result.Add(consumable);
             }
 
-            var query2 = from consumable in Rows.Union(result) where consumable.IDService.Equals(idService) select consumable;
+            var query2 = from consumable in Rows where consumable.IDService.Equals(idService) select consumable;
 
             if (query2.Count() > 0)
             {

@@ -138,9 +138,8 @@ namespace DalvoTra.Tables
                 while (reader.Read())
                 {
                     // Index 1 onward maps to IDServiceSparePart, IDService, IDSparePart, Amount,
-                    // yet the constructor takes idSparePart before idService, so these two values
-                    // land in each other's fields.
-                    DisplayRows.Add(new ServiceSparePartDisplayRow((String)reader.GetValue(0), (Int64)reader.GetValue(1), (Int64)reader.GetValue(2), (Int64)reader.GetValue(3), (Decimal)reader.GetValue(4)));
+                    // and the constructor takes idSparePart before idService.
+                    DisplayRows.Add(new ServiceSparePartDisplayRow((String)reader.GetValue(0), (Int64)reader.GetValue(1), (Int64)reader.GetValue(3), (Int64)reader.GetValue(2), (Decimal)reader.GetValue(4)));
                 }
                 reader.Close();
             }
@@ -217,7 +216,7 @@ namespace DalvoTra.Tables
             SQLiteTransaction trans = Connection.BeginTransaction();
 
             // Rows.Count is read on each pass because Delete removes from Rows; the row that
-            // follows a deleted one moves into index i and is skipped by the i++.
+            // follows a deleted one moves into index i, so i is stepped back.
             for (int i = 0; i < Rows.Count; i++)
             {
                 ServiceSparePartRow row = Rows[i];
@@ -240,6 +239,7 @@ namespace DalvoTra.Tables
                         if (row.RowState == RowItem.eRowState.Deleted)
                         {
                             Delete(row);
+                            i--;
                         }
                     }
                 }

@@ -170,6 +170,7 @@ namespace DalvoTra.Tables
                 else if (row.RowState == RowItem.eRowState.Deleted)
                 {
                     Delete(row);
+                    i--;
                 }
             }
 
