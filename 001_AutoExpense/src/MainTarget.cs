@@ -77,15 +77,14 @@ namespace AutoExpense
 
         /// <summary>
         /// The splash screen is shown and pumped with DoEvents before the form is built, so it
-        /// paints while Step0 runs its loading inside this constructor. The form stays disabled
-        /// until MainTarget_Load or the first-run branch enables it.
+        /// paints while Step0 runs its loading inside this constructor. The form is not disabled
+        /// meanwhile: under Mono a form disabled here keeps its soft keys dead once enabled again.
         /// </summary>
         public MainTarget()
         {
             splashScreen = new SplashScreen();
             splashScreen.Show();
             Application.DoEvents();
-            this.Enabled = false;
             InitializeComponent();
             this.leftMenuItem.Click += new System.EventHandler(this.leftMenuItem_Click);
             this.rightMenuItem.Click += new System.EventHandler(this.rightMenuItem_Click);

@@ -291,6 +291,8 @@ namespace AutoExpense.Detail
 				int countRows = Shortcut.Data.Database.Tables.Fine.RowCount();
 				if(countRows >= 3)
 				{
+					// The refused new row leaves the table, so a later Save does not store it.
+					Shortcut.Data.Database.Tables.Fine.Rows.Remove(FineRow);
 					Session.Limit(this,"Fine");
 					return false;
 				}
