@@ -85,7 +85,7 @@ namespace JalneBex
                     image = new Bitmap(rendered.Width, rendered.Height);
                     graphics = Graphics.FromImage(image);
                 }
-                graphics.Clear(BackColor);
+                graphics.Clear(grafic.ColorChartBack);
                 graphics.DrawImage(rendered, 0, 0, rendered.Width, rendered.Height);
             }
             else

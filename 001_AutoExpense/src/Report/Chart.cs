@@ -414,7 +414,12 @@ namespace AutoExpense.Report
                 // added, so FolderSaving must end with one; the file has no extension though it is
                 // written as JPEG.
                 String fileName = String.Format("{0}Chart_{1}", Helper.Session.FolderSaving, DateTime.Now.ToString("ddMMyyyyHHmmss"));
-                myChart.Image.Save(fileName, System.Drawing.Imaging.ImageFormat.Jpeg);
+                // Written through a FileStream: Image.Save with a name hands the path to GDI+ as it
+                // is, backslashes and all.
+                using (System.IO.FileStream file = System.IO.File.Create(fileName))
+                {
+                    myChart.Image.Save(file, System.Drawing.Imaging.ImageFormat.Jpeg);
+                }
                 MessageBox.Show(Data.Database.Tables.Translation.Translate("SavedSuccesfully"), Data.Database.Tables.Translation.Translate("Save"), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
             }
             catch (Exception exc)

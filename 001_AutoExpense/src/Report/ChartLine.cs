@@ -128,7 +128,9 @@ namespace AutoExpense.Report {
         // The name has no extension and is stamped to the second, so two saves within one second
         // write the same file.
         string fileName = string.Format("{0}Chart_{1}", Helper.Session.FolderSaving, DateTime.Now.ToString("ddMMyyyyHHmmss"));
-        myChartLine.Image.Save(fileName, System.Drawing.Imaging.ImageFormat.Jpeg);
+        // Written through a FileStream: Image.Save with a name hands the path to GDI+ as it is.
+        using ( System.IO.FileStream file = System.IO.File.Create(fileName) )
+          myChartLine.Image.Save(file, System.Drawing.Imaging.ImageFormat.Jpeg);
 
         MessageBox.Show(Helper.Shortcut.Data.Database.Tables.Translation.Translate("SavedSuccesfully"), Helper.Shortcut.Data.Database.Tables.Translation.Translate("Save"), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
       }

@@ -94,9 +94,8 @@ namespace AutoExpense.Report
                 {
                     serviceGrafSerie.AddGrafPoint(new GrafPoint(new DateTime(statisticService.Year, statisticService.Month, 1), Convert.ToInt32(String.Format("{0}{1}", statisticService.Year, statisticService.Month.ToString().PadLeft(2, '0'))), "MM/yy", Convert.ToDecimal(statisticService.TotalAmount), Convert.ToDecimal(statisticService.MinAmount), Convert.ToDecimal(statisticService.MaxAmount), Convert.ToDecimal(statisticService.AvgAmount)));
                 }
-                // The service series depends on the Rows count of the Service table, while its
-                // points come from StatisticService.
-                if (Data.Database.Tables.Service.Rows.Count > 0) formChart.myChart.AddGrafSerie(serviceGrafSerie);
+                // The service series, like the fuel one, is added only when it has points.
+                if (Data.Database.Tables.Service.StatisticService.Count() > 0) formChart.myChart.AddGrafSerie(serviceGrafSerie);
             }
             else if (rangeResponse.Type == Range.eRangeType.Week)
             {
@@ -117,7 +116,7 @@ namespace AutoExpense.Report
                 {
                     serviceGrafSerie.AddGrafPoint(new GrafPoint(String.Format("{0}/{1}", statisticService.Week, statisticService.Year), Convert.ToInt32(String.Format("{0}{1}", statisticService.Year, statisticService.Week.ToString().PadLeft(2, '0'))), string.Empty, Convert.ToDecimal(statisticService.TotalAmount), Convert.ToDecimal(statisticService.MinAmount), Convert.ToDecimal(statisticService.MaxAmount), Convert.ToDecimal(statisticService.AvgAmount)));
                 }
-                if (Data.Database.Tables.Service.Rows.Count > 0) formChart.myChart.AddGrafSerie(serviceGrafSerie);
+                if (Data.Database.Tables.Service.StatisticService.Count() > 0) formChart.myChart.AddGrafSerie(serviceGrafSerie);
             }
 
             #endregion
