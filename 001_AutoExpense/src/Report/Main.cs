@@ -207,7 +207,7 @@ namespace AutoExpense.Report
             this.rangeLabel.ForeColor = System.Drawing.Color.White;
             this.rangeLabel.Location = new System.Drawing.Point(3, 173);
             this.rangeLabel.Name = "rangeLabel";
-            this.rangeLabel.Size = new System.Drawing.Size(234, 50);
+            this.rangeLabel.Size = new System.Drawing.Size(234, 70);
             this.rangeLabel.Text = "RangePeriod";
             this.rangeLabel.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             // estimationMenuItem
