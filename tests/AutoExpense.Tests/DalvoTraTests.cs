@@ -13,6 +13,8 @@ using Xunit;
 
 namespace AutoExpense.Tests
 {
+    using Service = DalvoTra.Tables.Service;
+    using Fuel = DalvoTra.Tables.Fuel;
     public class DalvoTraTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
