@@ -22,8 +22,7 @@ namespace AutoExpense.Tests
 
         public AutoExpenseTests()
         {
-            foreach (string name in new[] { "database.db", "setting.dat", "configuration.dat" })
-                File.Delete(Path.Combine(Session.AppExePath, name));
+            Clean();
         }
 
         public void Dispose()
@@ -32,6 +31,13 @@ namespace AutoExpense.Tests
             Session.Database.Connection.Close();
             Reset();
             Session.IsRuntime = false;
+            Clean();
+        }
+
+        private static void Clean()
+        {
+            foreach (string name in new[] { "database.db", "setting.dat", "configuration.dat" })
+                File.Delete(Path.Combine(Session.AppExePath, name));
         }
 
         // What a new process starts with, then Program.Main: the protect file, the licence, MainTarget.

@@ -18,7 +18,8 @@ namespace AutoExpense.Tests
         public void KeyboardProfileIsCreatedOnFirstStartAndReadBackOnTheNext()
         {
             string folder = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Keyboard");
-            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            // The folder path is kept once read (a test that started the program may have read it): empty it, keep it.
+            if (Directory.Exists(folder)) foreach (string file in Directory.GetFiles(folder)) File.Delete(file);
             DrameNex.Helper.Session.KeyboardProfiles = null;
 
             DrameNex.Helper.Session.LoadKeyboardProfiles();
