@@ -210,6 +210,8 @@ namespace AutoExpense.Tests
             Right();
             Session.Database.Tables.Driver.GetDataAll();
             Assert.Equal("Ion", Session.Database.Tables.Driver.Rows.Single().FirstName);
+            Tap(list, 1);
+            Assert.Equal(string.Format("{0} {1}: 1", Translate("Total"), Translate("Records")), list.SelectedItem.Title);
         }
 
         [Fact]

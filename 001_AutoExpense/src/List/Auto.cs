@@ -177,9 +177,9 @@ namespace AutoExpense.List
                 Data.Database.Tables.Auto.Delete(autoRow);
             }
 
-            // The list item is removed even when no row was found, keeping the display consistent
-            // with the table.
-            listControl.RemoveItem(listControl.SelectedItem);
+            // The list is rebuilt even when no row was found, keeping the display and its total
+            // consistent with the table.
+            SetDataAuto();
             Cursor.Current = Cursors.Default;
         }
 

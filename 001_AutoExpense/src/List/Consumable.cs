@@ -175,11 +175,11 @@ namespace AutoExpense.List
             Cursor.Current = Cursors.WaitCursor;
 
             DalvoTra.Tables.Consumable.ConsumableRow consumableRow = Helper.Shortcut.Data.Database.Tables.Consumable.FindByID((long)listControl.SelectedItem.Value);
-            // If the ID no longer finds a row, nothing is deleted, but the item is still removed
-            // from the list.
+            // If the ID no longer finds a row, nothing is deleted, but the list is still rebuilt
+            // with its total.
             if (consumableRow != null) { Helper.Shortcut.Data.Database.Tables.Consumable.Delete(consumableRow); }
 
-            listControl.RemoveItem(listControl.SelectedItem);
+            SetDataConsumable();
             Cursor.Current = Cursors.Default;
         }
 

@@ -187,12 +187,12 @@ namespace AutoExpense.List
             Cursor.Current = Cursors.WaitCursor;
 
             // The id is read from the selection that is still current when the dialog closes. The
-            // list item is removed even if no matching row is found.
+            // list is rebuilt even if no matching row is found.
             DriverRow Drow = Data.Database.Tables.Driver.FindByID((long)listControl.SelectedItem.Value);
             if (Drow != null)
                 Data.Database.Tables.Driver.Delete(Drow);
 
-            listControl.RemoveItem(listControl.SelectedItem);
+            SetDataDriver();
             Cursor.Current = Cursors.Default;
         }
 

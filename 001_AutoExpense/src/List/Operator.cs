@@ -113,14 +113,14 @@ namespace AutoExpense.List
             if ( responsevalue == MessageInput.eResponse.Left )
                 return;
             Cursor.Current = Cursors.WaitCursor;
-            // Uses the item still selected when the prompt was opened. The list item is removed
+            // Uses the item still selected when the prompt was opened. The list is rebuilt
             // even when no matching row exists.
             OperatorRow opRow = Shortcut.Data.Database.Tables.Operator.FindByID( ( long )this.listControl.SelectedItem.Value );
             if ( opRow != null )
             {
                 Shortcut.Data.Database.Tables.Operator.Delete( opRow );
             }
-            this.listControl.RemoveItem( this.listControl.SelectedItem );
+            this.SetDataOperator();
             Cursor.Current = Cursors.Default;
         }
         #endregion

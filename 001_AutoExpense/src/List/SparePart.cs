@@ -137,9 +137,9 @@ namespace AutoExpense.List {
       if ( row != null )
         Helper.Shortcut.Data.Database.Tables.SparePart.Delete(row);
 
-      // The entry is removed even when no matching row was found, so the list drops stale entries
-      // too.
-      listControl.RemoveItem(listControl.SelectedItem);
+      // The list is rebuilt even when no matching row was found, so it drops stale entries and
+      // keeps its total.
+      SetDataSparePart();
 
       Cursor.Current = Cursors.Default;
     }

@@ -194,13 +194,13 @@ namespace AutoExpense.List
             // The item is read again when the response arrives, so the deletion acts on whatever
             // is selected at that moment.
             SupplierRow supplierForEdition = Shortcut.Data.Database.Tables.Supplier.FindByID((long)listControl.SelectedItem.Value);
-            // If no row matches the ID, nothing is deleted from the table, but the list item is
-            // still removed.
+            // If no row matches the ID, nothing is deleted from the table, but the list is
+            // still rebuilt.
             if (supplierForEdition != null)
             {
                 Shortcut.Data.Database.Tables.Supplier.Delete(supplierForEdition);
             }
-            listControl.RemoveItem(listControl.SelectedItem);
+            SetDataSupplier();
             Cursor.Current = Cursors.Default;
         }
         #endregion
