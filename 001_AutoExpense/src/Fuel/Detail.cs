@@ -115,6 +115,8 @@ namespace AutoExpense.Fuel
                 // With 5 rows already stored, a sixth new row is refused.
                 if (count >= 5)
                 {
+                    // The refused row is dropped, so a later Save does not insert it.
+                    Shortcut.Data.Database.Tables.Fuel.Rows.Remove(fuelRow);
                     AutoExpense.Helper.Session.Limit(this, "Fuel");
                     return false;
                 }
@@ -191,6 +193,10 @@ namespace AutoExpense.Fuel
 
         public void LeftMenu()
         {
+            // A new entry left unsaved is dropped from the table's rows, so a later Save does not
+            // insert it.
+            if (fuelRow.RowState == RowItem.eRowState.New)
+                Shortcut.Data.Database.Tables.Fuel.Rows.Remove(fuelRow);
             CastClose(this);
         }
 
@@ -441,9 +447,9 @@ namespace AutoExpense.Fuel
             this.supplierLabel.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this.supplierLabel.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular);
             this.supplierLabel.ForeColor = System.Drawing.Color.White;
-            this.supplierLabel.Location = new System.Drawing.Point(8, 30);
+            this.supplierLabel.Location = new System.Drawing.Point(8, 26);
             this.supplierLabel.Name = "supplierLabel";
-            this.supplierLabel.Size = new System.Drawing.Size(224, 14);
+            this.supplierLabel.Size = new System.Drawing.Size(224, 17);
             this.supplierLabel.Text = "Supplier";
             // 
             // supplierComboBox
@@ -461,9 +467,9 @@ namespace AutoExpense.Fuel
             this.dateLabel.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this.dateLabel.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular);
             this.dateLabel.ForeColor = System.Drawing.Color.White;
-            this.dateLabel.Location = new System.Drawing.Point(8, 70);
+            this.dateLabel.Location = new System.Drawing.Point(8, 68);
             this.dateLabel.Name = "dateLabel";
-            this.dateLabel.Size = new System.Drawing.Size(224, 14);
+            this.dateLabel.Size = new System.Drawing.Size(224, 17);
             this.dateLabel.Text = "Date";
             // 
             // dateTimePickerControl
