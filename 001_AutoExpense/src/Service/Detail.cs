@@ -135,6 +135,8 @@ namespace AutoExpense.Service
                 // most three visits.
                 if (count >= 3)
                 {
+                    // The refused row is dropped, so a later Save does not insert it.
+                    AutoExpense.Helper.Shortcut.Data.Database.Tables.Service.Rows.Remove(this.ServiceRow);
                     AutoExpense.Helper.Session.Limit(this, "Service");
                     return false;
                 }
@@ -264,6 +266,10 @@ namespace AutoExpense.Service
         public void LeftMenu()
         {
             Cursor.Current = Cursors.WaitCursor;
+            // A new service left unsaved is dropped from the table's rows, so a later Save does
+            // not insert it.
+            if (serviceRow.RowState == RowItem.eRowState.New)
+                Helper.Shortcut.Data.Database.Tables.Service.Rows.Remove(serviceRow);
             // The caller is notified with the row before this form is closed.
             if (CastRefresh != null)
                 CastRefresh(serviceRow);
@@ -526,7 +532,7 @@ namespace AutoExpense.Service
             this.supplierLabel.ForeColor = System.Drawing.Color.White;
             this.supplierLabel.Location = new System.Drawing.Point(8, 48);
             this.supplierLabel.Name = "supplierLabel";
-            this.supplierLabel.Size = new System.Drawing.Size(224, 14);
+            this.supplierLabel.Size = new System.Drawing.Size(224, 16);
             this.supplierLabel.Text = "Supplier";
             // 
             // kmLabel
@@ -563,9 +569,9 @@ namespace AutoExpense.Service
             this.dateLabel.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this.dateLabel.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.dateLabel.ForeColor = System.Drawing.Color.White;
-            this.dateLabel.Location = new System.Drawing.Point(8, 85);
+            this.dateLabel.Location = new System.Drawing.Point(8, 84);
             this.dateLabel.Name = "dateLabel";
-            this.dateLabel.Size = new System.Drawing.Size(224, 14);
+            this.dateLabel.Size = new System.Drawing.Size(224, 16);
             this.dateLabel.Text = "Date";
             // 
             // dateTimePickerControl
@@ -652,6 +658,7 @@ namespace AutoExpense.Service
             this.nextPageImageButton.Location = new System.Drawing.Point(8, 197);
             this.nextPageImageButton.Name = "nextPageImageButton";
             this.nextPageImageButton.Size = new System.Drawing.Size(224, 24);
+            this.nextPageImageButton.StandardColor = System.Drawing.Color.Black;
             this.nextPageImageButton.TabIndex = 72;
             this.nextPageImageButton.Text = "Next page";
             this.nextPageImageButton.Click += new System.EventHandler(this.nextPageImageButton_Click);

@@ -66,6 +66,7 @@ namespace AutoExpense.Service
             this.sparePartImageButton.Location = new System.Drawing.Point(129, 154);
             this.sparePartImageButton.Name = "sparePartImageButton";
             this.sparePartImageButton.Size = new System.Drawing.Size(103, 24);
+            this.sparePartImageButton.StandardColor = System.Drawing.Color.Black;
             this.sparePartImageButton.TabIndex = 69;
             this.sparePartImageButton.Text = "Sparepart";
             //
@@ -76,6 +77,7 @@ namespace AutoExpense.Service
             this.consumableImageButton.Location = new System.Drawing.Point(8, 154);
             this.consumableImageButton.Name = "consumableImageButton";
             this.consumableImageButton.Size = new System.Drawing.Size(103, 24);
+            this.consumableImageButton.StandardColor = System.Drawing.Color.Black;
             this.consumableImageButton.TabIndex = 68;
             this.consumableImageButton.Text = "Consumable";
             //

@@ -252,6 +252,9 @@ namespace AutoExpense.Service
             // The list item is removed even when no row matched the ID, so the list drops it in
             // either case.
             listControl.RemoveItem(listControl.SelectedItem);
+            // The list reloads its totals and the service its amount.
+            if (CastRefresh != null)
+                CastRefresh(null);
 
             Cursor.Current = Cursors.Default;
         }
