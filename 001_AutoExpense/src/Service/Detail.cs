@@ -532,7 +532,7 @@ namespace AutoExpense.Service
             this.supplierLabel.ForeColor = System.Drawing.Color.White;
             this.supplierLabel.Location = new System.Drawing.Point(8, 48);
             this.supplierLabel.Name = "supplierLabel";
-            this.supplierLabel.Size = new System.Drawing.Size(224, 16);
+            this.supplierLabel.Size = new System.Drawing.Size(224, 17);
             this.supplierLabel.Text = "Supplier";
             // 
             // kmLabel
@@ -569,9 +569,9 @@ namespace AutoExpense.Service
             this.dateLabel.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this.dateLabel.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.dateLabel.ForeColor = System.Drawing.Color.White;
-            this.dateLabel.Location = new System.Drawing.Point(8, 84);
+            this.dateLabel.Location = new System.Drawing.Point(8, 83);
             this.dateLabel.Name = "dateLabel";
-            this.dateLabel.Size = new System.Drawing.Size(224, 16);
+            this.dateLabel.Size = new System.Drawing.Size(224, 17);
             this.dateLabel.Text = "Date";
             // 
             // dateTimePickerControl

@@ -76,7 +76,7 @@ namespace AutoExpense.Service
             this.amountLabel.ForeColor = Color.White;
             this.amountLabel.Location = new Point(3, 138);
             this.amountLabel.Name = "amountLabel";
-            this.amountLabel.Size = new Size(234, 16);
+            this.amountLabel.Size = new Size(234, 17);
             this.amountLabel.Text = "Amount";
 
             // amountNumericBox
@@ -93,7 +93,7 @@ namespace AutoExpense.Service
             this.consumableLabel.ForeColor = Color.White;
             this.consumableLabel.Location = new Point(3, 91);
             this.consumableLabel.Name = "consumableLabel";
-            this.consumableLabel.Size = new Size(234, 16);
+            this.consumableLabel.Size = new Size(234, 17);
             this.consumableLabel.Text = "Consumable";
 
             //amountKeyBoardButton

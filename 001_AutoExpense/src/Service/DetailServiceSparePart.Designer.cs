@@ -45,7 +45,7 @@ namespace AutoExpense.Service
             this.sparePartLabel.ForeColor = System.Drawing.Color.White;
             this.sparePartLabel.Location = new System.Drawing.Point(3, 92);
             this.sparePartLabel.Name = "sparePartLabel";
-            this.sparePartLabel.Size = new System.Drawing.Size(234, 16);
+            this.sparePartLabel.Size = new System.Drawing.Size(234, 17);
             this.sparePartLabel.Text = "Spare part";
             // 
             // amountLabel
@@ -55,7 +55,7 @@ namespace AutoExpense.Service
             this.amountLabel.ForeColor = System.Drawing.Color.White;
             this.amountLabel.Location = new System.Drawing.Point(3, 139);
             this.amountLabel.Name = "amountLabel";
-            this.amountLabel.Size = new System.Drawing.Size(234, 16);
+            this.amountLabel.Size = new System.Drawing.Size(234, 17);
             this.amountLabel.Text = "Amount";
             // 
             // amountNumericBox
