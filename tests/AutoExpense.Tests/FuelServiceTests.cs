@@ -184,7 +184,8 @@ namespace AutoExpense.Tests
             ListMenu(1);
             Find<NumericBox>(Top, "amountNumericBox").Value = 61m;
             Right();
-            Assert.Equal(string.Format("{0} : {1}{2}", DateTime.Now.ToString(Session.DateShortFormat), 61m, Translate("Currency")), Title(list, 0));
+            Assert.Equal(string.Format("{0}: {1}{2}", DateTime.Now.ToString(Session.DateShortFormat), 61m, Translate("Currency")), Title(list, 0));
+            Assert.Equal(string.Format("{0}: {1} {2}", Translate("Total"), 61m, Translate("Currency")), Title(list, 1));
 
             ListMenu(2);
             Left();
@@ -194,6 +195,7 @@ namespace AutoExpense.Tests
             Assert.Equal(string.Format(Translate("ConfirmDeleteWithInheritedData"), list.SelectedItem.Title), Find<Control>(Top, "messageLabel").Text);
             Right();
             Assert.Equal(0, Session.Database.Tables.Fuel.RowCount());
+            Assert.Equal(string.Format("{0} {1}: {2}", Translate("Total"), Translate("Records"), 0), Title(list, 2));
         }
 
         [Fact]

@@ -18,6 +18,8 @@ namespace AutoExpense.Fuel
 		string supplier;
 		string currency;
 		Image fuelImage;
+		long idAuto, idDriver;
+		DateTime startingWith, endingWith;
 
         private System.ComponentModel.IContainer components = null;
 
@@ -160,19 +162,9 @@ namespace AutoExpense.Fuel
 
         private void DetailAskedRefresh(object source)
         {
-            DalvoTra.Tables.Fuel.FuelRow FuelRow = (DalvoTra.Tables.Fuel.FuelRow)source;
-            Data.Database.Tables.Fuel.RefrehFuelDisplayRow(FuelRow);
-            var Fuel = Data.Database.Tables.Fuel.FindDisplayByID(FuelRow.idFuel);
-            // An attached row is shown by the selected item, so its title and description are
-            // rewritten in place; a row without an item, such as one just created from New, is
-            // appended instead.
-            if (Fuel.ListAttached)
-            {
-                listControl.SelectedItem.Title = String.Format("{0} : {1}{2}", Fuel.Date.ToString(Data.DateShortFormat), Fuel.Amount, currency);
-                listControl.SelectedItem.Description = String.Format("{0}:{1}; {2}:{3}; {4}:{5}; {6}:{7}", km, Fuel.KM, priceLiter, Fuel.Price, liter, Fuel.Liters, supplier, Fuel.Supplier);
-            }
-            else
-                listControl.AddItem(String.Format("{0}: {1}{2}", Fuel.Date.ToString(Data.DateShortFormat), Fuel.Amount, currency), String.Format("{0}:{1};{2}:{3};{4}:{5};\r\n{6}:{7}", km, Fuel.KM, priceLiter, Fuel.Price, liter, Fuel.Liters, supplier, Fuel.Supplier), fuelImage, Fuel.IDFuel);
+            // The whole list is rebuilt, so a new entry takes its place among the others and the
+            // totals follow.
+            SetRange(idAuto, idDriver, startingWith, endingWith);
         }
 
         #endregion
@@ -180,6 +172,8 @@ namespace AutoExpense.Fuel
         #region General Function
         internal void SetRange(long idAuto, long idDriver, DateTime startingWith, DateTime endingWith)
         {
+            listControl.Clear();
+            this.idAuto = idAuto; this.idDriver = idDriver; this.startingWith = startingWith; this.endingWith = endingWith;
             Text = string.Format("{0}: {1}->{2}", Data.Database.Tables.Translation.Translate("ListFuel"), startingWith.ToString(Data.DateTimeFormat), endingWith.ToString(Data.DateTimeFormat));
             // Loads the matching records into DisplayRows; the loop and totals below read that
             // collection.
@@ -188,8 +182,7 @@ namespace AutoExpense.Fuel
             // Currency is read again here, so the list uses the current translation even if it
             // changed after construction.
             currency = Data.Database.Tables.Translation.Translate("Currency");
-            // Each display row is flagged ListAttached once it has an item in the list, so a later
-            // refresh updates the selected item instead of adding a duplicate.
+            // Each display row is flagged ListAttached once it has an item in the list.
             for (int i = 0; i < Data.Database.Tables.Fuel.DisplayRows.Count; i++)
             {
                 DalvoTra.Tables.Fuel.FuelDisplayRow refuel = Data.Database.Tables.Fuel.DisplayRows[i];
@@ -255,9 +248,8 @@ namespace AutoExpense.Fuel
             if (Fuel != null)
                 Data.Database.Tables.Fuel.Delete(Fuel);
 
-            // The list item is removed even when no display row matched the selected value, so the
-            // screen never keeps an entry the user confirmed for deletion.
-            listControl.RemoveItem(listControl.SelectedItem);
+            // The whole list is rebuilt, so the totals and the count match the remaining entries.
+            SetRange(idAuto, idDriver, startingWith, endingWith);
 
             Cursor.Current = Cursors.Default;
         }
