@@ -72,7 +72,7 @@ namespace AutoExpense.Detail
 			this.amountLabel.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular);
 			this.amountLabel.Location = new System.Drawing.Point(2, 81);
 			this.amountLabel.Name = "amountLabel";
-			this.amountLabel.Size = new System.Drawing.Size(195, 16);
+			this.amountLabel.Size = new System.Drawing.Size(195, 17);
 			this.amountLabel.Text = "label1";
 			// 
 			// reasonTextBox
@@ -91,7 +91,7 @@ namespace AutoExpense.Detail
 			this.reasonLabel.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular);
 			this.reasonLabel.Location = new System.Drawing.Point(2, 124);
 			this.reasonLabel.Name = "reasonLabel";
-			this.reasonLabel.Size = new System.Drawing.Size(195, 16);
+			this.reasonLabel.Size = new System.Drawing.Size(195, 17);
 			this.reasonLabel.Text = "label2";
 			// 
 			// commentLabel
@@ -100,7 +100,7 @@ namespace AutoExpense.Detail
 			this.commentLabel.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular);
 			this.commentLabel.Location = new System.Drawing.Point(2, 174);
 			this.commentLabel.Name = "commentLabel";
-			this.commentLabel.Size = new System.Drawing.Size(195, 16);
+			this.commentLabel.Size = new System.Drawing.Size(195, 17);
 			this.commentLabel.Text = "label3";
 			// 
 			// commentTextBox
