@@ -236,7 +236,7 @@ namespace AutoExpense.Fuel
         private void FuelDeleteConfirmation(object source)
         {
             MessageInput.eResponse response = (MessageInput.eResponse)source;
-            // Only an explicit No aborts; any other response goes on to delete.
+            // Only the left key (Cancel) aborts; any other response goes on to delete.
             if (response == MessageInput.eResponse.Left)
                 return;
 
