@@ -176,7 +176,7 @@ namespace AutoExpense.List
         }
 
         /// <summary>
-        /// This handles the answer from the confirmation dialog. Any answer other than Cancel
+        /// This handles the answer from the confirmation dialog. Any answer other than Left (Cancel)
         /// deletes the selected driver.
         /// </summary>
         private void DriverDeleteConfirmation(object source)

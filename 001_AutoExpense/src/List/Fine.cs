@@ -133,7 +133,7 @@ namespace AutoExpense.List {
 
 		void FineDeleteConfirmation(object source) {
 			MessageInput.eResponse response = (MessageInput.eResponse)source;
-			// Only Cancel stops the delete, and any other response goes ahead.
+			// Only Left (Cancel) stops the delete, and any other response goes ahead.
 			if (response == MessageInput.eResponse.Left) return;
 
 			Cursor.Current = Cursors.WaitCursor;

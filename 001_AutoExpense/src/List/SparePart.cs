@@ -126,7 +126,7 @@ namespace AutoExpense.List {
 
     void SparePartDeleteConfirmation(object source) {
       TControl.MessageInput.eResponse response = (TControl.MessageInput.eResponse)source;
-      // Only Cancel aborts. Any other response deletes.
+      // Only Left (Cancel) aborts. Any other response deletes.
       if ( response == TControl.MessageInput.eResponse.Left ) return;
 
       Cursor.Current = Cursors.WaitCursor;

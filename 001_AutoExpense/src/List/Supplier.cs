@@ -184,7 +184,7 @@ namespace AutoExpense.List
         /// <param name="source"></param>
         private void SupplierDeleteConfirmation(object source)
         {
-            // Only Cancel stops the deletion; every other response goes on to delete.
+            // Only Left (Cancel) stops the deletion; every other response goes on to delete.
             MessageInput.eResponse response = (MessageInput.eResponse)source;
             if (response == MessageInput.eResponse.Left)
             {
