@@ -73,7 +73,9 @@ namespace JalneBex
 
             Bitmap image = new Bitmap(ClientRectangle.Width, ClientRectangle.Height);
             Graphics graphics = Graphics.FromImage(image);
-            if (grafic.GrafSeries.Any(items => items.GrafPoints.Count > 0))
+            // Grafic's axis step is a quarter of the highest value rounded to a multiple of 100,
+            // which is 0 for a highest value of 2 or less: it can place no point on such an axis.
+            if (grafic.MaxValueY > 2)
             {
                 // Grafic sizes its bitmap by the number of x values and disposes it on the next
                 // render, so the chart keeps a copy, at least as wide as the control.

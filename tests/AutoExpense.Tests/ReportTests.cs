@@ -194,10 +194,14 @@ namespace AutoExpense.Tests
         }
 
         [Fact]
-        public void ChartShowsAnEmptyChartWithoutData()
+        public void ChartShowsAnEmptyChartWithoutDataOrWithOnlyZeroValues()
         {
             Chart chart = new Chart();
             chart.Size = new Size(240, 254);
+            chart.Render();
+            Assert.Equal(new Size(240, 254), chart.Image.Size);
+            GrafSerie service = chart.AddGrafSerie(new GrafSerie("Service", Color.Navy, Color.White));
+            service.AddGrafPoint(new GrafPoint(new DateTime(2026, 2, 1), 202602, "MM/yy", 0, 0, 0, 0));
             chart.Render();
             Assert.Equal(new Size(240, 254), chart.Image.Size);
         }
