@@ -236,15 +236,6 @@ namespace DalvoTra.Tables
 
         public ServiceConsumableRow[] GetServiceConsumableByIDService(long idService)
         {
-            List<ServiceConsumableRow> result = new List<ServiceConsumableRow>();
-
-            var query1 = from consumableDisplay in DisplayRows where consumableDisplay.IDService.Equals(idService) select consumableDisplay;
-
-            foreach (var consumable in query1)
-            {
-                result.Add(consumable);
-            }
-
             var query2 = from consumable in Rows where consumable.IDService.Equals(idService) select consumable;
 
             if (query2.Count() > 0)
