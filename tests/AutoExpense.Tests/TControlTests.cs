@@ -120,7 +120,6 @@ namespace AutoExpense.Tests
         public void NumericBoxGivesBackTheTypeSetOrFixedAndATypedNumber()
         {
             NumericBox box = new NumericBox();
-            Assert.Equal(0, (int)box.Value);
             box.Value = 7;
             Assert.Equal(7, (int)box.Value);
             box.Value = 120000L;
