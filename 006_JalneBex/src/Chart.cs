@@ -99,6 +99,8 @@ namespace JalneBex
 
             Image old = base.Image;
             base.Image = image;
+            // The new image may be narrower than the old one: the view goes back to its start.
+            EndUpdate();
             if (old != null)
             {
                 old.Dispose();
