@@ -215,10 +215,12 @@ namespace AutoExpense.Tests
         }
 
         [Fact]
-        public void TheFourthNewFineOnATrialLicenceIsRefusedAndNotStored()
+        public void ACancelledNewFineAndTheFourthOnATrialLicenceAreNotStored()
         {
             Click(Find<TControl.MenuItem>(FirstStart(), "fineMenuItem"));
             ListControl list = Find<ListControl>(Assert.IsType<List.Fine>(Top), "listControl");
+            ListMenu(eSuplimentMenu.New);
+            Left();
             foreach (decimal amount in new[] { 20m, 30m, 40m })
             {
                 ListMenu(eSuplimentMenu.New);

@@ -55,6 +55,10 @@ namespace AutoExpense.Detail
 
         public void LeftMenu()
         {
+            // A new vehicle left unsaved is dropped from the table's rows, so a later Save does not
+            // insert it.
+            if (this.autoRow.RowState == DalvoTra.Tables.RowItem.eRowState.New)
+                Data.Database.Tables.Auto.Rows.Remove(this.autoRow);
             this.CastClose(this);
         }
 

@@ -47,6 +47,10 @@ namespace AutoExpense.Detail
  
         public void LeftMenu()
         {
+            // A new consumable left unsaved is dropped from the table's rows, so a later Save does
+            // not insert it.
+            if (consumableRow.RowState == DalvoTra.Tables.RowItem.eRowState.New)
+                Helper.Shortcut.Data.Database.Tables.Consumable.Rows.Remove(consumableRow);
             this.CastClose(this);
         }
 

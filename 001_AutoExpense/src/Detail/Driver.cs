@@ -40,6 +40,10 @@ namespace AutoExpense.Detail
         #region InterfaceForm Members
         public void LeftMenu()
         {
+            // A new driver left unsaved is dropped from the table's rows, so a later Save does not
+            // insert it.
+            if (driverRow.RowState == RowItem.eRowState.New)
+                Helper.Shortcut.Data.Database.Tables.Driver.Rows.Remove(driverRow);
             CastClose(this);
         }
 

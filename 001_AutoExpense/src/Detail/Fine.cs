@@ -302,6 +302,10 @@ namespace AutoExpense.Detail
 		#endregion
 		public void LeftMenu()
 		{
+			// A new fine left unsaved is dropped from the table's rows, so a later Save does not
+			// insert it.
+			if (fineRow.RowState == DalvoTra.Tables.RowItem.eRowState.New)
+				Shortcut.Data.Database.Tables.Fine.Rows.Remove(fineRow);
 			CastClose(this);
 		}
 		public void RightMenu()

@@ -47,6 +47,10 @@ namespace AutoExpense.Detail
 		
 		public void LeftMenu()
 		{
+			// A new operator left unsaved is dropped from the table's rows, so a later Save does
+			// not insert it.
+			if (this.operatorRow.RowState == DalvoTra.Tables.RowItem.eRowState.New)
+				Data.Database.Tables.Operator.Rows.Remove(this.operatorRow);
 			this.CastClose(this);
 		}
 		

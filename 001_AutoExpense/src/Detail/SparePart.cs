@@ -50,6 +50,10 @@ namespace AutoExpense.Detail
         
         public void LeftMenu()
         {
+            // A new spare part left unsaved is dropped from the table's rows, so a later Save does
+            // not insert it.
+            if (sparePartRow.RowState == DalvoTra.Tables.RowItem.eRowState.New)
+                Helper.Shortcut.Data.Database.Tables.SparePart.Rows.Remove(sparePartRow);
             this.CastClose(this);
         }
 

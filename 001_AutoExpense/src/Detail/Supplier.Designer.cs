@@ -134,6 +134,10 @@ namespace AutoExpense.Detail
 
 		public void LeftMenu()
 		{
+			// A new supplier left unsaved is dropped from the table's rows, so a later Save does
+			// not insert it.
+			if (supplierRow.RowState == global::DalvoTra.Tables.RowItem.eRowState.New)
+				global::AutoExpense.Helper.Shortcut.Data.Database.Tables.Supplier.Rows.Remove(supplierRow);
 			base.CastClose(this);
 		}
 

@@ -266,6 +266,11 @@ namespace AutoExpense.Service
             // Cursor
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 
+            // A new line left unsaved is dropped from the table's rows, so a later Save does not
+            // insert it.
+            if (this.serviceConsumableRow.RowState == DalvoTra.Tables.RowItem.eRowState.New)
+                Helper.Shortcut.Data.Database.Tables.ServiceConsumable.Rows.Remove(this.serviceConsumableRow);
+
             // Close Detail
             this.CastClose(this);
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;

@@ -67,6 +67,10 @@ namespace AutoExpense.Service
 
         public void LeftMenu()
         {
+            // A new line left unsaved is dropped from the table's rows, so a later Save does not
+            // insert it.
+            if (serviceSparePartRow.RowState == RowItem.eRowState.New)
+                Data.Database.Tables.ServiceSparePart.Rows.Remove(serviceSparePartRow);
             CastClose(this);
         }
 
