@@ -71,8 +71,9 @@ namespace AutoExpense.Setting
 
             this.languageComboBox.ComboItems = Shortcut.Data.Database.Tables.Translation.GetLanguagesAsComboItems;
             // The handler is subscribed before SetItemByValue, so selecting the current language
-            // here may raise LanguageSelected and reload translations during construction. A
-            // repeat call adds the handler again, and Dispose removes only one subscription.
+            // here may raise LanguageSelected and reload translations during construction. It is
+            // removed first, so a repeat call after a clone keeps a single subscription.
+            this.languageComboBox.CastItemSelected -= LanguageSelected;
             this.languageComboBox.CastItemSelected += LanguageSelected;
             this.languageComboBox.SetItemByValue( Shortcut.Data.Language );
         }
