@@ -164,7 +164,7 @@ namespace AutoExpense.Service
             if (Helper.Shortcut.Data.IsRuntime)
             {
                 dateTimePickerControl.DateTime = System.DateTime.Now;
-                // Only suppliers of type Entreprise can be chosen as the garage.
+                // Only suppliers of type Service can be chosen as the garage.
                 supplierComboBox.ComboItems = Helper.Shortcut.Data.Database.Tables.Supplier.AsComboItems(SupplierRow.eTypeSupplier.Service);
                 kmNumericBox.typeValue = typeof(long);
                 laborHandNumericBox.typeValue = typeof(decimal);
