@@ -1,12 +1,10 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 
 using TControl;
 using DalvoTra.Tables;
 using ElveVio;
 
-using AutoExpense.Helper;
 using Shortcut = AutoExpense.Helper.Shortcut;
 
 namespace AutoExpense.Fuel
@@ -16,8 +14,6 @@ namespace AutoExpense.Fuel
         #region Private Attributes
 
         private DalvoTra.Tables.Fuel.FuelRow fuelRow;
-
-        public eOrientation Orientation;
 
         #endregion
 
@@ -260,8 +256,9 @@ namespace AutoExpense.Fuel
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.DisplayTitle = kmLabel.Text;
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.Value = kmNumericBox.Text;
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.SetSubProfile("Numpad");
-            // The response handler is attached on each click and detached only after a valid
-            // number arrives.
+            // The response handler is detached before it is attached, so repeated clicks keep one
+            // subscription; it is detached again after a valid number arrives.
+            AutoExpense.Helper.Session.KeyBoard.myKeyboard.CastResponse -= KMResponseCasted;
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.CastResponse += KMResponseCasted;
             AutoExpense.Helper.Session.KeyBoard.Show();
         }
@@ -297,6 +294,7 @@ namespace AutoExpense.Fuel
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.DisplayTitle = literLabel.Text;
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.Value = literNumericBox.Text;
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.SetSubProfile("Numpad");
+            AutoExpense.Helper.Session.KeyBoard.myKeyboard.CastResponse -= LiterResponseCasted;
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.CastResponse += LiterResponseCasted;
             AutoExpense.Helper.Session.KeyBoard.Show();
         }
@@ -330,6 +328,7 @@ namespace AutoExpense.Fuel
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.DisplayTitle = priceLabel.Text;
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.Value = priceNumericBox.Text;
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.SetSubProfile("Numpad");
+            AutoExpense.Helper.Session.KeyBoard.myKeyboard.CastResponse -= PriceResponseCasted;
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.CastResponse += PriceResponseCasted;
             AutoExpense.Helper.Session.KeyBoard.Show();
         }
@@ -363,6 +362,7 @@ namespace AutoExpense.Fuel
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.DisplayTitle = amountLabel.Text;
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.Value = amountNumericBox.Text;
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.SetSubProfile("Numpad");
+            AutoExpense.Helper.Session.KeyBoard.myKeyboard.CastResponse -= AmountResponseCasted;
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.CastResponse += AmountResponseCasted;
             AutoExpense.Helper.Session.KeyBoard.Show();
         }
