@@ -173,7 +173,10 @@ namespace AutoExpense.Fuel
         internal void SetRange(long idAuto, long idDriver, DateTime startingWith, DateTime endingWith)
         {
             listControl.Clear();
-            this.idAuto = idAuto; this.idDriver = idDriver; this.startingWith = startingWith; this.endingWith = endingWith;
+            this.idAuto = idAuto;
+            this.idDriver = idDriver;
+            this.startingWith = startingWith;
+            this.endingWith = endingWith;
             Text = string.Format("{0}: {1}->{2}", Data.Database.Tables.Translation.Translate("ListFuel"), startingWith.ToString(Data.DateTimeFormat), endingWith.ToString(Data.DateTimeFormat));
             // Loads the matching records into DisplayRows; the loop and totals below read that
             // collection.
