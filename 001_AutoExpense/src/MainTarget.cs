@@ -313,8 +313,7 @@ namespace AutoExpense
                 menuLanguage.CastOpen += new ElveVio.dvGeneralEvent(AddControl);
                 menuLanguage.CustomMenu.Left = "Exit";
                 AddControl(menuLanguage);
-                // Choosing a language closes the picker as its Exit key does.
-                menuLanguage.CastTranslation += delegate { menuLanguage.LeftMenu(); };
+                menuLanguage.CastTranslation += new ElveVio.dvGeneralEvent(CloseLanguagePicker);
                 return;
             }
 
@@ -346,6 +345,14 @@ namespace AutoExpense
             IvmLogin.CastOpen += new ElveVio.dvGeneralEvent(AddControl);
             IvmLogin.CastContextMenu += new dvGeneralEvent(CastedContextMenu);
             AddControl(IvmLogin);
+        }
+
+        /// <summary>
+        /// Choosing a language closes the picker as its Exit key does.
+        /// </summary>
+        private void CloseLanguagePicker(object source)
+        {
+            menuLanguage.LeftMenu();
         }
 
         private void DataModuleCastedMessageForSplashScreen(object source)
