@@ -47,6 +47,7 @@ namespace AutoExpense
             this.autoMenuItem.MenuText = "Auto";
             this.autoMenuItem.Name = "autoMenuItem";
             this.autoMenuItem.Size = new System.Drawing.Size( 215 , 32 );
+            this.autoMenuItem.Click += new System.EventHandler( this.autoMenuItem_Click );
             // 
             // driverMenuItem
             // 
@@ -56,6 +57,7 @@ namespace AutoExpense
             this.driverMenuItem.MenuText = "Driver";
             this.driverMenuItem.Name = "driverMenuItem";
             this.driverMenuItem.Size = new System.Drawing.Size( 215 , 32 );
+            this.driverMenuItem.Click += new System.EventHandler( this.driverMenuItem_Click );
             // 
             // operatorMenuItem
             // 
@@ -65,6 +67,7 @@ namespace AutoExpense
             this.operatorMenuItem.MenuText = "Operator";
             this.operatorMenuItem.Name = "operatorMenuItem";
             this.operatorMenuItem.Size = new System.Drawing.Size( 215 , 32 );
+            this.operatorMenuItem.Click += new System.EventHandler( this.operatorMenuItem_Click );
             // 
             // supplierMenuItem
             // 
@@ -74,6 +77,7 @@ namespace AutoExpense
             this.supplierMenuItem.MenuText = "Supplier";
             this.supplierMenuItem.Name = "supplierMenuItem";
             this.supplierMenuItem.Size = new System.Drawing.Size( 215 , 32 );
+            this.supplierMenuItem.Click += new System.EventHandler( this.supplierMenuItem_Click );
             // 
             // consumableMenuItem
             // 
@@ -83,6 +87,7 @@ namespace AutoExpense
             this.consumableMenuItem.MenuText = "Consumable";
             this.consumableMenuItem.Name = "consumableMenuItem";
             this.consumableMenuItem.Size = new System.Drawing.Size( 215 , 32 );
+            this.consumableMenuItem.Click += new System.EventHandler( this.consumableMenuItem_Click );
             // 
             // sparePartMenuItem
             // 
@@ -92,6 +97,7 @@ namespace AutoExpense
             this.sparePartMenuItem.MenuText = "SparePart";
             this.sparePartMenuItem.Name = "sparePartMenuItem";
             this.sparePartMenuItem.Size = new System.Drawing.Size( 215 , 32 );
+            this.sparePartMenuItem.Click += new System.EventHandler( this.sparePartMenuItem_Click );
             // 
             // Nomenclator
             // 

@@ -3,6 +3,7 @@
  * suppliers, consumables, spare parts). Each item opens its list with Exit on the left soft key
  * and Menu on the right, and passes on this menu's open and close handlers.
  */
+using System;
 using AutoExpense.Helper;
 using TControl;
 using ElveVio;
@@ -24,7 +25,6 @@ namespace AutoExpense
             {
                 PerformDesign();
                 PerformTranslation();
-                LinkEvents();
             }
         }
 
@@ -39,35 +39,24 @@ namespace AutoExpense
             this.sparePartMenuItem.MenuImage = Shortcut.Media.Image( "SparePart" );
         }
 
-        private void LinkEvents ()
-        {
-            this.autoMenuItem.CastMouseEvent += MenuEvent;
-            this.driverMenuItem.CastMouseEvent += MenuEvent;
-            this.operatorMenuItem.CastMouseEvent += MenuEvent;
-            this.supplierMenuItem.CastMouseEvent += MenuEvent;
-            this.consumableMenuItem.CastMouseEvent += MenuEvent;
-            this.sparePartMenuItem.CastMouseEvent += MenuEvent;
-        }
-
         #region Private Method
 
-        private void MenuEvent ( object source )
+        private void autoMenuItem_Click ( object sender , EventArgs e ) { OpenList<List.Auto>(); }
+
+        private void driverMenuItem_Click ( object sender , EventArgs e ) { OpenList<List.Driver>(); }
+
+        private void operatorMenuItem_Click ( object sender , EventArgs e ) { OpenList<List.Operator>(); }
+
+        private void supplierMenuItem_Click ( object sender , EventArgs e ) { OpenList<List.Supplier>(); }
+
+        private void consumableMenuItem_Click ( object sender , EventArgs e ) { OpenList<List.Consumable>(); }
+
+        private void sparePartMenuItem_Click ( object sender , EventArgs e ) { OpenList<List.SparePart>(); }
+
+        private void OpenList<T> () where T : DefaultForm, new()
         {
             Cursor.Current = Cursors.WaitCursor;
-            DefaultForm list = null;
-            if ( source == this.autoMenuItem )
-                list = new List.Auto();
-            else if ( source == this.driverMenuItem )
-                list = new List.Driver();
-            else if ( source == this.operatorMenuItem )
-                list = new List.Operator();
-            else if ( source == this.supplierMenuItem )
-                list = new List.Supplier();
-            else if ( source == this.consumableMenuItem )
-                list = new List.Consumable();
-            else if ( source == this.sparePartMenuItem )
-                list = new List.SparePart();
-
+            DefaultForm list = new T();
             list.CustomMenu.Left = Shortcut.Data.Database.Tables.Translation.Translate( "Exit" );
             list.CustomMenu.Right = Shortcut.Data.Database.Tables.Translation.Translate( "Menu" );
             list.CastClose += this.CastClose;
