@@ -2,8 +2,9 @@
  * Shows series of GrafPoints as a chart that can be dragged when it is larger than the control.
  * Callers fill GrafSeries (or use AddGrafSerie) and call Render. Render hands the enabled series to
  * a Grafic, each point carrying the value of its series' Agregate, and shows the bitmap it draws
- * through the ScrollImage base, at least as large as the control. With nothing to draw it shows
- * an empty chart with Grafic's TextNoDataDisplay. OnResize renders again at the new size.
+ * through the ScrollImage base, at least as large as the control, from its start. With nothing
+ * Grafic can draw (no value above 2) it shows an empty chart with Grafic's TextNoDataDisplay.
+ * OnResize renders again at the new size.
  */
 using System;
 using System.Collections.Generic;
