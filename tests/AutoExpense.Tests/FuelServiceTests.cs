@@ -290,6 +290,63 @@ namespace AutoExpense.Tests
         }
 
         [Fact]
+        public void ASecondServicesLineListsHoldOnlyItsOwnLines()
+        {
+            Control menu = ServiceMenu();
+            NewService(menu);
+            Right();
+            Click(Find<TControl.MenuItem>(menu, "newFuelEntryMenuItem"));
+            Choose(Top, "supplierComboBox", 0);
+            Click(Find<Control>(Top, "nextPageImageButton"));
+            Control page = Top;
+            Click(Find<Control>(page, "consumableImageButton"));
+            Click(Find<TControl.MenuItem>(Top, "listMenuItem"));
+            ListControl list = Find<ListControl>(Top, "listControl");
+            ListMenu(0);
+            Choose(Top, "consumableComboBox", 0);
+            Find<NumericBox>(Top, "amountNumericBox").Value = 10m;
+            Right();
+            Assert.Equal(string.Format("{0}: {1}{2}", Translate("Total"), 10m, Translate("Currency")), Title(list, 1));
+            Left();
+            Left();
+            Click(Find<Control>(page, "sparePartImageButton"));
+            Click(Find<TControl.MenuItem>(Top, "listMenuItem"));
+            Assert.Equal(string.Empty, Title(Find<ListControl>(Top, "listControl"), 0));
+        }
+
+        [Fact]
+        public void AServiceEditedFromTheListKeepsTheEditAfterAnotherServiceIsSaved()
+        {
+            Control menu = ServiceMenu();
+            NewService(menu);
+            Right();
+            Click(Find<TControl.MenuItem>(menu, "listMenuItem"));
+            Tap(Find<ListControl>(Assert.IsType<Service.List>(Top), "listControl"), 0);
+            ListMenu(1);
+            Find<NumericBox>(Top, "laborHandNumericBox").Value = 70m;
+            Right();
+            Left();
+            Click(Find<TControl.MenuItem>(menu, "newFuelEntryMenuItem"));
+            Choose(Top, "supplierComboBox", 0);
+            Right();
+            Session.Database.Tables.Service.GetDataByRange(Session.AutoRow.IDAuto, DateTime.Today, DateTime.Now);
+            Assert.Equal(150m, Session.Database.Tables.Service.FindDisplayByID(1).Amount);
+        }
+
+        [Fact]
+        public void AServiceSavedWithoutAGarageStaysOpenWithItsInput()
+        {
+            Control menu = ServiceMenu();
+            Click(Find<TControl.MenuItem>(menu, "newFuelEntryMenuItem"));
+            Service.Detail detail = Assert.IsType<Service.Detail>(Top);
+            Find<NumericBox>(detail, "kmNumericBox").Value = 12500L;
+            Right();
+            Assert.Same(detail, Top);
+            Assert.Equal(12500L, Find<NumericBox>(detail, "kmNumericBox").Value);
+            Assert.Equal(0, Session.Database.Tables.Service.RowCount());
+        }
+
+        [Fact]
         public void AServiceIsDeletedWithItsLinesAndTheFourthNewServiceIsRefused()
         {
             Control menu = ServiceMenu();

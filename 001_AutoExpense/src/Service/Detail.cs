@@ -279,8 +279,10 @@ namespace AutoExpense.Service
 
         public void RightMenu()
         {
-            // LeftMenu runs whether or not Save passed validation.
+            // A refused Save leaves the form open with its input and the error mark.
             Save();
+            if (saveOK == false)
+                return;
             LeftMenu();
         }
 

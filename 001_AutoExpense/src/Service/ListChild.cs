@@ -306,12 +306,13 @@ namespace AutoExpense.Service
                 Image imgConsumable = Helper.Shortcut.Media.Image("Consumable");
                 this.Text = string.Format("{0} {1}: {2}", Helper.Shortcut.Data.Database.Tables.Translation.Translate("List"), Helper.Shortcut.Data.Database.Tables.Translation.Translate("Consumable"), ServiceRow.IDService);
 
-                // This call fills DisplayRows for the given service, and the loop below reads that
-                // collection, so it must run first.
+                // This call reloads the given service's lines into DisplayRows, which still holds
+                // the lines of services shown before, so the list takes this service's lines alone.
                 Helper.Shortcut.Data.Database.Tables.ServiceConsumable.GetDisplayRowsByIDService(ServiceRow.IDService);
-                for (int i = 0; i < Helper.Shortcut.Data.Database.Tables.ServiceConsumable.DisplayRows.Count; i++)
+                List<ServiceConsumableDisplayRow> consumables = Helper.Shortcut.Data.Database.Tables.ServiceConsumable.DisplayRows.FindAll(a => a.IDService == ServiceRow.IDService);
+                for (int i = 0; i < consumables.Count; i++)
                 {
-                    ServiceConsumableDisplayRow row = Helper.Shortcut.Data.Database.Tables.ServiceConsumable.DisplayRows[i];
+                    ServiceConsumableDisplayRow row = consumables[i];
                     listControl.AddItem(row.Consumable, string.Format("{0}: {1}{2}", strAmount, row.Amount, strCurrency), imgConsumable, row.IDServiceConsumable);
 
                     // Each display row is marked as attached to this list once its item has been
@@ -321,12 +322,12 @@ namespace AutoExpense.Service
 
                 // Min, Max and Average throw on an empty sequence, so the summary line is only
                 // added when at least one row exists.
-                if (Helper.Shortcut.Data.Database.Tables.ServiceConsumable.DisplayRows.Count > 0)
+                if (consumables.Count > 0)
                 {
                     // The summary item has a null value, so Edit ignores it. Example: amounts 10,
                     // 20 and 25 give Total 55, Min 10, Max 25 and Avg 18.33, the average rounded
                     // to two decimals.
-                    listControl.AddItem(string.Format("{0}: {1}{2}", Helper.Shortcut.Data.Database.Tables.Translation.Translate("Total"), Helper.Shortcut.Data.Database.Tables.ServiceConsumable.DisplayRows.Sum(a => a.Amount), strCurrency), string.Format("{0}:{1};{2}:{3};{4}:{5}", Helper.Shortcut.Data.Database.Tables.Translation.Translate("Min"), Helper.Shortcut.Data.Database.Tables.ServiceConsumable.DisplayRows.Min(a => a.Amount), Helper.Shortcut.Data.Database.Tables.Translation.Translate("Max"), Helper.Shortcut.Data.Database.Tables.ServiceConsumable.DisplayRows.Max(a => a.Amount), Helper.Shortcut.Data.Database.Tables.Translation.Translate("Avg"), Math.Round(Helper.Shortcut.Data.Database.Tables.ServiceConsumable.DisplayRows.Average(a => a.Amount), 2)), Helper.Shortcut.Media.ColorListTotal, null);
+                    listControl.AddItem(string.Format("{0}: {1}{2}", Helper.Shortcut.Data.Database.Tables.Translation.Translate("Total"), consumables.Sum(a => a.Amount), strCurrency), string.Format("{0}:{1};{2}:{3};{4}:{5}", Helper.Shortcut.Data.Database.Tables.Translation.Translate("Min"), consumables.Min(a => a.Amount), Helper.Shortcut.Data.Database.Tables.Translation.Translate("Max"), consumables.Max(a => a.Amount), Helper.Shortcut.Data.Database.Tables.Translation.Translate("Avg"), Math.Round(consumables.Average(a => a.Amount), 2)), Helper.Shortcut.Media.ColorListTotal, null);
                 }
             }
             else
@@ -335,19 +336,20 @@ namespace AutoExpense.Service
                 this.Text = string.Format(Helper.Shortcut.Data.Database.Tables.Translation.Translate("ListSparePart"), ServiceRow.IDService);
 
                 Helper.Shortcut.Data.Database.Tables.ServiceSparePart.GetDisplayRowsByIDService(ServiceRow.IDService);
-                for (int i = 0; i < Helper.Shortcut.Data.Database.Tables.ServiceSparePart.DisplayRows.Count; i++)
+                List<ServiceSparePartDisplayRow> spareParts = Helper.Shortcut.Data.Database.Tables.ServiceSparePart.DisplayRows.FindAll(a => a.IDService == ServiceRow.IDService);
+                for (int i = 0; i < spareParts.Count; i++)
                 {
-                    ServiceSparePartDisplayRow row = Helper.Shortcut.Data.Database.Tables.ServiceSparePart.DisplayRows[i];
+                    ServiceSparePartDisplayRow row = spareParts[i];
                     listControl.AddItem(row.SparePart, string.Format("{0}: {1}", strAmount, row.Amount), imgSparePart, row.IDServiceSparePart);
                     
                     row.ListAttached = true;
                 }
 
-                if (Helper.Shortcut.Data.Database.Tables.ServiceSparePart.DisplayRows.Count > 0)
+                if (spareParts.Count > 0)
                 {
                     // This builds the same summary line as for consumables, from the spare-part
                     // display rows.
-                    listControl.AddItem(string.Format("{0}: {1}{2}", Helper.Shortcut.Data.Database.Tables.Translation.Translate("Total"), Helper.Shortcut.Data.Database.Tables.ServiceSparePart.DisplayRows.Sum(a => a.Amount), strCurrency), string.Format("{0}:{1};{2}:{3};{4}:{5}", Helper.Shortcut.Data.Database.Tables.Translation.Translate("Min"), Helper.Shortcut.Data.Database.Tables.ServiceSparePart.DisplayRows.Min(a => a.Amount), Helper.Shortcut.Data.Database.Tables.Translation.Translate("Max"), Helper.Shortcut.Data.Database.Tables.ServiceSparePart.DisplayRows.Max(a => a.Amount), Helper.Shortcut.Data.Database.Tables.Translation.Translate("Avg"), Math.Round(Helper.Shortcut.Data.Database.Tables.ServiceSparePart.DisplayRows.Average(a => a.Amount), 2)), Helper.Shortcut.Media.ColorListTotal, null);
+                    listControl.AddItem(string.Format("{0}: {1}{2}", Helper.Shortcut.Data.Database.Tables.Translation.Translate("Total"), spareParts.Sum(a => a.Amount), strCurrency), string.Format("{0}:{1};{2}:{3};{4}:{5}", Helper.Shortcut.Data.Database.Tables.Translation.Translate("Min"), spareParts.Min(a => a.Amount), Helper.Shortcut.Data.Database.Tables.Translation.Translate("Max"), spareParts.Max(a => a.Amount), Helper.Shortcut.Data.Database.Tables.Translation.Translate("Avg"), Math.Round(spareParts.Average(a => a.Amount), 2)), Helper.Shortcut.Media.ColorListTotal, null);
                 }
             }
 

@@ -633,6 +633,8 @@ namespace DalvoTra.Tables
             }
 
             serviceRow.RowState = RowItem.eRowState.Record;
+            // The IDService setter above marked the row dirty; a stored row is clean again.
+            serviceRow.IsDirty = false;
         }
 
         /// <summary>
@@ -657,6 +659,7 @@ namespace DalvoTra.Tables
             Command.Prepare();
 
             Command.ExecuteNonQuery();
+            ServiceRow.IsDirty = false;
         }
 
         /// <summary>
