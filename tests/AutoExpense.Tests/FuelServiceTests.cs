@@ -232,14 +232,8 @@ namespace AutoExpense.Tests
             Control page = Assert.IsType<Service.DetailExt>(Top);
             foreach (string kind in new[] { "consumable", "sparePart" })
             {
-                Click(Find<Control>(page, kind + "ImageButton"));
-                Click(Find<TControl.MenuItem>(Assert.IsType<Service.MenuChild>(Top), "listMenuItem"));
-                ListControl list = Find<ListControl>(Assert.IsType<Service.ListChild>(Top), "listControl");
-                ListMenu(0);
-                Choose(Top, kind + "ComboBox", 0);
-                Find<NumericBox>(Top, "amountNumericBox").Value = kind == "consumable" ? 30m : 50m;
-                Right();
-                Assert.Equal(string.Format("{0}: {1}{2}", Translate("Total"), kind == "consumable" ? 30m : 50m, Translate("Currency")), Title(list, 1));
+                decimal amount = kind == "consumable" ? 30m : 50m;
+                Assert.Equal(string.Format("{0}: {1}{2}", Translate("Total"), amount, Translate("Currency")), Title(NewLine(page, kind, amount), 1));
                 Left();
                 Left();
             }
@@ -247,6 +241,20 @@ namespace AutoExpense.Tests
             Right();
             Assert.Same(detail, Top);
             return detail;
+        }
+
+        // From the service's next page: a line of the kind ("consumable" or "sparePart") with its
+        // amount, added from the kind's list, which stays open; returns that list.
+        private ListControl NewLine(Control page, string kind, decimal amount)
+        {
+            Click(Find<Control>(page, kind + "ImageButton"));
+            Click(Find<TControl.MenuItem>(Assert.IsType<Service.MenuChild>(Top), "listMenuItem"));
+            ListControl list = Find<ListControl>(Assert.IsType<Service.ListChild>(Top), "listControl");
+            ListMenu(0);
+            Choose(Top, kind + "ComboBox", 0);
+            Find<NumericBox>(Top, "amountNumericBox").Value = amount;
+            Right();
+            return list;
         }
 
         private Control ServiceMenu()
@@ -275,13 +283,7 @@ namespace AutoExpense.Tests
         {
             Service.Detail detail = NewService(ServiceMenu());
             Click(Find<Control>(detail, "nextPageImageButton"));
-            Click(Find<Control>(Top, "consumableImageButton"));
-            Click(Find<TControl.MenuItem>(Top, "listMenuItem"));
-            ListControl list = Find<ListControl>(Top, "listControl");
-            ListMenu(0);
-            Choose(Top, "consumableComboBox", 0);
-            Find<NumericBox>(Top, "amountNumericBox").Value = 15m;
-            Right();
+            ListControl list = NewLine(Top, "consumable", 15m);
             Tap(list, 0);
             ListMenu(2);
             Right();
@@ -299,14 +301,7 @@ namespace AutoExpense.Tests
             Choose(Top, "supplierComboBox", 0);
             Click(Find<Control>(Top, "nextPageImageButton"));
             Control page = Top;
-            Click(Find<Control>(page, "consumableImageButton"));
-            Click(Find<TControl.MenuItem>(Top, "listMenuItem"));
-            ListControl list = Find<ListControl>(Top, "listControl");
-            ListMenu(0);
-            Choose(Top, "consumableComboBox", 0);
-            Find<NumericBox>(Top, "amountNumericBox").Value = 10m;
-            Right();
-            Assert.Equal(string.Format("{0}: {1}{2}", Translate("Total"), 10m, Translate("Currency")), Title(list, 1));
+            Assert.Equal(string.Format("{0}: {1}{2}", Translate("Total"), 10m, Translate("Currency")), Title(NewLine(page, "consumable", 10m), 1));
             Left();
             Left();
             Click(Find<Control>(page, "sparePartImageButton"));
