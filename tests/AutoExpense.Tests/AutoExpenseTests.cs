@@ -214,6 +214,39 @@ namespace AutoExpense.Tests
             Assert.Equal(string.Format("{0} {1}: 1", Translate("Total"), Translate("Records")), list.SelectedItem.Title);
         }
 
+        // The total row of each nomenclature, the fines and the translations, picked with Edit or
+        // Delete from the list's menu: Edit opens nothing, Delete warns as with no selection, and a
+        // tap on the translations' total row opens nothing.
+        [Fact]
+        public void EditOnAListsTotalRowOpensNothingAndDeleteWarns()
+        {
+            Main main = FirstStart();
+            Click(Find<TControl.MenuItem>(main, "nomenclatorMenuItem"));
+            Control nomenclator = Top;
+            foreach (var list in new[] { Tuple.Create("auto", 1), Tuple.Create("driver", 1), Tuple.Create("operator", 1), Tuple.Create("supplier", 0),
+                Tuple.Create("consumable", 0), Tuple.Create("sparePart", 0), Tuple.Create("fine", 0) })
+            {
+                Click(Find<TControl.MenuItem>(list.Item1 == "fine" ? main : nomenclator, list.Item1 + "MenuItem"));
+                Control form = Top;
+                Tap(Find<ListControl>(form, "listControl"), list.Item2);
+                ListMenu(eSuplimentMenu.Edit);
+                Assert.Same(form, Top);
+                ListMenu(eSuplimentMenu.Delete);
+                Assert.Equal(Translate("YouHaventSpecifyValue"), Find<Control>(Top, "messageLabel").Text);
+                Right();
+                Left();
+            }
+
+            Click(Find<TControl.MenuItem>(main, "settingMenuItem"));
+            Click(Find<TControl.MenuItem>(Top, "languageEntryMenuItem"));
+            Click(Find<TControl.MenuItem>(Top, "translationMenuItem"));
+            Control translations = Top;
+            Tap(Find<ListControl>(translations, "listControl"), Session.Database.Tables.Translation.Rows.Count);
+            Assert.Same(translations, Top);
+            ListMenu(eSuplimentMenu.Edit);
+            Assert.Same(translations, Top);
+        }
+
         [Fact]
         public void ACancelledNewFineAndTheFourthOnATrialLicenceAreNotStored()
         {

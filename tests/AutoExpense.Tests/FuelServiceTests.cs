@@ -198,6 +198,35 @@ namespace AutoExpense.Tests
             Assert.Equal(string.Format("{0} {1}: {2}", Translate("Total"), Translate("Records"), 0), Title(list, 2));
         }
 
+        // The fuel list's total row and a service line list's summary line, picked with Edit or
+        // Delete: Edit opens nothing and Delete warns as with no selection.
+        [Fact]
+        public void EditOnATotalRowOpensNothingAndDeleteWarns()
+        {
+            Control menu = FuelMenu();
+            ListControl list = FuelList(menu);
+            Control form = Top;
+            Tap(list, 0);
+            ListMenu(1);
+            Assert.Same(form, Top);
+            ListMenu(2);
+            Assert.Equal(Translate("YouHaventSpecifyValue"), Find<Control>(Top, "messageLabel").Text);
+            Right();
+            Left();
+            Left();
+
+            Click(Find<TControl.MenuItem>(Top, "serviceMenuItem"));
+            Click(Find<TControl.MenuItem>(Top, "newFuelEntryMenuItem"));
+            Choose(Top, "supplierComboBox", 0);
+            Click(Find<Control>(Top, "nextPageImageButton"));
+            list = NewLine(Top, "consumable", 10m);
+            Tap(list, 1);
+            ListMenu(2);
+            Assert.Equal(Translate("YouHaventSpecifyValue"), Find<Control>(Top, "messageLabel").Text);
+            Right();
+            Assert.Equal(string.Format("{0}: {1}{2}", Translate("Total"), 10m, Translate("Currency")), Title(list, 1));
+        }
+
         [Fact]
         public void TheSixthNewFuelEntryOnATrialLicenceIsRefusedAndALeftEntryIsNotStored()
         {

@@ -138,7 +138,7 @@ namespace AutoExpense.Fuel
             }
             else if (s == eSuplimentMenu.Edit)
             {
-                if (listControl.SelectedItem == null)
+                if (listControl.SelectedItem == null || listControl.SelectedItem.Value == null)
                     return;
                 Cursor.Current = Cursors.WaitCursor;
 
@@ -195,8 +195,8 @@ namespace AutoExpense.Fuel
             }
 
             // The three totals rows and the blank row carry a null value, so they are not
-            // refuelling records; double-click ignores them, but Edit and Delete from the menu
-            // only test that an item is selected.
+            // refuelling records; double-click and Edit ignore them, and Delete warns as with no
+            // selection.
             listControl.AddItem(string.Format("{0}: {1} {2}", Data.Database.Tables.Translation.Translate("Total"), Math.Round(Data.Database.Tables.Fuel.DisplayRows.Sum(w => w.Amount), Data.RoundBy), Data.Database.Tables.Translation.Translate("Currency")),
                    string.Empty, Media.ColorListTotal, null);
             listControl.AddItem(string.Format("{0} {1}: {2}", Data.Database.Tables.Translation.Translate("Total"), Data.Database.Tables.Translation.Translate("Liter"), Math.Round(Data.Database.Tables.Fuel.DisplayRows.Sum(w => w.Liters), Data.RoundBy)),
@@ -211,7 +211,7 @@ namespace AutoExpense.Fuel
         private void DeleteFuel()
         {
             MessageInput confirm;
-            if (listControl.SelectedItem == null)
+            if (listControl.SelectedItem == null || listControl.SelectedItem.Value == null)
             {
                 confirm = new MessageInput(Data.Database.Tables.Translation.Translate("Warning"),
                     Data.Database.Tables.Translation.Translate("YouHaventSpecifyValue"), MessageInput.eTypeMessage.Information);

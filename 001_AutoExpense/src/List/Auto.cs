@@ -130,7 +130,7 @@ namespace AutoExpense.List
 
         private void DeleteAuto()
         {
-            if (listControl.SelectedItem == null)
+            if (listControl.SelectedItem == null || listControl.SelectedItem.Value == null)
             {
                 MessageInput warning = new MessageInput(Data.Database.Tables.Translation.Translate("Warning"), Data.Database.Tables.Translation.Translate("YouHaventSpecifyValue"), MessageInput.eTypeMessage.Warning);
                 warning.CustomMenu.Right = "OK";
@@ -207,7 +207,7 @@ namespace AutoExpense.List
                     EditAuto(-1);
                     break;
                 case eSuplimentMenu.Edit:
-                    if (listControl.SelectedItem != null)
+                    if (listControl.SelectedItem != null && listControl.SelectedItem.Value != null)
                     {
                         EditAuto((long)listControl.SelectedItem.Value);
                     }

@@ -130,7 +130,7 @@ namespace AutoExpense.List
         /// </summary>
         private void DeleteConsumable()
         {
-            if (this.listControl.SelectedItem == null)
+            if (this.listControl.SelectedItem == null || this.listControl.SelectedItem.Value == null)
             {
                 
                 MessageInput messageInput = new MessageInput(Helper.Shortcut.Data.Database.Tables.Translation.Translate("Warning"),
@@ -217,7 +217,7 @@ namespace AutoExpense.List
                     break;
 
                 case eSuplimentMenu.Edit:
-                    if (listControl.SelectedItem != null) { EditConsumable((long)listControl.SelectedItem.Value); }
+                    if (listControl.SelectedItem != null && listControl.SelectedItem.Value != null) { EditConsumable((long)listControl.SelectedItem.Value); }
                     break;
 
                 case eSuplimentMenu.Delete:

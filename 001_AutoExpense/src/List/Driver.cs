@@ -132,7 +132,7 @@ namespace AutoExpense.List
 
         private void DeleteDriver()
         {
-            if (listControl.SelectedItem == null)
+            if (listControl.SelectedItem == null || listControl.SelectedItem.Value == null)
             {
                 MessageInput msg = new MessageInput(
                     Data.Database.Tables.Translation.Translate("Warning"),
@@ -218,8 +218,8 @@ namespace AutoExpense.List
                     EditDriver(-1);
                     break;
                 case TControl.eSuplimentMenu.Edit:
-                    // Edit does nothing when no item is selected.
-                    if ((object)listControl.SelectedItem != null)
+                    // Edit does nothing when no item, or the total or blank row, is selected.
+                    if ((object)listControl.SelectedItem != null && listControl.SelectedItem.Value != null)
                         EditDriver((long)listControl.SelectedItem.Value);
                     break;
                 case TControl.eSuplimentMenu.Delete:

@@ -111,8 +111,9 @@ namespace AutoExpense.List {
 		}
 
 		void DeleteFine() {
-			// With nothing selected, only a warning is shown and nothing is deleted.
-			if (listControl.SelectedItem == null) {
+			// With nothing selected, or a summary or blank row, only a warning is shown and nothing
+			// is deleted.
+			if (listControl.SelectedItem == null || listControl.SelectedItem.Value == null) {
 				MessageInput msg = new MessageInput(Data.Database.Tables.Translation.Translate("Warning"),
 							Data.Database.Tables.Translation.Translate("YouHaventSpecifyValue"), MessageInput.eTypeMessage.Warning);
 				msg.CustomMenu.Right = "OK";
@@ -181,7 +182,7 @@ namespace AutoExpense.List {
 					EditFine(-1);
 					break;
 				case eSuplimentMenu.Edit:
-					if (listControl.SelectedItem != null) {
+					if (listControl.SelectedItem != null && listControl.SelectedItem.Value != null) {
 						EditFine((long)listControl.SelectedItem.Value);
 					}
 					break;

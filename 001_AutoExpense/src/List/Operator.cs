@@ -87,7 +87,7 @@ namespace AutoExpense.List
         /// </summary>
         private void DeleteOperator ()
         {
-            if ( this.listControl.SelectedItem == null )
+            if ( this.listControl.SelectedItem == null || this.listControl.SelectedItem.Value == null )
             {
                 MessageInput msgOpen = new MessageInput ( Shortcut.Data.Database.Tables.Translation.Translate( "Warning" ) , Shortcut.Data.Database.Tables.Translation.Translate( "YouHaventSpecifyValue" ) , MessageInput.eTypeMessage.Warning );
                 msgOpen.CustomMenu.Right = "OK";

@@ -90,8 +90,9 @@ namespace AutoExpense.List {
 
     void DeleteSparePart() {
       TControl.MessageInput oMessageInput;
-      // With nothing selected, only a warning with an OK button is shown and nothing is deleted.
-      if ( listControl.SelectedItem == null ) {
+      // With nothing selected, or the total or blank row, only a warning with an OK button is shown
+      // and nothing is deleted.
+      if ( listControl.SelectedItem == null || listControl.SelectedItem.Value == null ) {
         oMessageInput = ( new TControl.MessageInput(Helper.Shortcut.Data.Database.Tables.Translation.Translate("Warning"),
                                                     Helper.Shortcut.Data.Database.Tables.Translation.Translate("YouHaventSpecifyValue"),
                                                     TControl.MessageInput.eTypeMessage.Warning) );
@@ -132,7 +133,6 @@ namespace AutoExpense.List {
       Cursor.Current = Cursors.WaitCursor;
 
       // The selection is read again here, so it must not have changed while the dialog was open.
-      // Selecting the total row would make this cast fail, because its value is null.
       DalvoTra.Tables.SparePart.SparePartRow row = Helper.Shortcut.Data.Database.Tables.SparePart.FindByID((long)listControl.SelectedItem.Value);
       if ( row != null )
         Helper.Shortcut.Data.Database.Tables.SparePart.Delete(row);
@@ -167,8 +167,8 @@ namespace AutoExpense.List {
         case TControl.eSuplimentMenu.New: EditSparePart(-1);
           break;
 
-        // Edit with no selection does nothing. Unlike a click, the value is not checked for null.
-        case TControl.eSuplimentMenu.Edit: if ( listControl.SelectedItem != null ) EditSparePart((long)listControl.SelectedItem.Value);
+        // Edit with no selection, or on the total or blank row, does nothing, as a click does.
+        case TControl.eSuplimentMenu.Edit: if ( listControl.SelectedItem != null && listControl.SelectedItem.Value != null ) EditSparePart((long)listControl.SelectedItem.Value);
           break;
 
         case TControl.eSuplimentMenu.Delete: DeleteSparePart();

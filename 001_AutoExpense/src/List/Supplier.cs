@@ -154,9 +154,9 @@ namespace AutoExpense.List
         private void DeleteSupplier()
         {
             MessageInput info;
-            // Without a selection, only a warning with an OK button is shown and no confirmation
-            // is asked.
-            if (listControl.SelectedItem == null)
+            // Without a selection, or on the total or blank row, only a warning with an OK button
+            // is shown and no confirmation is asked.
+            if (listControl.SelectedItem == null || listControl.SelectedItem.Value == null)
             {
                 info = new MessageInput(Shortcut.Data.Database.Tables.Translation.Translate("Warning")
                     , Shortcut.Data.Database.Tables.Translation.Translate("YouHaventSpecifyValue"), MessageInput.eTypeMessage.Warning);
@@ -233,7 +233,7 @@ namespace AutoExpense.List
                 case eSuplimentMenu.Edit:
                     // Edit without a selection does nothing, while Delete without one shows a
                     // warning.
-                    if (listControl.SelectedItem != null)
+                    if (listControl.SelectedItem != null && listControl.SelectedItem.Value != null)
                     {
                         EditSupplier((long)listControl.SelectedItem.Value);
                     }

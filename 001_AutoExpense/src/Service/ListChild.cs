@@ -196,8 +196,9 @@ namespace AutoExpense.Service
         {
             MessageInput message;
 
-            // With no selection, the user gets a warning and nothing is deleted.
-            if (listControl.SelectedItem == null)
+            // With no selection, or the summary or blank line, the user gets a warning and nothing
+            // is deleted.
+            if (listControl.SelectedItem == null || listControl.SelectedItem.Value == null)
             {
                 message = new MessageInput(Helper.Shortcut.Data.Database.Tables.Translation.Translate("Warning"), Helper.Shortcut.Data.Database.Tables.Translation.Translate("YouHaventSpecifyValue"), MessageInput.eTypeMessage.Warning);
                 message.CustomMenu.Right = "OK";

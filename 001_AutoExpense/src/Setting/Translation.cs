@@ -77,8 +77,9 @@ namespace AutoExpense.Setting {
 				// updating and adding.
 				a.ListAttached = true;
 			}
-			// The record count row is always added, even when there are no translations.
-			listControl.AddItem(string.Format("{0} {1}: {2}", Data.Database.Tables.Translation.Translate("Total"), Data.Database.Tables.Translation.Translate("Records"), Data.Database.Tables.Translation.Rows.Count), string.Empty, (object)Media.ColorListTotal);
+			// The record count row is always added, even when there are no translations. It and
+			// the blank row carry no code.
+			listControl.AddItem(string.Format("{0} {1}: {2}", Data.Database.Tables.Translation.Translate("Total"), Data.Database.Tables.Translation.Translate("Records"), Data.Database.Tables.Translation.Rows.Count), string.Empty, Media.ColorListTotal);
 			listControl.AddItem(string.Empty, string.Empty);
 		}
 
@@ -121,7 +122,11 @@ namespace AutoExpense.Setting {
 		/// Detail translation after selected item clicked.
 		/// </summary>
 		void listControl_SelectedItemClicked(object sender, EventArgs e) {
-			// The title holds the code, which is used as the lookup key.
+			// The title holds the code, which is used as the lookup key; the count and blank rows
+			// carry no code and are ignored.
+			if (listControl.SelectedItem == null || listControl.SelectedItem.Value == null) {
+				return;
+			}
 			EditTranslation(listControl.SelectedItem.Title);
 		}
 		/// <summary>
@@ -134,7 +139,7 @@ namespace AutoExpense.Setting {
 				// Edit is the only supplementary menu this list handles, and every other menu is
 				// ignored.
 				case eSuplimentMenu.Edit:
-					if (listControl.SelectedItem != null) {
+					if (listControl.SelectedItem != null && listControl.SelectedItem.Value != null) {
 						EditTranslation((string)listControl.SelectedItem.Value);
 					}
 					break;
