@@ -2,9 +2,9 @@
  * Shows series of GrafPoints as a chart that can be dragged when it is larger than the control.
  * Callers fill GrafSeries (or use AddGrafSerie) and call Render. Render hands the enabled series to
  * a Grafic, each point carrying the value of its series' Agregate, and shows the bitmap it draws
- * through the ScrollImage base, at least as large as the control, from its start. With nothing
- * Grafic can draw (no value above 2) it shows an empty chart with Grafic's TextNoDataDisplay.
- * OnResize renders again at the new size.
+ * through the ScrollImage base, at least as large as the control, from its start. With no point to
+ * draw (Grafic gives no image) it shows an empty chart with Grafic's TextNoDataDisplay. OnResize
+ * renders again at the new size.
  */
 using System;
 using System.Collections.Generic;
@@ -74,13 +74,11 @@ namespace JalneBex
 
             Bitmap image = new Bitmap(ClientRectangle.Width, ClientRectangle.Height);
             Graphics graphics = Graphics.FromImage(image);
-            // Grafic's axis step is a quarter of the highest value rounded to a multiple of 100,
-            // which is 0 for a highest value of 2 or less: it can place no point on such an axis.
-            if (grafic.MaxValueY > 2)
+            // Grafic sizes its bitmap by the number of x values and disposes it on the next
+            // render, so the chart keeps a copy, at least as wide as the control.
+            Image rendered = grafic.Render(graphics, ClientRectangle);
+            if (rendered != null)
             {
-                // Grafic sizes its bitmap by the number of x values and disposes it on the next
-                // render, so the chart keeps a copy, at least as wide as the control.
-                Image rendered = grafic.Render(graphics, ClientRectangle);
                 if (rendered.Width > image.Width)
                 {
                     graphics.Dispose();

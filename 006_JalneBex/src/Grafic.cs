@@ -107,12 +107,11 @@ namespace JalneBex
         public Image Render(Graphics temporaryGraphics, Rectangle clientRectangle)
         {
             this.clientRectangle = clientRectangle;
-            this.CreateBackBuffer(temporaryGraphics);
-            // CreateBackBuffer has already been run through the GrafSeries getter, which creates
-            // an empty list, so this check does not catch an empty chart. With no points, creating
-            // the bitmap fails first.
-            if (grafSeries == null)
+            // With no point there is no chart to draw: null tells the caller to show
+            // TextNoDataDisplay.
+            if (!GrafSeries.Any(items => items.GrafPoints.Count > 0))
                 return null;
+            this.CreateBackBuffer(temporaryGraphics);
 
             DrawAllCommon();
             return bufferImage;
@@ -214,8 +213,8 @@ namespace JalneBex
             // object.Equals, so boxed 1 and 1m stay separate.
             IOrderedEnumerable<object> valuesX = listValueX.OrderBy(points => points);
             // Each distinct x value gets 50 pixels of image width, so the bitmap width comes from
-            // the data, not from clientRectangle. With no points the width is 0 and the Bitmap
-            // constructor throws.
+            // the data, not from clientRectangle. Render comes here only with points, so the width
+            // is at least 50.
             int width = 50 * valuesX.Count();
 
             bufferImage = new Bitmap(width, clientRectangle.Height);
@@ -271,9 +270,8 @@ namespace JalneBex
         //Set point Y in registered points
         void SetGraficPoint_Y(GrafPoint point)
         {
-            // The value is turned into a percent of the top axis value. When maximalHeightOfY is 0
-            // (no render has set it, or every value rounds to 0) the division gives infinity or
-            // NaN, and Convert.ToInt16 then throws.
+            // The value is turned into a percent of the top axis value, which DrawAllCommon sets
+            // (at least 400) before any point is placed.
             double x = 100 * Convert.ToDouble(point.ValueY) / maximalHeightOfY;
             // The top axis label stands StepYDisplay pixels per label above the x axis, so one
             // percent is a hundredth of that. Convert.ToInt16 throws when the scaled value is
@@ -363,8 +361,9 @@ namespace JalneBex
             //the higher the value with which te graphic will be showed
             double plafon = Plafon((double)maximalValue);
             // The step between axis labels is a quarter of the maximum, rounded up to a multiple
-            // of 100. Example: a maximum of 250 gives 62.5, which becomes 100.
-            double inValue = Plafon(Convert.ToDouble(maximalValue) / NoYDisplay);
+            // of 100, and at least 100. Example: a maximum of 250 gives 62.5, which becomes 100; a
+            // maximum of 2 or less gives 0.5 or less, which Plafon rounds to 0, and so 100 too.
+            double inValue = Math.Max(100, Plafon(Convert.ToDouble(maximalValue) / NoYDisplay));
             //the starting point for displaying the value
             int y = rectGraph.Top + (rectGraph.Height - (int)sizeZero.Height);
 

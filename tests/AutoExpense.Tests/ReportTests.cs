@@ -194,16 +194,19 @@ namespace AutoExpense.Tests
         }
 
         [Fact]
-        public void ChartShowsAnEmptyChartWithoutDataOrWithOnlyZeroValues()
+        public void ChartShowsAnEmptyChartWithoutPointsAndDrawsValuesOfTwoOrLess()
         {
             Chart chart = new Chart();
             chart.Size = new Size(240, 254);
-            chart.Render();
-            Assert.Equal(new Size(240, 254), chart.Image.Size);
             GrafSerie service = chart.AddGrafSerie(new GrafSerie("Service", Color.Navy, Color.White));
-            service.AddGrafPoint(new GrafPoint(new DateTime(2026, 2, 1), 202602, "MM/yy", 0, 0, 0, 0));
             chart.Render();
             Assert.Equal(new Size(240, 254), chart.Image.Size);
+            int low;
+            Assert.Equal(0, CountPixels(chart.Image, Color.Navy, out low));
+            service.AddGrafPoint(new GrafPoint(new DateTime(2026, 1, 1), 202601, "MM/yy", 0, 0, 0, 0));
+            service.AddGrafPoint(new GrafPoint(new DateTime(2026, 2, 1), 202602, "MM/yy", 1.5m, 1.5m, 1.5m, 1.5m));
+            chart.Render();
+            Assert.True(CountPixels(chart.Image, Color.Navy, out low) > 0);
         }
 
         [Fact]
