@@ -154,13 +154,14 @@ namespace JalneBex
             return Series[Series.Count - 1];
         }
         /// <summary>
-        /// Title matching is an exact, case-sensitive Equals. If no series has that title, Find
-        /// returns null. Other series with the same title are left out of the disable pass, so they
+        /// Title matching is an exact, case-sensitive Equals. If no series has that title, nothing
+        /// changes. Other series with the same title are left out of the disable pass, so they
         /// keep whatever Enabled state they had.
         /// </summary>
         public void SetCurrentSerie(string serie)
         {
             Serie eSerie = Series.Find(w => w.Title.Equals(serie));
+            if (eSerie == null) return;
             eSerie.Enabled = true;
             var outSerie = Series.Where(items => !items.Title.Equals(serie));
             foreach (Serie items in outSerie)
@@ -191,8 +192,10 @@ namespace JalneBex
             // and 1 px at the bottom stays empty.
             int heightOne = imgBuffer.Height / orderDesc.Count();
             int seedTop = rectDestination.Top;
-            // This largest total is the divisor for every bar width, so it must be nonzero.
+            // This largest total is the divisor for every bar width, so it must be nonzero. When
+            // every total is 0 the bars have no width whatever the divisor, so 1 stands in.
             decimal total = orderDesc.First().TotalValue;
+            if (total == 0) total = 1;
             // Pixels per percent. For example, a 400 px wide control gives 4.
             decimal widthBuffer = Convert.ToDecimal(imgBuffer.Width) / 100;
             decimal widthOnePercent = total / 100;

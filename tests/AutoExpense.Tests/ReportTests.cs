@@ -210,6 +210,18 @@ namespace AutoExpense.Tests
         }
 
         [Fact]
+        public void ChartLineDrawsSuppliersWithNothingSpentAndKeepsItsSeriesForATitleItHasNot()
+        {
+            JalneBex.ChartLine chart = new JalneBex.ChartLine();
+            JalneBex.ChartLine.Serie fuel = chart.AddSerie(new JalneBex.ChartLine.Serie("Fuel", true));
+            fuel.Lines.Add(new JalneBex.ChartLine.Line("Shell", 0, 0, 0, 0, Color.Navy, Color.White, Color.Red, Color.White, Color.DarkGreen, Color.White, Color.DarkGoldenrod, Color.White));
+            chart.Size = new Size(240, 254);
+            Assert.NotNull(chart.Image);
+            chart.SetCurrentSerie("Service");
+            Assert.True(fuel.Enabled);
+        }
+
+        [Fact]
         public void ChartDrawsTheEnabledSeriesWithTheChosenAggregateOnTheAxisScale()
         {
             Chart chart = MonthChart();
