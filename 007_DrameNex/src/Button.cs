@@ -53,16 +53,16 @@ namespace DrameNex
         #region Properties
 
         /// <summary>
-        /// Created lazily at the client size on first use; assigning a new bitmap disposes the old
-        /// one first.
+        /// Created lazily at the client size on first use, and again when the client size has
+        /// changed; assigning a new bitmap disposes the old one first.
         /// </summary>
         private Bitmap DoubleBufferImage
         {
             get
             {
-                if (bmDoubleBuffer == null)
+                if (bmDoubleBuffer == null || bmDoubleBuffer.Size != this.ClientSize)
                 {
-                    bmDoubleBuffer = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
+                    DoubleBufferImage = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
                 }
 
                 return bmDoubleBuffer;

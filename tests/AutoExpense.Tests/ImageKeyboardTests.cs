@@ -1,11 +1,20 @@
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace AutoExpense.Tests
 {
     public class ImageKeyboardTests
     {
+        static Bitmap Paint(Control control)
+        {
+            Bitmap shot = new Bitmap(control.Width, control.Height);
+            control.DrawToBitmap(shot, new Rectangle(Point.Empty, shot.Size));
+            return shot;
+        }
+
         [Fact]
         public void ImageSetsAnswerForTheKeysTheScreensAsk()
         {
@@ -31,6 +40,17 @@ namespace AutoExpense.Tests
             Assert.Equal("Standard", profile.Name);
             Assert.Equal(new[] { "Upper", "Lower", "Special", "Numpad" }, profile.SubProfiles.Select(sp => sp.Name));
             Assert.True(profile.SubProfiles.All(sp => sp.Buttons.Count > 0));
+        }
+
+        [Fact]
+        public void ButtonPaintsItsWholeAreaAfterAResize()
+        {
+            DrameNex.Button button = new DrameNex.Button(new Size(40, 20));
+            button.StandardText = "Key";
+            Paint(button);
+            button.Size = new Size(60, 30);
+            // The border's right edge at the new size.
+            Assert.Equal(Color.Black.ToArgb(), Paint(button).GetPixel(59, 15).ToArgb());
         }
     }
 }
