@@ -1,6 +1,6 @@
 /*
  * Shows a window onto a larger image, lets the user drag it, and keeps it gliding after release.
- * Mouse moves shift m_offset by the drag distance and set m_velocity. On mouse up, a 10 ms timer
+ * Mouse drags shift m_offset by the drag distance and set m_velocity. On mouse up, a 10 ms timer
  * keeps adding the velocity to the offset and decays it toward zero. Every change clips the offset
  * to the image edges and repaints. OnPaint copies the visible part of the image through a back
  * buffer sized to the control. BeginUpdate and EndUpdate bracket changes during which Reset does
@@ -178,7 +178,8 @@ namespace DrameNex
         {
             CleanupBackBuffer();
             // The buffer is sized to the whole control bounds and rectDestination covers all of
-            // it, so both are rebuilt on every resize.
+            // it, so both are rebuilt on every resize. A control with no area gets no buffer.
+            if (Bounds.Width <= 0 || Bounds.Height <= 0) return;
             m_backBufferBitmap = new Bitmap(Bounds.Width, Bounds.Height);
             m_backBuffer = Graphics.FromImage(m_backBufferBitmap);
             rectDestination = new Rectangle(0, 0, m_backBufferBitmap.Width, m_backBufferBitmap.Height);
@@ -196,6 +197,8 @@ namespace DrameNex
 
         protected override void OnMouseMove(MouseEventArgs e)
         {
+            // Only a drag moves the view: OnMouseUp marks the release with a Y of -1.
+            if (m_mouseDown.Y == -1) return;
             Point mouse = new Point(e.X, e.Y);
             // Dragging the finger left or up gives a positive delta, which moves the view right or
             // down in the image. Velocity is half the delta, truncated toward zero, so a 7 pixel
@@ -244,7 +247,8 @@ namespace DrameNex
                 Rectangle rectSource = new Rectangle(0, 0, ClientRectangle.Width, ClientRectangle.Height);
                 rectSource.Offset(m_offset.X, m_offset.Y);
 
-                m_backBuffer.DrawImage(this.Image, rectDestination, rectSource, GraphicsUnit.Pixel);
+                if (this.Image != null)
+                    m_backBuffer.DrawImage(this.Image, rectDestination, rectSource, GraphicsUnit.Pixel);
                 e.Graphics.DrawImage(m_backBufferBitmap, 0, 0);
             }
             else

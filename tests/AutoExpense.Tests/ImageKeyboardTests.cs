@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -8,6 +9,12 @@ namespace AutoExpense.Tests
 {
     public class ImageKeyboardTests
     {
+        // Calls the control's own handler, as Windows Forms does for a press, move or release on it.
+        static void Mouse(Control control, string handler, int x, int y)
+        {
+            typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+        }
+
         static Bitmap Paint(Control control)
         {
             Bitmap shot = new Bitmap(control.Width, control.Height);
@@ -51,6 +58,31 @@ namespace AutoExpense.Tests
             button.Size = new Size(60, 30);
             // The border's right edge at the new size.
             Assert.Equal(Color.Black.ToArgb(), Paint(button).GetPixel(59, 15).ToArgb());
+        }
+
+        [Fact]
+        public void ScrollImagePaintsWithoutAnImageTakesAZeroSizeAndScrollsOnlyWhenDragged()
+        {
+            // Painted before it has an image, then collapsed to no width.
+            DrameNex.ScrollImage view = new DrameNex.ScrollImage();
+            Paint(view);
+            view.Size = new Size(0, 150);
+            view.Size = new Size(240, 150);
+            Bitmap image = new Bitmap(480, 150);
+            using (Graphics graphics = Graphics.FromImage(image))
+            {
+                graphics.Clear(Color.Red);
+                graphics.FillRectangle(Brushes.Navy, 240, 0, 240, 150);
+            }
+            view.Image = image;
+
+            // A move without a press leaves the view at the image's start; a drag of 100 pixels moves it.
+            Mouse(view, "OnMouseMove", 200, 50);
+            Mouse(view, "OnMouseMove", 100, 50);
+            Assert.Equal(Color.Red.ToArgb(), Paint(view).GetPixel(150, 0).ToArgb());
+            Mouse(view, "OnMouseDown", 200, 50);
+            Mouse(view, "OnMouseMove", 100, 50);
+            Assert.Equal(Color.Navy.ToArgb(), Paint(view).GetPixel(150, 0).ToArgb());
         }
     }
 }
