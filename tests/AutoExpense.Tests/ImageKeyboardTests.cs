@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DrameNex.Keyboard;
 using Xunit;
 
 namespace AutoExpense.Tests
@@ -15,11 +16,33 @@ namespace AutoExpense.Tests
             typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
         }
 
+        static void Press(Control control, int x, int y)
+        {
+            Mouse(control, "OnMouseDown", x, y);
+            Mouse(control, "OnMouseUp", x, y);
+        }
+
         static Bitmap Paint(Control control)
         {
             Bitmap shot = new Bitmap(control.Width, control.Height);
             control.DrawToBitmap(shot, new Rectangle(Point.Empty, shot.Size));
             return shot;
+        }
+
+        static int[] Pixels(Bitmap bitmap)
+        {
+            return Enumerable.Range(0, bitmap.Width * bitmap.Height).Select(i => bitmap.GetPixel(i % bitmap.Width, i / bitmap.Width).ToArgb()).ToArray();
+        }
+
+        // The keyboard form the detail screens show, at a size, on a page, painted once.
+        static Key Keyboard(Size size, string page)
+        {
+            DrameNex.Helper.Session.LoadKeyboardProfiles();
+            TControl.Keyboard keyboard = new TControl.Keyboard();
+            keyboard.ClientSize = size;
+            keyboard.myKeyboard.SetSubProfile(page);
+            Paint(keyboard.myKeyboard);
+            return keyboard.myKeyboard;
         }
 
         [Fact]
@@ -83,6 +106,33 @@ namespace AutoExpense.Tests
             Mouse(view, "OnMouseDown", 200, 50);
             Mouse(view, "OnMouseMove", 100, 50);
             Assert.Equal(Color.Navy.ToArgb(), Paint(view).GetPixel(150, 0).ToArgb());
+        }
+
+        [Fact]
+        public void KeyboardTypesThePressedKeyAloneAndPagesUpThenDownBeforeARepaint()
+        {
+            Key key = Keyboard(new Size(240, 320), "Upper");
+            DrameNex.Keyboard.Button q = key.SubProfile.Buttons.First(button => button.Key == "Q");
+            Press(key, q.Rectangle.X + 2, q.Rectangle.Y + 2);
+            // Right of the last key of the shortest row (7 keys of 34 pixels in 240).
+            DrameNex.Keyboard.Button m = key.SubProfile.Buttons.First(button => button.Key == "M");
+            Press(key, key.Width - 1, m.Rectangle.Y + 2);
+            Assert.Equal("Q", key.Value);
+
+            // Page up (the function area's top left key), then page down (below it) before the keyboard repaints.
+            Press(key, 2, key.FunctionRectangle.Top + 2);
+            Assert.Equal("Lower", key.SubProfile.Name);
+            Press(key, 2, key.FunctionRectangle.Bottom - 2);
+            Assert.Equal("Upper", key.SubProfile.Name);
+        }
+
+        [Fact]
+        public void AResizedKeyboardPaintsAsOneMadeAtThatSize()
+        {
+            Key resized = Keyboard(new Size(240, 320), "Numpad");
+            ((Form)resized.Parent).ClientSize = new Size(240, 400);
+            int[] painted = Pixels(Paint(resized));
+            Assert.Equal(Pixels(Paint(Keyboard(new Size(240, 400), "Numpad"))), painted);
         }
     }
 }

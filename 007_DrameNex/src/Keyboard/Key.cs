@@ -228,8 +228,8 @@ namespace DrameNex.Keyboard
         }
 
         /// <summary>
-        /// While Recompute is true, each read reloads the profile from Session and resets the page
-        /// to the first one, so callers that want another page must set it after this read.
+        /// While Recompute is true, each read reloads the profile from Session; the page goes back
+        /// to the first one only when it is not one of that profile's pages.
         /// </summary>
         private Profile Profile
         {
@@ -238,7 +238,7 @@ namespace DrameNex.Keyboard
                 if (this.profile == null || this.Recompute)
                 {
                     this.profile = Helper.Session.CurrentKeyboardProfile;
-                    this.SubProfile = this.profile.SubProfiles[0];
+                    if (!this.profile.SubProfiles.Contains(this.subProfile)) this.SubProfile = this.profile.SubProfiles[0];
                 }
 
                 return this.profile;
@@ -336,9 +336,8 @@ namespace DrameNex.Keyboard
             // edge.
             Graphics graphics = Graphics.FromImage(this.DoubleBufferImage);
 
-            // The keys are created only while the shared list is empty, so their rectangles keep
-            // the size the control had when they were first built and a later resize leaves them
-            // unchanged.
+            // The keys are created only while the shared list is empty; OnResize empties it, so
+            // their rectangles follow the control's size.
             if (Session.FunctionButtons.Count <= 0)
             {
                 // Two rows of half the function height. With W = 240 and H = 36: rollup
@@ -461,9 +460,11 @@ namespace DrameNex.Keyboard
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
-            // Only Recompute is set here, so the keys are laid out again at the next paint that
-            // also has needRefresh set.
+            // The next paint draws a new bitmap of the new size with the keys laid out again.
             this.Recompute = true;
+            this.needRefresh = true;
+            this.DoubleBufferImage = null;
+            Session.FunctionButtons = null;
             this.Invalidate();
         }
 
@@ -510,6 +511,7 @@ namespace DrameNex.Keyboard
             // Bounds are inclusive, so a point on a shared edge matches two keys. Union keeps
             // function keys first and then the page keys in list order, and First takes the
             // earliest of them.
+            this.lastButton = null;
             IEnumerable<Button> pressedButtons = from items in Session.FunctionButtons.Union(this.SubProfile.Buttons)
                                                  where items.Rectangle.X <= e.X
                                                     && items.Rectangle.X + items.Rectangle.Width >= e.X
@@ -529,7 +531,7 @@ namespace DrameNex.Keyboard
         {
             base.OnMouseUp(e);
 
-            // lastButton stays null until a press first lands on a key.
+            // lastButton is null when the press landed on no key.
             if (this.lastButton == null)
             {
                 return;
