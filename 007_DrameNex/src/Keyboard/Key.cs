@@ -428,7 +428,7 @@ namespace DrameNex.Keyboard
             {
                 int currentPosition = this.valueTextBox.SelectionStart;
                 this.valueTextBox.Text = string.Format("{0}{1}{2}", this.valueTextBox.Text.Substring(0, currentPosition), character, this.valueTextBox.Text.Substring(currentPosition, this.valueTextBox.Text.Length - currentPosition));
-                this.valueTextBox.SelectionStart = currentPosition + 1;
+                this.valueTextBox.SelectionStart = currentPosition + character.Length;
             }
         }
 

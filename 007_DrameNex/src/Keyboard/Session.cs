@@ -65,7 +65,7 @@ namespace DrameNex.Keyboard
             // , /.
             string[] array7 =
                 string.Format("0#{0}#/",
-                    CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator).Split(new char[] { '#' });
+                    CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator).Split(new char[] { '#' });
 
             string[] array8 = "!,@,#,$,%,^,&,*,(,)".Split(new char[] { ',' });
             string[] array9 = "{,},[,],\",|,_,+".Split(new char[] { ',' });
