@@ -83,7 +83,7 @@ namespace TControl
 
             // Items are matched by Equals on their Value; when several match the first in list
             // order wins, and when none match the selection stays as it was.
-            var items = ComboItems.Where(item => item.Value.Equals(value));
+            var items = ComboItems.Where(item => Equals(item.Value, value));
 
             if (items.Count() > 0)
             {
@@ -101,10 +101,8 @@ namespace TControl
             if (ComboItems == null)
                 return null;
 
-            // Here each item itself is compared with the argument, not its Value, so the result
-            // depends on how ComboItem implements Equals; if it does not override it, only the
-            // very same item object is found.
-            var items = ComboItems.Where(item => item.Equals(value));
+            // Items are matched by Equals on their Value, as in SetItemByValue.
+            var items = ComboItems.Where(item => Equals(item.Value, value));
 
             if (items.Count() <= 0)
                 return null;
@@ -234,8 +232,9 @@ namespace TControl
                 menuDisplay.Datasource = ComboItems;
             }
             // The menu is handed to CastOpen listeners, who decide how to show it; outside runtime
-            // the argument is whatever menuDisplay already holds.
-            CastOpen(menuDisplay);
+            // the argument is whatever menuDisplay already holds. With no listener nothing opens.
+            if (CastOpen != null)
+                CastOpen(menuDisplay);
         }
 
         /// <summary>
@@ -258,7 +257,7 @@ namespace TControl
 
             // The value is matched against each item's Value; the first match becomes the
             // selection, and with no match the selection is cleared.
-            var items = ComboItems.Where(item => item.Value.Equals(source));
+            var items = ComboItems.Where(item => Equals(item.Value, source));
 
             if (items.Count() <= 0)
             {

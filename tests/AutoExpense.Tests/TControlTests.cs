@@ -11,7 +11,7 @@ using Xunit;
 
 namespace AutoExpense.Tests
 {
-    // TControl: the pick list, the list, the number box, the message and the menu item, through the real controls.
+    // TControl: the pick list, the combo box, the list, the number box, the message and the menu item, through the real controls.
     public class TControlTests
     {
         // Calls the control's own handler, as Windows Forms does for a press, move, release or click on it.
@@ -68,6 +68,40 @@ namespace AutoExpense.Tests
                 Tap(list, row + row / 2);
                 Assert.Equal(2L, answer);
                 Assert.True(closed);
+            }
+            finally
+            {
+                DalvoTra.Helper.Session.IsRuntime = false;
+                DalvoTra.Helper.Session.Database.Connection.Close();
+                DalvoTra.Helper.Session.Database = null;
+                DalvoTra.Helper.Session.ConnectionString = null;
+            }
+        }
+
+        [Fact]
+        public void ComboBoxFindsItemsByValueAndTakesTheOneTappedInItsPickList()
+        {
+            DalvoTra.Helper.Session.ConnectionString = "data source=:memory:";
+            DalvoTra.Helper.Session.IsRuntime = true;
+            try
+            {
+                TControl.ComboBox combo = new TControl.ComboBox();
+                combo.ComboItems = new List<ComboItem> { new ComboItem("None", null), new ComboItem("Petrol", 1L), new ComboItem("Diesel", 2L) };
+                combo.SetItemByValue(2L);
+                Assert.Equal("Diesel", combo.SelectedItem.Title);
+                Assert.Same(combo.ComboItems[1], combo.GetItemByValue(1L));
+
+                // With no CastOpen listener the image button opens nothing; with one it hands over the pick list.
+                ImageButton button = combo.Controls.OfType<ImageButton>().Single();
+                Raise(button, "OnClick", EventArgs.Empty);
+                TControl.Menu menu = null;
+                combo.CastOpen += form => menu = (TControl.Menu)form;
+                combo.CastClose += form => { };
+                Raise(button, "OnClick", EventArgs.Empty);
+
+                ListControl list = menu.listControl;
+                Tap(list, list.ItemHeight + list.ItemHeight / 2);
+                Assert.Equal("Petrol", combo.SelectedItem.Title);
             }
             finally
             {
