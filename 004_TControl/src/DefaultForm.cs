@@ -64,8 +64,8 @@ namespace TControl
         {
             if (disposing && (components != null))
             {
-                // Pending translations are saved only on a disposing call where components is not
-                // null; screens disposed with components null skip this save.
+                // Pending translations are saved when a screen is disposed; InitializeComponent
+                // assigns components, so every screen reaches this save.
                 if (Shortcut.Data.Database.Tables.Translation.RequireSave)
                 {
                     Shortcut.Data.Database.Tables.Translation.Save();
@@ -77,6 +77,7 @@ namespace TControl
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.titleLabel = new Label();
             this.logoPictureBox = new System.Windows.Forms.PictureBox();
             this.SuspendLayout();

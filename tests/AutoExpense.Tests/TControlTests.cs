@@ -79,12 +79,13 @@ namespace AutoExpense.Tests
         }
 
         [Fact]
-        public void ComboBoxFindsItemsByValueAndTakesTheOneTappedInItsPickList()
+        public void ComboBoxFindsItemsByValueAndTakesTheOneTappedInItsPickListWhichSavesItsTranslationsOnClosing()
         {
             DalvoTra.Helper.Session.ConnectionString = "data source=:memory:";
             DalvoTra.Helper.Session.IsRuntime = true;
             try
             {
+                DalvoTra.Helper.Session.Database.ExeQuery("CREATE TABLE Translation (Language TEXT, Code TEXT, Value TEXT)");
                 TControl.ComboBox combo = new TControl.ComboBox();
                 combo.ComboItems = new List<ComboItem> { new ComboItem("None", null), new ComboItem("Petrol", 1L), new ComboItem("Diesel", 2L) };
                 combo.SetItemByValue(2L);
@@ -96,12 +97,16 @@ namespace AutoExpense.Tests
                 Raise(button, "OnClick", EventArgs.Empty);
                 TControl.Menu menu = null;
                 combo.CastOpen += form => menu = (TControl.Menu)form;
-                combo.CastClose += form => { };
+                combo.CastClose += form => ((Control)form).Dispose();
                 Raise(button, "OnClick", EventArgs.Empty);
 
                 ListControl list = menu.listControl;
                 Tap(list, list.ItemHeight + list.ItemHeight / 2);
                 Assert.Equal("Petrol", combo.SelectedItem.Title);
+                Assert.True(menu.IsDisposed);
+                DalvoTra.Tables.Translation translation = DalvoTra.Helper.Session.Database.Tables.Translation;
+                translation.GetDataByLanguage(DalvoTra.Helper.Session.Language);
+                Assert.NotNull(translation.FindByCode("Menu"));
             }
             finally
             {
