@@ -100,9 +100,8 @@ namespace TControl
             // to search.
             foreach (Control c in Parent.Controls)
             {
-                // Siblings are compared by Name, so items sharing a name, including the default
-                // empty one, are not cleared.
-                if (c is TControl.MenuItem && c.Name != Name)
+                // Every other item is cleared, whatever its Name, including the default empty one.
+                if (c is TControl.MenuItem && c != this)
                 {
                     ((TControl.MenuItem)c).IsCurrent = false;
                 }

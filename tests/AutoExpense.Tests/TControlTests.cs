@@ -197,12 +197,15 @@ namespace AutoExpense.Tests
         }
 
         [Fact]
-        public void AClickOnAMenuItemsTextRaisesItsClickAndCastMouseEvent()
+        public void AClickOnAMenuItemsTextRaisesItsClickAndCastMouseEventAndMakesItTheOneBoldItem()
         {
             Panel menu = new Panel();
             TControl.MenuItem item = new TControl.MenuItem();
+            TControl.MenuItem other = new TControl.MenuItem();
             item.MenuText = "Fuel";
+            other.MenuText = "Service";
             menu.Controls.Add(item);
+            menu.Controls.Add(other);
             int clicks = 0;
             object cast = null;
             item.Click += (sender, e) => clicks++;
@@ -211,6 +214,11 @@ namespace AutoExpense.Tests
             Raise(item.Controls.OfType<TControl.Label>().Single(), "OnClick", EventArgs.Empty);
             Assert.Equal(1, clicks);
             Assert.Same(item, cast);
+            Assert.True(item.Font.Bold);
+
+            Raise(other.Controls.OfType<TControl.Label>().Single(), "OnClick", EventArgs.Empty);
+            Assert.True(other.Font.Bold);
+            Assert.False(item.Font.Bold);
         }
     }
 }
