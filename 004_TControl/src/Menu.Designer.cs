@@ -90,6 +90,7 @@ namespace TControl
             set
             {
                 this.datasource = value;
+                this.listControl.Clear();
                 if (value is List<ComboItem>)
                 {
                     AddDataSource_ComboItem();
