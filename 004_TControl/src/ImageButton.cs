@@ -16,6 +16,7 @@ namespace TControl
         //Конструктор
         public ImageButton()
         {//Начало конструктора 
+            InitializeComponent();
             BackColor = Helper.Shortcut.Media.ColorTextBack;
             //Создаем основной элемент 
             this.pictureBox = new System.Windows.Forms.PictureBox();
