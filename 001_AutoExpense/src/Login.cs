@@ -311,13 +311,21 @@ namespace AutoExpense {
                 tryLogin--;
             }
             else {
-                // Credentials are written and saved only when the box is checked. Save persists
-                // the three Write calls together.
+                // Credentials are written when the box is checked; unchecked, the stored ones are
+                // cleared, so the next start fills in nothing. Save persists the three Write calls
+                // together.
                 if (this.rememberCheckBox.Checked) {
                     Helper.Shortcut.Data.Protect.Write("RAccount", accountTextBox.Text);
                     Helper.Shortcut.Data.Protect.Write("RPwd", passwordTextBox.Text);
                     Helper.Shortcut.Data.Protect.Write("Remember", true.ToString());
                     
+                    Helper.Shortcut.Data.Protect.Save();
+                }
+                else {
+                    Helper.Shortcut.Data.Protect.Write("RAccount", string.Empty);
+                    Helper.Shortcut.Data.Protect.Write("RPwd", string.Empty);
+                    Helper.Shortcut.Data.Protect.Write("Remember", string.Empty);
+
                     Helper.Shortcut.Data.Protect.Save();
                 }
 

@@ -163,7 +163,7 @@ namespace AutoExpense.Tests
         }
 
         [Fact]
-        public void LaterStartRemembersTheLoginAndTheLastVehicleAndDriver()
+        public void LaterStartRemembersTheLoginUntilALoginWithoutRememberAndTheLastVehicleAndDriver()
         {
             FirstStart();
             Left();
@@ -177,12 +177,20 @@ namespace AutoExpense.Tests
             Start();
             Assert.Equal("admin", Find<TControl.TextBox>(Top, "accountTextBox").Text);
             Assert.Equal("admin", Find<TControl.TextBox>(Top, "passwordTextBox").Text);
+            Find<TControl.CheckBox>(Top, "rememberCheckBox").Checked = false;
             Right();
             MainAuto chooser = Assert.IsType<MainAuto>(Top);
             Assert.Equal("Dacia", Find<TControl.ComboBox>(chooser, "autoComboBox").SelectedItem.Title);
             Assert.Equal("Ion Pop", Find<TControl.ComboBox>(chooser, "driverComboBox").SelectedItem.Title);
             Right();
             Assert.Equal("Dacia", Session.AutoRow.Description);
+            Left();
+            Right();
+            target.Dispose();
+
+            Start();
+            Assert.Equal(string.Empty, Find<TControl.TextBox>(Top, "accountTextBox").Text);
+            Assert.False(Find<TControl.CheckBox>(Top, "rememberCheckBox").Checked);
         }
 
         [Fact]
