@@ -382,6 +382,7 @@ namespace AutoExpense {
             Helper.Session.KeyBoard.myKeyboard.Value = this.accountTextBox.Text;
 
             Helper.Session.KeyBoard.myKeyboard.SetSubProfile("Lower");
+            Helper.Session.KeyBoard.myKeyboard.CastResponse -= new DrameNex.dvGeneralEvent(AccountResponseCasted);
             Helper.Session.KeyBoard.myKeyboard.CastResponse += new DrameNex.dvGeneralEvent(AccountResponseCasted);
 
             Helper.Session.KeyBoard.Show();
@@ -409,6 +410,7 @@ namespace AutoExpense {
             Helper.Session.KeyBoard.myKeyboard.Value = this.passwordTextBox.Text;
 
             Helper.Session.KeyBoard.myKeyboard.SetSubProfile("Lower");
+            Helper.Session.KeyBoard.myKeyboard.CastResponse -= new DrameNex.dvGeneralEvent(PasswordResponseCasted);
             Helper.Session.KeyBoard.myKeyboard.CastResponse += new DrameNex.dvGeneralEvent(PasswordResponseCasted);
 
             Helper.Session.KeyBoard.Show();

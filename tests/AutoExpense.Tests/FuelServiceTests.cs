@@ -342,6 +342,24 @@ namespace AutoExpense.Tests
         }
 
         [Fact]
+        public void ASparePartsKeyboardButtonPressedTwiceWaitsForOneAnswer()
+        {
+            Click(Find<TControl.MenuItem>(ServiceMenu(), "newFuelEntryMenuItem"));
+            Choose(Top, "supplierComboBox", 0);
+            Click(Find<Control>(Top, "nextPageImageButton"));
+            Click(Find<Control>(Top, "sparePartImageButton"));
+            Click(Find<TControl.MenuItem>(Top, "newServiceEntryMenuItem"));
+            Service.DetailServiceSparePart detail = Assert.IsType<Service.DetailServiceSparePart>(Top);
+            Click(Find<Control>(detail, "amountKeyBoardButton"));
+            Click(Find<Control>(detail, "amountKeyBoardButton"));
+            DrameNex.Keyboard.Key keyboard = TControl.Helper.Session.KeyBoard.myKeyboard;
+            Assert.Single(keyboard.CastResponse.GetInvocationList());
+            keyboard.CastResponse("45");
+            Assert.Equal(45m, Find<NumericBox>(detail, "amountNumericBox").Value);
+            Assert.Null(keyboard.CastResponse);
+        }
+
+        [Fact]
         public void AServiceIsDeletedWithItsLinesAndTheFourthNewServiceIsRefused()
         {
             Control menu = ServiceMenu();

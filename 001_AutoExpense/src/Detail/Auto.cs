@@ -142,6 +142,7 @@ namespace AutoExpense.Detail
             DrameNex.Keyboard.Key myKeyboard = Session.KeyBoard.myKeyboard;
             // The response handler is added to the shared keyboard's delegate and taken off again
             // once a response arrives, so each press gets exactly one reply.
+            myKeyboard.CastResponse = (DrameNex.dvGeneralEvent)Delegate.Remove(myKeyboard.CastResponse, new DrameNex.dvGeneralEvent(this.DescriptionResponseCasted));
             myKeyboard.CastResponse = (DrameNex.dvGeneralEvent)Delegate.Combine(myKeyboard.CastResponse, new DrameNex.dvGeneralEvent(this.DescriptionResponseCasted));
             Session.KeyBoard.Show();
         }
@@ -160,6 +161,7 @@ namespace AutoExpense.Detail
             Session.KeyBoard.myKeyboard.Value = this.kmNumericBox.Text;
             Session.KeyBoard.myKeyboard.SetSubProfile("Numpad");
             DrameNex.Keyboard.Key myKeyboard = Session.KeyBoard.myKeyboard;
+            myKeyboard.CastResponse = (DrameNex.dvGeneralEvent)Delegate.Remove(myKeyboard.CastResponse, new DrameNex.dvGeneralEvent(this.KMResponseCasted));
             myKeyboard.CastResponse = (DrameNex.dvGeneralEvent)Delegate.Combine(myKeyboard.CastResponse, new DrameNex.dvGeneralEvent(this.KMResponseCasted));
             Session.KeyBoard.Show();
         }

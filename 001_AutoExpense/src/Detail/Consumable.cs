@@ -111,8 +111,10 @@ namespace AutoExpense.Detail
             Helper.Session.KeyBoard.myKeyboard.DisplayTitle = this.descriptionLabel.Text;
             Helper.Session.KeyBoard.myKeyboard.Value = this.descriptionTextBox.Text;
             Helper.Session.KeyBoard.myKeyboard.SetSubProfile("Upper");
-            // The handler is attached on each tap of the shared session keyboard and removed in
-            // ResponseCasted once a value arrives.
+            // The handler is detached before it is attached to the shared session keyboard, so
+            // repeated taps keep one subscription, and removed in ResponseCasted once a value
+            // arrives.
+            Helper.Session.KeyBoard.myKeyboard.CastResponse -= new DrameNex.dvGeneralEvent(ResponseCasted);
             Helper.Session.KeyBoard.myKeyboard.CastResponse += new DrameNex.dvGeneralEvent(ResponseCasted);
             Helper.Session.KeyBoard.Show();  
         }

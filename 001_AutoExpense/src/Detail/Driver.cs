@@ -117,6 +117,7 @@ namespace AutoExpense.Detail
             Helper.Session.KeyBoard.myKeyboard.Value = firstNameTextBox.Text;
 
             Helper.Session.KeyBoard.myKeyboard.SetSubProfile("Upper");
+            Helper.Session.KeyBoard.myKeyboard.CastResponse -= FirstNameResponseCasted;
             Helper.Session.KeyBoard.myKeyboard.CastResponse += FirstNameResponseCasted;
             Helper.Session.KeyBoard.Show();
         }
@@ -135,6 +136,7 @@ namespace AutoExpense.Detail
             Helper.Session.KeyBoard.myKeyboard.Value = lastNameTextBox.Text;
 
             Helper.Session.KeyBoard.myKeyboard.SetSubProfile("Upper");
+            Helper.Session.KeyBoard.myKeyboard.CastResponse -= LastNameResponseCasted;
             Helper.Session.KeyBoard.myKeyboard.CastResponse += LastNameResponseCasted;
             Helper.Session.KeyBoard.Show();
         }

@@ -373,7 +373,8 @@ namespace AutoExpense.Detail
 			Session.KeyBoard.myKeyboard.Value = amountNumericBox.Text;
 			Session.KeyBoard.myKeyboard.SetSubProfile("Numpad");
 			// Combine rather than assign, so other subscribers on the shared keyboard keep their
-			// handlers; each click adds one more, and only a successful response removes one.
+			// handlers; this one is removed first, so repeated clicks keep one subscription.
+			Session.KeyBoard.myKeyboard.CastResponse = (DrameNex.dvGeneralEvent)Delegate.Remove(Session.KeyBoard.myKeyboard.CastResponse, new DrameNex.dvGeneralEvent(AmountResponseCasted));
 			Session.KeyBoard.myKeyboard.CastResponse = (DrameNex.dvGeneralEvent)Delegate.Combine(Session.KeyBoard.myKeyboard.CastResponse, new DrameNex.dvGeneralEvent(AmountResponseCasted));
 			Session.KeyBoard.Show();
 
@@ -401,6 +402,7 @@ namespace AutoExpense.Detail
 			Session.KeyBoard.myKeyboard.DisplayTitle = reasonLabel.Text;
 			Session.KeyBoard.myKeyboard.Value = reasonTextBox.Text;
 			Session.KeyBoard.myKeyboard.SetSubProfile("Upper");
+			Session.KeyBoard.myKeyboard.CastResponse = (DrameNex.dvGeneralEvent) Delegate.Remove(Session.KeyBoard.myKeyboard.CastResponse, new DrameNex.dvGeneralEvent(ReasonResponseCasted));
 			Session.KeyBoard.myKeyboard.CastResponse = (DrameNex.dvGeneralEvent) Delegate.Combine(Session.KeyBoard.myKeyboard.CastResponse, new DrameNex.dvGeneralEvent(ReasonResponseCasted));
 			Session.KeyBoard.Show();
 		}
@@ -415,6 +417,7 @@ namespace AutoExpense.Detail
 			Session.KeyBoard.myKeyboard.DisplayTitle = commentLabel.Text;
 			Session.KeyBoard.myKeyboard.Value = commentTextBox.Text;
 			Session.KeyBoard.myKeyboard.SetSubProfile("Upper");
+			Session.KeyBoard.myKeyboard.CastResponse = (DrameNex.dvGeneralEvent)Delegate.Remove(Session.KeyBoard.myKeyboard.CastResponse, new DrameNex.dvGeneralEvent(CommentResponseCasted));
 			Session.KeyBoard.myKeyboard.CastResponse = (DrameNex.dvGeneralEvent)Delegate.Combine(Session.KeyBoard.myKeyboard.CastResponse, new DrameNex.dvGeneralEvent(CommentResponseCasted));
 			Session.KeyBoard.Show();
 		}

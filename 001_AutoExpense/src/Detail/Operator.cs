@@ -140,6 +140,7 @@ namespace AutoExpense.Detail
 			AutoExpense.Helper.Session.KeyBoard.myKeyboard.Value = this.firstNameTextBox.Text;
 			AutoExpense.Helper.Session.KeyBoard.myKeyboard.SetSubProfile("Upper");
 			
+			AutoExpense.Helper.Session.KeyBoard.myKeyboard.CastResponse -= FirstNameResponseCasted; 
 			AutoExpense.Helper.Session.KeyBoard.myKeyboard.CastResponse += FirstNameResponseCasted; 
 			
 			AutoExpense.Helper.Session.KeyBoard.Show();
@@ -158,6 +159,7 @@ namespace AutoExpense.Detail
 			AutoExpense.Helper.Session.KeyBoard.myKeyboard.Value = this.lastNameTextBox.Text;
 			AutoExpense.Helper.Session.KeyBoard.myKeyboard.SetSubProfile("Upper");
 			
+			AutoExpense.Helper.Session.KeyBoard.myKeyboard.CastResponse -= LastNameResponseCasted; 
 			AutoExpense.Helper.Session.KeyBoard.myKeyboard.CastResponse += LastNameResponseCasted; 
 			
 			AutoExpense.Helper.Session.KeyBoard.Show();
@@ -176,6 +178,7 @@ namespace AutoExpense.Detail
 			AutoExpense.Helper.Session.KeyBoard.myKeyboard.Value = this.accountTextBox.Text;
 			AutoExpense.Helper.Session.KeyBoard.myKeyboard.SetSubProfile("Upper");
 			
+			AutoExpense.Helper.Session.KeyBoard.myKeyboard.CastResponse -= AccountResponseCasted; 
 			AutoExpense.Helper.Session.KeyBoard.myKeyboard.CastResponse += AccountResponseCasted; 
 			
 			AutoExpense.Helper.Session.KeyBoard.Show();
@@ -194,6 +197,7 @@ namespace AutoExpense.Detail
 			AutoExpense.Helper.Session.KeyBoard.myKeyboard.Value = this.passwordTextBox.Text;
 			AutoExpense.Helper.Session.KeyBoard.myKeyboard.SetSubProfile("Upper");
 			
+			AutoExpense.Helper.Session.KeyBoard.myKeyboard.CastResponse -= PasswordResponseCasted; 
 			AutoExpense.Helper.Session.KeyBoard.myKeyboard.CastResponse += PasswordResponseCasted; 
 			
 			AutoExpense.Helper.Session.KeyBoard.Show();
@@ -212,6 +216,7 @@ namespace AutoExpense.Detail
 			AutoExpense.Helper.Session.KeyBoard.myKeyboard.Value = this.confirmationPasswordTextBox.Text;
 			AutoExpense.Helper.Session.KeyBoard.myKeyboard.SetSubProfile("Upper");
 			
+			AutoExpense.Helper.Session.KeyBoard.myKeyboard.CastResponse -= ConfirmResponseCasted; 
 			AutoExpense.Helper.Session.KeyBoard.myKeyboard.CastResponse += ConfirmResponseCasted; 
 			
 			AutoExpense.Helper.Session.KeyBoard.Show();

@@ -118,6 +118,7 @@ namespace AutoExpense.Detail
             Helper.Session.KeyBoard.myKeyboard.DisplayTitle = descriptionLabel.Text;
             Helper.Session.KeyBoard.myKeyboard.Value = descriptionTextBox.Text;
             Helper.Session.KeyBoard.myKeyboard.SetSubProfile("Upper");
+            Helper.Session.KeyBoard.myKeyboard.CastResponse -= new DrameNex.dvGeneralEvent(DescriptionResponseCasted);
             Helper.Session.KeyBoard.myKeyboard.CastResponse += new DrameNex.dvGeneralEvent(DescriptionResponseCasted);
             Helper.Session.KeyBoard.Show(); 
         }

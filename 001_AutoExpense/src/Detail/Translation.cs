@@ -199,6 +199,7 @@ namespace AutoExpense.Detail
             Helper.Session.KeyBoard.myKeyboard.SetSubProfile("Upper");
             // The handler is attached on every click and detached only when a response arrives, so
             // the keyboard answers this box alone.
+            Helper.Session.KeyBoard.myKeyboard.CastResponse -= new DrameNex.dvGeneralEvent(this.DescriptionResponseCasted);
             Helper.Session.KeyBoard.myKeyboard.CastResponse += new DrameNex.dvGeneralEvent(this.DescriptionResponseCasted);
             Helper.Session.KeyBoard.Show();
         }

@@ -393,8 +393,9 @@ namespace AutoExpense.Service
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.DisplayTitle = kmLabel.Text;
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.Value = kmNumericBox.Text;
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.SetSubProfile("Numpad");
-            // The response handler is attached on each click and detached only after a valid
-            // number arrives.
+            // The response handler is detached before it is attached, so repeated clicks keep one
+            // subscription; it is detached again after a valid number arrives.
+            AutoExpense.Helper.Session.KeyBoard.myKeyboard.CastResponse -= KMResponseCasted;
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.CastResponse += KMResponseCasted;
             AutoExpense.Helper.Session.KeyBoard.Show();
         }
@@ -433,6 +434,7 @@ namespace AutoExpense.Service
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.DisplayTitle = laborHandLabel.Text;
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.Value = laborHandNumericBox.Text;
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.SetSubProfile("Numpad");
+            AutoExpense.Helper.Session.KeyBoard.myKeyboard.CastResponse -= LaborHandResponseCasted;
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.CastResponse += LaborHandResponseCasted;
             AutoExpense.Helper.Session.KeyBoard.Show();
         }

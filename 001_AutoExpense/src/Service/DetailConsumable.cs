@@ -346,6 +346,7 @@ namespace AutoExpense.Service
             Helper.Session.KeyBoard.myKeyboard.DisplayTitle = this.amountLabel.Text;
             Helper.Session.KeyBoard.myKeyboard.Value = this.amountNumericBox.Text;
             Helper.Session.KeyBoard.myKeyboard.SetSubProfile("Numpad");
+            Helper.Session.KeyBoard.myKeyboard.CastResponse -= new DrameNex.dvGeneralEvent(this.AmountResponseCasted);
             Helper.Session.KeyBoard.myKeyboard.CastResponse += new DrameNex.dvGeneralEvent(this.AmountResponseCasted);
             Helper.Session.KeyBoard.Show();
         }

@@ -43,6 +43,7 @@ namespace AutoExpense.Service
             Session.KeyBoard.myKeyboard.DisplayTitle = Data.Database.Tables.Translation.Translate("Comment");
             Session.KeyBoard.myKeyboard.Value = descriptionTextBox.Text;
             Session.KeyBoard.myKeyboard.SetSubProfile("Upper");
+            Session.KeyBoard.myKeyboard.CastResponse -= (new DrameNex.dvGeneralEvent(DescriptionResponseCasted));
             Session.KeyBoard.myKeyboard.CastResponse += (new DrameNex.dvGeneralEvent(DescriptionResponseCasted));
             Session.KeyBoard.Show();
         }

@@ -113,8 +113,9 @@ namespace AutoExpense.Service
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.DisplayTitle = amountLabel.Text;
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.Value = amountNumericBox.Text;
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.SetSubProfile("Numpad");
-            // The handler is removed only after a successful parse, so each click of the button
-            // adds another subscription.
+            // The handler is detached before it is attached, so repeated clicks keep one
+            // subscription; it is detached again after a successful parse.
+            AutoExpense.Helper.Session.KeyBoard.myKeyboard.CastResponse -= new DrameNex.dvGeneralEvent(AmountResponseCasted);
             AutoExpense.Helper.Session.KeyBoard.myKeyboard.CastResponse += new DrameNex.dvGeneralEvent(AmountResponseCasted);
             AutoExpense.Helper.Session.KeyBoard.Show();
         }
