@@ -60,6 +60,7 @@ namespace AutoExpense
                 // sizeDescription stay zero at design time.
                 this.sizeTitle = g.MeasureString("Test", this.fontTitle);
                 this.sizeDescription = g.MeasureString("Test", this.fontDescription);
+                g.Dispose();
 
                 // Bands are built bottom-up from the phone line, each one's Top taken from the
                 // band below it, so this order must hold. Example: a form 268 high with an 8 pt

@@ -97,7 +97,7 @@ namespace AutoExpense
             listControl.FontDescription = Helper.Shortcut.Media.FontListDescription;
             listControl.SelectedItemClicked += listControl_SelectedItemClicked;
 
-            listControl.ItemHeight = Bounds.Height/8 + Bounds.Height/8/100*10;
+            listControl.ItemHeight = Bounds.Height/8 + Bounds.Height/8*10/100;
         }
 
         public bool ItemIsSelected;

@@ -216,8 +216,8 @@ namespace AutoExpense.Report
                 }
 
                 MenuItem showValueMenu = new MenuItem();
-                // Starts checked even though the designer sets ShowValue to false, so the first
-                // click clears the check and keeps values hidden.
+                // Starts checked: the designer sets ShowValue to false, but ChartMain sets it to
+                // true before the chart opens.
                 showValueMenu.Checked = true;
                 showValueMenu.Text = Data.Database.Tables.Translation.Translate("ShowValue");
                 showValueMenu.Click += new EventHandler(showValueMenuItem_Click);
@@ -420,7 +420,7 @@ namespace AutoExpense.Report
                 {
                     myChart.Image.Save(file, System.Drawing.Imaging.ImageFormat.Jpeg);
                 }
-                MessageBox.Show(Data.Database.Tables.Translation.Translate("SavedSuccesfully"), Data.Database.Tables.Translation.Translate("Save"), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                MessageBox.Show(Data.Database.Tables.Translation.Translate("SavedSuccesfully"), Data.Database.Tables.Translation.Translate("Save"), MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
             }
             catch (Exception exc)
             {

@@ -132,7 +132,7 @@ namespace AutoExpense.Report {
         using ( System.IO.FileStream file = System.IO.File.Create(fileName) )
           myChartLine.Image.Save(file, System.Drawing.Imaging.ImageFormat.Jpeg);
 
-        MessageBox.Show(Helper.Shortcut.Data.Database.Tables.Translation.Translate("SavedSuccesfully"), Helper.Shortcut.Data.Database.Tables.Translation.Translate("Save"), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+        MessageBox.Show(Helper.Shortcut.Data.Database.Tables.Translation.Translate("SavedSuccesfully"), Helper.Shortcut.Data.Database.Tables.Translation.Translate("Save"), MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
       }
       catch ( Exception exc ) {
         // Any save failure is shown as a message and the cursor is reset after the catch.

@@ -88,7 +88,7 @@ namespace AutoExpense.Service
             if ((decimal)amountNumericBox.Value <= 0) { isValid = false; TControl.ErrorProvider.SetError(amountNumericBox, Data.Database.Tables.Translation.Translate("DataNonValid")); }
 
             // On a validation failure the form stays open with its errors shown.
-            if (!isValid) return;
+            if (!isValid) { Cursor.Current = Cursors.Default; return; }
 
             serviceSparePartRow.IDSparePart = (long)sparePartComboBox.SelectedItem.Value;
             serviceSparePartRow.Amount = (decimal)amountNumericBox.Value;
