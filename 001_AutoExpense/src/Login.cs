@@ -311,13 +311,21 @@ namespace AutoExpense {
                 tryLogin--;
             }
             else {
-                // Credentials are written and saved only when the box is checked. Save persists
-                // the three Write calls together.
+                // Credentials are written when the box is checked; unchecked, the stored ones are
+                // cleared, so the next start fills in nothing. Save persists the three Write calls
+                // together.
                 if (this.rememberCheckBox.Checked) {
                     Helper.Shortcut.Data.Protect.Write("RAccount", accountTextBox.Text);
                     Helper.Shortcut.Data.Protect.Write("RPwd", passwordTextBox.Text);
                     Helper.Shortcut.Data.Protect.Write("Remember", true.ToString());
                     
+                    Helper.Shortcut.Data.Protect.Save();
+                }
+                else {
+                    Helper.Shortcut.Data.Protect.Write("RAccount", string.Empty);
+                    Helper.Shortcut.Data.Protect.Write("RPwd", string.Empty);
+                    Helper.Shortcut.Data.Protect.Write("Remember", string.Empty);
+
                     Helper.Shortcut.Data.Protect.Save();
                 }
 
@@ -374,6 +382,7 @@ namespace AutoExpense {
             Helper.Session.KeyBoard.myKeyboard.Value = this.accountTextBox.Text;
 
             Helper.Session.KeyBoard.myKeyboard.SetSubProfile("Lower");
+            Helper.Session.KeyBoard.myKeyboard.CastResponse -= new DrameNex.dvGeneralEvent(AccountResponseCasted);
             Helper.Session.KeyBoard.myKeyboard.CastResponse += new DrameNex.dvGeneralEvent(AccountResponseCasted);
 
             Helper.Session.KeyBoard.Show();
@@ -401,6 +410,7 @@ namespace AutoExpense {
             Helper.Session.KeyBoard.myKeyboard.Value = this.passwordTextBox.Text;
 
             Helper.Session.KeyBoard.myKeyboard.SetSubProfile("Lower");
+            Helper.Session.KeyBoard.myKeyboard.CastResponse -= new DrameNex.dvGeneralEvent(PasswordResponseCasted);
             Helper.Session.KeyBoard.myKeyboard.CastResponse += new DrameNex.dvGeneralEvent(PasswordResponseCasted);
 
             Helper.Session.KeyBoard.Show();
