@@ -5,6 +5,8 @@
  * beside the assembly (Session.AppExePath) and are removed after each test.
  */
 using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using DalvoTra.Helper;
@@ -302,6 +304,56 @@ namespace AutoExpense.Tests
             Assert.Empty(Tables.ServiceConsumable.Rows);
             Assert.Empty(Tables.ServiceSparePart.Rows);
             Assert.DoesNotContain(Tables.Translation.Rows, row => row.Code.StartsWith("Extra"));
+        }
+
+        // A Save that throws (a trigger refuses the insert, as a constraint would) rolls its
+        // transaction back, so a later Save on the shared connection is stored for good.
+        [Theory]
+        [InlineData("Auto")]
+        [InlineData("AutoGeneralExpense")]
+        [InlineData("Consumable")]
+        [InlineData("Driver")]
+        [InlineData("Fine")]
+        [InlineData("Fuel")]
+        [InlineData("Operator")]
+        [InlineData("Service")]
+        [InlineData("ServiceConsumable")]
+        [InlineData("ServiceSparePart")]
+        [InlineData("SparePart")]
+        [InlineData("Supplier")]
+        [InlineData("Translation")]
+        public void SaveAfterAFailedSaveIsStored(string table)
+        {
+            Action save = new Dictionary<string, Action>
+            {
+                { "Auto", () => { Tables.Auto.NewAutoRow(); Tables.Auto.Save(); } },
+                { "AutoGeneralExpense", () => { Tables.AutoGeneralExpense.NewAutoGeneralExpenseRow(); Tables.AutoGeneralExpense.Save(); } },
+                { "Consumable", () => { Tables.Consumable.NewConsumableRow(); Tables.Consumable.Save(); } },
+                { "Driver", () => { Tables.Driver.NewDriverRow(); Tables.Driver.Save(); } },
+                { "Fine", () => { Tables.Fine.NewFineRow(); Tables.Fine.Save(); } },
+                { "Fuel", () => { Tables.Fuel.NewFuelRow(); Tables.Fuel.Save(); } },
+                { "Operator", () => { Tables.Operator.NewOperatorRow(); Tables.Operator.Save(); } },
+                { "Service", () => { Tables.Service.NewServiceRow(); Tables.Service.Save(); } },
+                { "ServiceConsumable", () => { Tables.ServiceConsumable.NewServiceConsumableRow(); Tables.ServiceConsumable.Save(); } },
+                { "ServiceSparePart", () => { Tables.ServiceSparePart.NewServiceSparePartRow(); Tables.ServiceSparePart.Save(); } },
+                { "SparePart", () => { Tables.SparePart.NewSparePartRow(); Tables.SparePart.Save(); } },
+                { "Supplier", () => { Tables.Supplier.NewSupplierRow(); Tables.Supplier.Save(); } },
+                { "Translation", () => { Tables.Translation.Translate("Refused"); Tables.Translation.Save(); } },
+            }[table];
+            Session.Database.ExeQuery(string.Format("CREATE TRIGGER Refuse BEFORE INSERT ON {0} BEGIN SELECT RAISE(ABORT, 'refused'); END", table));
+            Assert.ThrowsAny<SQLiteException>(save);
+            Session.Database.ExeQuery("DROP TRIGGER Refuse");
+
+            Driver later = new Driver(Session.Database.Connection);
+            later.NewDriverRow().FirstName = "Later";
+            later.Save();
+            // A connection of its own sees only what is committed.
+            using (SQLiteConnection connection = new SQLiteConnection(Session.ConnectionString))
+            {
+                connection.Open();
+                using (SQLiteCommand command = new SQLiteCommand("SELECT COUNT(*) FROM Driver WHERE FirstName = 'Later'", connection))
+                    Assert.Equal(1L, command.ExecuteScalar());
+            }
         }
 
         [Fact]

@@ -416,8 +416,8 @@ namespace DalvoTra.Tables
         public void Save()
         {
             // Every insert, update and delete in the loop runs under this one transaction. It is
-            // committed only if none of them throws.
-            SQLiteTransaction sqlTransaction = Connection.BeginTransaction();
+            // committed only if none of them throws; otherwise disposing it rolls it back.
+            using SQLiteTransaction sqlTransaction = Connection.BeginTransaction();
 
             for (int i = 0; i < Rows.Count; i++)
             {
@@ -622,8 +622,8 @@ namespace DalvoTra.Tables
         public void Save()
         {
             // Every change in the loop shares this one transaction, which is committed only after
-            // all of them succeed.
-            SQLiteTransaction sqlTransaction = Connection.BeginTransaction();
+            // all of them succeed and otherwise rolled back as it is disposed.
+            using SQLiteTransaction sqlTransaction = Connection.BeginTransaction();
 
             for (int i = 0; i < Rows.Count; i++)
             {

@@ -121,7 +121,7 @@ namespace DalvoTra.Tables
 
         public void Save()
         {
-            SQLiteTransaction S = Connection.BeginTransaction();
+            using SQLiteTransaction S = Connection.BeginTransaction();
             for (int i = 0; i < Rows.Count; i++)
             {
                 AutoRow autoRow = Rows[i];

@@ -127,7 +127,7 @@ namespace DalvoTra.Tables
         /// </summary>
         public void Save()
         {
-            SQLiteTransaction S = Connection.BeginTransaction();
+            using SQLiteTransaction S = Connection.BeginTransaction();
             for (int i = 0; i < Rows.Count; i++)
             {
                 AutoGeneralExpenseRow driverRow = Rows[i];

@@ -213,12 +213,12 @@ namespace DalvoTra.Tables
         #region Save & clear
         /// <summary>
         /// Inserts New rows, updates dirty Record rows and deletes Deleted rows in one transaction,
-        /// then drops Deleted rows from the cache. A throw before Commit leaves the transaction
-        /// uncommitted.
+        /// then drops Deleted rows from the cache. A throw before Commit disposes the transaction,
+        /// which rolls it back.
         /// </summary>
         public void Save()
         {
-            SQLiteTransaction trans = Connection.BeginTransaction();
+            using SQLiteTransaction trans = Connection.BeginTransaction();
             for (int i = 0; i < Rows.Count; i++)
             {
                 FineRow row = Rows[i];

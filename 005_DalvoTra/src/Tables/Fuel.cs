@@ -731,14 +731,13 @@ namespace DalvoTra.Tables
 
         /// <summary>
         /// Inserts new rows, updates stored rows marked dirty, and deletes rows marked Deleted, all
-        /// in one transaction. It commits only if the loop finishes, so an exception leaves the
-        /// transaction uncommitted.
+        /// in one transaction. It commits only if the loop finishes; on an exception the transaction
+        /// is disposed, which rolls it back.
         /// </summary>
         public void Save()
         {
-            SQLiteTransaction transaction;
             //Start a local transaction
-            transaction = Connection.BeginTransaction();
+            using SQLiteTransaction transaction = Connection.BeginTransaction();
 
             for (int i = 0; i < Rows.Count; i++)
             {

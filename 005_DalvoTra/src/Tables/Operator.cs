@@ -117,7 +117,7 @@ namespace DalvoTra.Tables
 
         public void Save()
         {
-            SQLiteTransaction S = Connection.BeginTransaction();
+            using SQLiteTransaction S = Connection.BeginTransaction();
             for (int i = 0; i < Rows.Count; i++)
             {
                 OperatorRow operatorRow = Rows[i];

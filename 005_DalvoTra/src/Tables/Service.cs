@@ -681,12 +681,12 @@ namespace DalvoTra.Tables
 
         /// <summary>
         /// Writes every pending change in one transaction. The transaction is committed only after
-        /// both lists have been processed. An exception before Commit leaves the transaction
-        /// uncommitted.
+        /// both lists have been processed. An exception before Commit disposes the transaction,
+        /// which rolls it back.
         /// </summary>
         public void Save()
         {
-            SQLiteTransaction transaction = Connection.BeginTransaction();
+            using SQLiteTransaction transaction = Connection.BeginTransaction();
 
             for (int i = 0; i < Rows.Count; i++)
             {

@@ -209,11 +209,12 @@ namespace DalvoTra.Tables
 		#region Save & clear
         /// <summary>
         /// Applies every row state in one transaction: New rows are inserted, dirty Record rows
-        /// updated, Deleted rows removed. If any statement throws, Commit is never reached.
+        /// updated, Deleted rows removed. If any statement throws, Commit is never reached and the
+        /// disposed transaction rolls back.
         /// </summary>
         public void Save()
         {
-            SQLiteTransaction trans = Connection.BeginTransaction();
+            using SQLiteTransaction trans = Connection.BeginTransaction();
 
             // Rows.Count is read on each pass because Delete removes from Rows; the row that
             // follows a deleted one moves into index i, so i is stepped back.

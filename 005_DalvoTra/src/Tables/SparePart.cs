@@ -120,7 +120,7 @@ namespace DalvoTra.Tables
 
         public void Save()
         {
-            SQLiteTransaction S = Connection.BeginTransaction();
+            using SQLiteTransaction S = Connection.BeginTransaction();
             for (int i = 0; i < Rows.Count; i++)
             {
                 SparePartRow sparePartRow = Rows[i];

@@ -153,7 +153,7 @@ namespace DalvoTra.Tables
 
         public void Save()
         {
-            SQLiteTransaction transaction = Connection.BeginTransaction();
+            using SQLiteTransaction transaction = Connection.BeginTransaction();
 
             for (int i = 0; i < Rows.Count; i++)
             {
