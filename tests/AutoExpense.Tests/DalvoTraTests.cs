@@ -108,7 +108,7 @@ namespace AutoExpense.Tests
         }
 
         [Fact]
-        public void SupplierRoundTripByType()
+        public void SupplierRoundTripByTypeAndDeleteRemovesItsServices()
         {
             Supplier.SupplierRow fuel = Tables.Supplier.NewSupplierRow();
             fuel.TypeSupplier = Supplier.SupplierRow.eTypeSupplier.Fuel;
@@ -128,6 +128,11 @@ namespace AutoExpense.Tests
             Tables.Supplier.Delete(Tables.Supplier.FindByID(fuel.IDSupplier));
             Tables.Supplier.GetDataAll();
             Assert.Empty(Tables.Supplier.AsComboItems(Supplier.SupplierRow.eTypeSupplier.Fuel));
+
+            // A service supplier goes with the services it did.
+            AddService(AddAuto(), AddDriver(), Tables.Supplier.FindByID(service.IDSupplier));
+            Tables.Supplier.Delete(Tables.Supplier.FindByID(service.IDSupplier));
+            Assert.Equal(0, Tables.Service.RowCount());
         }
 
         [Fact]

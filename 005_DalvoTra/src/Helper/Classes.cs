@@ -464,10 +464,10 @@ namespace DalvoTra.Tables
 		string insertStatement = @"INSERT INTO Supplier (TypeSupplier, Description) VALUES (@TypeSupplier, @Description);";
 		string updateStatement = @"UPDATE Supplier SET TypeSupplier = @TypeSupplier, Description = @Description WHERE IDSupplier = @IDSupplier";
 		/// <summary>
-		/// Consumables and spare parts are found through Service rows linked to this supplier; the
-		/// Service rows themselves stay in place. Fuel rows are removed before the supplier row.
+		/// Consumables and spare parts are found through Service rows linked to this supplier, then
+		/// those Service rows go. Fuel rows are removed before the supplier row.
 		/// </summary>
-		string deleteStatement = @"DELETE FROM ServiceConsumable WHERE IDService IN (SELECT IDService FROM Service WHERE IDSupplier = @IDSupplier);DELETE FROM ServiceSparePart WHERE IDService IN (SELECT IDService FROM Service WHERE IDSupplier = @IDSupplier);DELETE FROM Fuel WHERE IDSupplier = @IDSupplier;DELETE FROM Supplier WHERE IDSupplier = @IDSupplier";
+		string deleteStatement = @"DELETE FROM ServiceConsumable WHERE IDService IN (SELECT IDService FROM Service WHERE IDSupplier = @IDSupplier);DELETE FROM ServiceSparePart WHERE IDService IN (SELECT IDService FROM Service WHERE IDSupplier = @IDSupplier);DELETE FROM Service WHERE IDSupplier = @IDSupplier;DELETE FROM Fuel WHERE IDSupplier = @IDSupplier;DELETE FROM Supplier WHERE IDSupplier = @IDSupplier";
 		/// <summary>
 		/// The new ID is the largest IDSupplier, so it is correct only while no other insert into
 		/// Supplier comes between the two commands.
