@@ -252,6 +252,10 @@ namespace AutoExpense.Tests
             consumableLine.IDService = service.IDService;
             consumableLine.IDConsumable = oil.IDConsumable;
             consumableLine.Amount = 10m;
+            ServiceConsumable.ServiceConsumableRow secondLine = Tables.ServiceConsumable.NewServiceConsumableRow();
+            secondLine.IDService = service.IDService;
+            secondLine.IDConsumable = oil.IDConsumable;
+            secondLine.Amount = 5m;
             Tables.ServiceConsumable.Save();
             ServiceSparePart.ServiceSparePartRow sparePartLine = Tables.ServiceSparePart.NewServiceSparePartRow();
             sparePartLine.IDService = service.IDService;
@@ -266,16 +270,21 @@ namespace AutoExpense.Tests
             Assert.Equal(service.IDService, Tables.ServiceSparePart.DisplayRows.Single().IDService);
             service.LaborHand = 30m;
             Tables.Service.Save();
-            Assert.Equal(60m, service.Amount);
-            Assert.Equal(60m, Tables.Service.GetAmount(service.IDService));
+            Assert.Equal(65m, service.Amount);
+            Assert.Equal(65m, Tables.Service.GetAmount(service.IDService));
 
             Tables.Service.GetDataByRange(auto.IDAuto, new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
-            Assert.Equal(60m, Tables.Service.DisplayRows.Single().Amount);
+            Assert.Equal(65m, Tables.Service.DisplayRows.Single().Amount);
 
+            // The statistics count the service once, whatever the number of its lines; the line
+            // figures are taken over the lines.
             Tables.Service.GetStatisticTotal(auto.IDAuto, driver.IDDriver, new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
-            Assert.Equal(60d, Tables.Service.StatisticService.Single().TotalAmount);
-            Assert.Equal(10d, Tables.Service.StatisticService.Single().TotalConsumable);
-            Assert.Equal(20d, Tables.Service.StatisticService.Single().TotalSparePart);
+            var total = Tables.Service.StatisticService.Single();
+            Assert.Equal(new[] { 1d, 65d, 30d, 15d, 5d, 7.5d, 10d, 20d }, new[] { total.Records, total.TotalAmount, total.TotalLabor, total.TotalConsumable, total.MinConsumable, total.AvgConsumable, total.MaxConsumable, total.TotalSparePart });
+            Tables.Service.GetStatisticMonth(auto.IDAuto, driver.IDDriver, new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
+            Assert.Equal(65d, Tables.Service.StatisticService.Single().TotalAmount);
+            Tables.Service.GetStatisticWeek(auto.IDAuto, driver.IDDriver, new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
+            Assert.Equal(1, Tables.Service.StatisticService.Single().Records);
 
             Tables.Service.GetEstimations(auto.IDAuto, driver.IDDriver);
             Assert.Equal("Oil", Tables.Service.EstimationService.Consumables.Single().Consumable);
