@@ -41,6 +41,8 @@ namespace AutoExpense.Tests
             Session.Database = null;
             Session.ConnectionString = null;
             Session.DatabaseFile = null;
+            Session.AutoRow = null;
+            Session.DriverRow = null;
             Session.Language = "en-US";
             Session.Setting = null;
             Session.Protect = null;
@@ -368,6 +370,31 @@ namespace AutoExpense.Tests
                 using (SQLiteCommand command = new SQLiteCommand("SELECT COUNT(*) FROM Driver WHERE FirstName = 'Later'", connection))
                     Assert.Equal(1L, command.ExecuteScalar());
             }
+        }
+
+        [Fact]
+        public void FineKeepsPaymentAndDriverThroughAnEdit()
+        {
+            Session.AutoRow = AddAuto();
+            Session.DriverRow = AddDriver();
+            Fine.FineRow fine = Tables.Fine.NewFineRow();
+            fine.IDAuto = Session.AutoRow.IDAuto;
+            fine.IDDriver = Session.DriverRow.IDDriver;
+            fine.Amount = 50m;
+            fine.IsPayed = true;
+            Tables.Fine.Save();
+
+            Tables.Fine.GetDataByArguments(Session.AutoRow.IDAuto, Session.DriverRow.IDDriver);
+            Tables.Fine.Rows.Single().Reason = "Speed";
+            Tables.Fine.Save();
+            Tables.Fine.GetDataByArguments(Session.AutoRow.IDAuto, Session.DriverRow.IDDriver);
+            Assert.True(Tables.Fine.Rows.Single().IsPayed);
+
+            Session.DriverRow = AddDriver();
+            Tables.Fine.Rows.Single().IDDriver = Session.DriverRow.IDDriver;
+            Tables.Fine.Save();
+            Tables.Fine.GetDataByArguments(Session.AutoRow.IDAuto, Session.DriverRow.IDDriver);
+            Assert.Equal("Speed", Tables.Fine.Rows.Single().Reason);
         }
 
         [Fact]

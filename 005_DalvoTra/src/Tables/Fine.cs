@@ -96,7 +96,7 @@ namespace DalvoTra.Tables
                     // Reason and Comment stored as null become empty strings.
                     Rows.Add(new FineDisplayRow((String)reader.GetValue(0),
                     (Int64)reader.GetValue(1), (Int64)reader.GetValue(2), (Int64)reader.GetValue(3), (DateTime)reader.GetValue(4), (Decimal)reader.GetValue(5), reader.IsDBNull(6) ? string.Empty : (String)reader.GetValue(6),
-                    reader.IsDBNull(7) ? string.Empty : (String)reader.GetValue(7)));
+                    reader.IsDBNull(7) ? string.Empty : (String)reader.GetValue(7), (Boolean)reader.GetValue(8)));
                 }
                 reader.Close();
             }
@@ -358,11 +358,10 @@ namespace DalvoTra.Tables
             {
                 return this.idDriver;
             }
-            // This setter does not mark the row dirty, so changing only the driver is not written
-            // by Save.
             set
             {
                 this.idDriver = value;
+                IsDirty = true;
             }
         }
         /// <summary>
@@ -462,10 +461,9 @@ namespace DalvoTra.Tables
             { }
 
             /// <summary>
-            /// isPayed is not taken from the reader, so loaded fines always show false and a later
-            /// update writes false back.
+            /// Used for loaded fines, with the stored payment flag, so a later update writes it back.
             /// </summary>
-            public FineDisplayRow(String auto, Int64 idFine, Int64 idAuto, Int64 idDriver, DateTime date, Decimal amount, String reason, String comment)
+            public FineDisplayRow(String auto, Int64 idFine, Int64 idAuto, Int64 idDriver, DateTime date, Decimal amount, String reason, String comment, Boolean isPayed)
             {
                 RowState = RowItem.eRowState.Record;
                 this.idFine = idFine;
@@ -475,6 +473,7 @@ namespace DalvoTra.Tables
                 this.amount = amount;
                 this.reason = reason;
                 this.comment = comment;
+                this.isPayed = isPayed;
                 this.auto = auto;
             }
 
