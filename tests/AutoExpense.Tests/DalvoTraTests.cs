@@ -222,6 +222,8 @@ namespace AutoExpense.Tests
             Tables.Fuel.GetDataByRange(auto.IDAuto, driver.IDDriver, new DateTime(2024, 3, 1), new DateTime(2024, 3, 31));
             Assert.Equal(new[] { 100m, 120m }, Tables.Fuel.DisplayRows.Select(row => row.Amount));
             Assert.Equal("Station", Tables.Fuel.DisplayRows[0].Supplier);
+            Tables.Fuel.GetDataAll();
+            Assert.Equal(new[] { 24m, 20m }, Tables.Fuel.Rows.Select(row => row.Liters));
 
             Tables.Fuel.GetStatisticTotal(auto.IDAuto, driver.IDDriver, new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
             Assert.Equal(2, Tables.Fuel.Statistic.Single().Records);

@@ -305,7 +305,7 @@ namespace DalvoTra.Tables
                         (DateTime)reader.GetValue(4),
                         (Decimal)reader.GetValue(5),
                         (Int64)reader.GetValue(6),
-                        (Decimal)(Int64)reader.GetValue(7),
+                        (Decimal)reader.GetValue(7),
                         (Decimal)reader.GetValue(8)));
                 }
                 reader.Close();
