@@ -400,6 +400,18 @@ namespace AutoExpense.Tests
         }
 
         [Fact]
+        public void FindOrGetByIdKeepsUnsavedLines()
+        {
+            ServiceConsumable.ServiceConsumableRow stored = new ServiceConsumable.ServiceConsumableRow(true);
+            stored.Amount = 5m;
+            Tables.ServiceConsumable.Insert(stored);
+            ServiceConsumable.ServiceConsumableRow pending = Tables.ServiceConsumable.NewServiceConsumableRow();
+
+            Assert.Equal(5m, Tables.ServiceConsumable.FindOrGetById(stored.IDServiceConsumable).Amount);
+            Assert.Contains(pending, Tables.ServiceConsumable.Rows);
+        }
+
+        [Fact]
         public void SettingAndProtectFilesRoundTrip()
         {
             Session.Setting.Write("Odometer", 123456L);

@@ -72,7 +72,7 @@ namespace DalvoTra.Tables
 
         public void GetDataByID(long idServiceConsumable)
         {
-            Rows.Clear();
+            Rows.RemoveAll(row => row.IDServiceConsumable.Equals(idServiceConsumable));
 
             Command.Parameters.Clear();
             Command.CommandText = selectByIdStatement;
