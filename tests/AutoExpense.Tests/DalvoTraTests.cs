@@ -5,6 +5,8 @@
  * beside the assembly (Session.AppExePath) and are removed after each test.
  */
 using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using DalvoTra.Helper;
@@ -39,6 +41,8 @@ namespace AutoExpense.Tests
             Session.Database = null;
             Session.ConnectionString = null;
             Session.DatabaseFile = null;
+            Session.AutoRow = null;
+            Session.DriverRow = null;
             Session.Language = "en-US";
             Session.Setting = null;
             Session.Protect = null;
@@ -106,7 +110,7 @@ namespace AutoExpense.Tests
         }
 
         [Fact]
-        public void SupplierRoundTripByType()
+        public void SupplierRoundTripByTypeAndDeleteRemovesItsServices()
         {
             Supplier.SupplierRow fuel = Tables.Supplier.NewSupplierRow();
             fuel.TypeSupplier = Supplier.SupplierRow.eTypeSupplier.Fuel;
@@ -126,6 +130,11 @@ namespace AutoExpense.Tests
             Tables.Supplier.Delete(Tables.Supplier.FindByID(fuel.IDSupplier));
             Tables.Supplier.GetDataAll();
             Assert.Empty(Tables.Supplier.AsComboItems(Supplier.SupplierRow.eTypeSupplier.Fuel));
+
+            // A service supplier goes with the services it did.
+            AddService(AddAuto(), AddDriver(), Tables.Supplier.FindByID(service.IDSupplier));
+            Tables.Supplier.Delete(Tables.Supplier.FindByID(service.IDSupplier));
+            Assert.Equal(0, Tables.Service.RowCount());
         }
 
         [Fact]
@@ -213,6 +222,8 @@ namespace AutoExpense.Tests
             Tables.Fuel.GetDataByRange(auto.IDAuto, driver.IDDriver, new DateTime(2024, 3, 1), new DateTime(2024, 3, 31));
             Assert.Equal(new[] { 100m, 120m }, Tables.Fuel.DisplayRows.Select(row => row.Amount));
             Assert.Equal("Station", Tables.Fuel.DisplayRows[0].Supplier);
+            Tables.Fuel.GetDataAll();
+            Assert.Equal(new[] { 24m, 20m }, Tables.Fuel.Rows.Select(row => row.Liters));
 
             Tables.Fuel.GetStatisticTotal(auto.IDAuto, driver.IDDriver, new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
             Assert.Equal(2, Tables.Fuel.Statistic.Single().Records);
@@ -245,6 +256,10 @@ namespace AutoExpense.Tests
             consumableLine.IDService = service.IDService;
             consumableLine.IDConsumable = oil.IDConsumable;
             consumableLine.Amount = 10m;
+            ServiceConsumable.ServiceConsumableRow secondLine = Tables.ServiceConsumable.NewServiceConsumableRow();
+            secondLine.IDService = service.IDService;
+            secondLine.IDConsumable = oil.IDConsumable;
+            secondLine.Amount = 5m;
             Tables.ServiceConsumable.Save();
             ServiceSparePart.ServiceSparePartRow sparePartLine = Tables.ServiceSparePart.NewServiceSparePartRow();
             sparePartLine.IDService = service.IDService;
@@ -259,16 +274,21 @@ namespace AutoExpense.Tests
             Assert.Equal(service.IDService, Tables.ServiceSparePart.DisplayRows.Single().IDService);
             service.LaborHand = 30m;
             Tables.Service.Save();
-            Assert.Equal(60m, service.Amount);
-            Assert.Equal(60m, Tables.Service.GetAmount(service.IDService));
+            Assert.Equal(65m, service.Amount);
+            Assert.Equal(65m, Tables.Service.GetAmount(service.IDService));
 
             Tables.Service.GetDataByRange(auto.IDAuto, new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
-            Assert.Equal(60m, Tables.Service.DisplayRows.Single().Amount);
+            Assert.Equal(65m, Tables.Service.DisplayRows.Single().Amount);
 
+            // The statistics count the service once, whatever the number of its lines; the line
+            // figures are taken over the lines.
             Tables.Service.GetStatisticTotal(auto.IDAuto, driver.IDDriver, new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
-            Assert.Equal(60d, Tables.Service.StatisticService.Single().TotalAmount);
-            Assert.Equal(10d, Tables.Service.StatisticService.Single().TotalConsumable);
-            Assert.Equal(20d, Tables.Service.StatisticService.Single().TotalSparePart);
+            var total = Tables.Service.StatisticService.Single();
+            Assert.Equal(new[] { 1d, 65d, 30d, 15d, 5d, 7.5d, 10d, 20d }, new[] { total.Records, total.TotalAmount, total.TotalLabor, total.TotalConsumable, total.MinConsumable, total.AvgConsumable, total.MaxConsumable, total.TotalSparePart });
+            Tables.Service.GetStatisticMonth(auto.IDAuto, driver.IDDriver, new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
+            Assert.Equal(65d, Tables.Service.StatisticService.Single().TotalAmount);
+            Tables.Service.GetStatisticWeek(auto.IDAuto, driver.IDDriver, new DateTime(2024, 1, 1), new DateTime(2024, 12, 31));
+            Assert.Equal(1, Tables.Service.StatisticService.Single().Records);
 
             Tables.Service.GetEstimations(auto.IDAuto, driver.IDDriver);
             Assert.Equal("Oil", Tables.Service.EstimationService.Consumables.Single().Consumable);
@@ -302,6 +322,93 @@ namespace AutoExpense.Tests
             Assert.Empty(Tables.ServiceConsumable.Rows);
             Assert.Empty(Tables.ServiceSparePart.Rows);
             Assert.DoesNotContain(Tables.Translation.Rows, row => row.Code.StartsWith("Extra"));
+        }
+
+        // A Save that throws (a trigger refuses the insert, as a constraint would) rolls its
+        // transaction back, so a later Save on the shared connection is stored for good.
+        [Theory]
+        [InlineData("Auto")]
+        [InlineData("AutoGeneralExpense")]
+        [InlineData("Consumable")]
+        [InlineData("Driver")]
+        [InlineData("Fine")]
+        [InlineData("Fuel")]
+        [InlineData("Operator")]
+        [InlineData("Service")]
+        [InlineData("ServiceConsumable")]
+        [InlineData("ServiceSparePart")]
+        [InlineData("SparePart")]
+        [InlineData("Supplier")]
+        [InlineData("Translation")]
+        public void SaveAfterAFailedSaveIsStored(string table)
+        {
+            Action save = new Dictionary<string, Action>
+            {
+                { "Auto", () => { Tables.Auto.NewAutoRow(); Tables.Auto.Save(); } },
+                { "AutoGeneralExpense", () => { Tables.AutoGeneralExpense.NewAutoGeneralExpenseRow(); Tables.AutoGeneralExpense.Save(); } },
+                { "Consumable", () => { Tables.Consumable.NewConsumableRow(); Tables.Consumable.Save(); } },
+                { "Driver", () => { Tables.Driver.NewDriverRow(); Tables.Driver.Save(); } },
+                { "Fine", () => { Tables.Fine.NewFineRow(); Tables.Fine.Save(); } },
+                { "Fuel", () => { Tables.Fuel.NewFuelRow(); Tables.Fuel.Save(); } },
+                { "Operator", () => { Tables.Operator.NewOperatorRow(); Tables.Operator.Save(); } },
+                { "Service", () => { Tables.Service.NewServiceRow(); Tables.Service.Save(); } },
+                { "ServiceConsumable", () => { Tables.ServiceConsumable.NewServiceConsumableRow(); Tables.ServiceConsumable.Save(); } },
+                { "ServiceSparePart", () => { Tables.ServiceSparePart.NewServiceSparePartRow(); Tables.ServiceSparePart.Save(); } },
+                { "SparePart", () => { Tables.SparePart.NewSparePartRow(); Tables.SparePart.Save(); } },
+                { "Supplier", () => { Tables.Supplier.NewSupplierRow(); Tables.Supplier.Save(); } },
+                { "Translation", () => { Tables.Translation.Translate("Refused"); Tables.Translation.Save(); } },
+            }[table];
+            Session.Database.ExeQuery(string.Format("CREATE TRIGGER Refuse BEFORE INSERT ON {0} BEGIN SELECT RAISE(ABORT, 'refused'); END", table));
+            Assert.ThrowsAny<SQLiteException>(save);
+            Session.Database.ExeQuery("DROP TRIGGER Refuse");
+
+            Driver later = new Driver(Session.Database.Connection);
+            later.NewDriverRow().FirstName = "Later";
+            later.Save();
+            // A connection of its own sees only what is committed.
+            using (SQLiteConnection connection = new SQLiteConnection(Session.ConnectionString))
+            {
+                connection.Open();
+                using (SQLiteCommand command = new SQLiteCommand("SELECT COUNT(*) FROM Driver WHERE FirstName = 'Later'", connection))
+                    Assert.Equal(1L, command.ExecuteScalar());
+            }
+        }
+
+        [Fact]
+        public void FineKeepsPaymentAndDriverThroughAnEdit()
+        {
+            Session.AutoRow = AddAuto();
+            Session.DriverRow = AddDriver();
+            Fine.FineRow fine = Tables.Fine.NewFineRow();
+            fine.IDAuto = Session.AutoRow.IDAuto;
+            fine.IDDriver = Session.DriverRow.IDDriver;
+            fine.Amount = 50m;
+            fine.IsPayed = true;
+            Tables.Fine.Save();
+
+            Tables.Fine.GetDataByArguments(Session.AutoRow.IDAuto, Session.DriverRow.IDDriver);
+            Tables.Fine.Rows.Single().Reason = "Speed";
+            Tables.Fine.Save();
+            Tables.Fine.GetDataByArguments(Session.AutoRow.IDAuto, Session.DriverRow.IDDriver);
+            Assert.True(Tables.Fine.Rows.Single().IsPayed);
+
+            Session.DriverRow = AddDriver();
+            Tables.Fine.Rows.Single().IDDriver = Session.DriverRow.IDDriver;
+            Tables.Fine.Save();
+            Tables.Fine.GetDataByArguments(Session.AutoRow.IDAuto, Session.DriverRow.IDDriver);
+            Assert.Equal("Speed", Tables.Fine.Rows.Single().Reason);
+        }
+
+        [Fact]
+        public void FindOrGetByIdKeepsUnsavedLines()
+        {
+            ServiceConsumable.ServiceConsumableRow stored = new ServiceConsumable.ServiceConsumableRow(true);
+            stored.Amount = 5m;
+            Tables.ServiceConsumable.Insert(stored);
+            ServiceConsumable.ServiceConsumableRow pending = Tables.ServiceConsumable.NewServiceConsumableRow();
+
+            Assert.Equal(5m, Tables.ServiceConsumable.FindOrGetById(stored.IDServiceConsumable).Amount);
+            Assert.Contains(pending, Tables.ServiceConsumable.Rows);
         }
 
         [Fact]

@@ -72,7 +72,7 @@ namespace DalvoTra.Tables
 
         public void GetDataByID(long idServiceConsumable)
         {
-            Rows.Clear();
+            Rows.RemoveAll(row => row.IDServiceConsumable.Equals(idServiceConsumable));
 
             Command.Parameters.Clear();
             Command.CommandText = selectByIdStatement;
@@ -204,7 +204,7 @@ namespace DalvoTra.Tables
 
         public void Save()
         {
-            SQLiteTransaction transaction = Connection.BeginTransaction();
+            using SQLiteTransaction transaction = Connection.BeginTransaction();
 
             for (int i = 0; i < Rows.Count; i++)
             {
