@@ -1,5 +1,5 @@
 /*
- * Tests of the program (001_AutoExpense) through its forms as MainTarget joins them: each test starts
+ * Tests of the program (AutoExpense) through its forms as MainTarget joins them: each test starts
  * MainTarget on a fresh folder (no database.db, setting.dat or configuration.dat beside the assembly),
  * presses the soft keys and taps the lists, and reads what the screens and the database show.
  * The licence stays Trial: no test uses a licence key that passes.

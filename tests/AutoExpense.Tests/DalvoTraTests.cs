@@ -1,5 +1,5 @@
 /*
- * Tests of the data layer (005_DalvoTra) through Session and Database as the program joins them.
+ * Tests of the data layer (DalvoTra) through Session and Database as the program joins them.
  * Each test gets a fresh database file in its own temporary folder: Session.DatabaseFile names it
  * and Session.CreateDatabase builds it with the embedded scripts. Settings and protect files sit
  * beside the assembly (Session.AppExePath) and are removed after each test.

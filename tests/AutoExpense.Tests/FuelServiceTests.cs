@@ -1,5 +1,5 @@
 /*
- * Tests of the fuel and service jobs (001_AutoExpense Fuel/ and Service/) through the forms as MainTarget
+ * Tests of the fuel and service jobs (AutoExpense Fuel/ and Service/) through the forms as MainTarget
  * joins them: each test starts MainTarget on a fresh folder, goes through the first start to the main
  * menu, presses the soft keys and taps the lists. The licence stays Trial.
  */
