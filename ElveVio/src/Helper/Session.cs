@@ -4,10 +4,10 @@ namespace ElveVio.Helper
 {
     public class Session
     {
-        public static string T197(string t)
+        public static string Md5String(string text)
         {
             // Null text throws here.
-            byte[] b = System.Text.Encoding.Default.GetBytes(t);
+            byte[] b = System.Text.Encoding.Default.GetBytes(text);
 
             // MD5 always yields 16 bytes, whatever the input length, empty text included.
             b = System.Security.Cryptography.MD5.Create().ComputeHash(b);
