@@ -78,16 +78,12 @@ namespace EvriLix.Helper
         {
             // GetObject returns null for an unknown key, which the cast passes through as null; a
             // resource that is not an Image throws InvalidCastException.
-            Image image = (Image)resourceManager.GetObject(key);
-
-            return image;
+            return (Image)resourceManager.GetObject(key);
         }
 
         public static Image ImageLarge(string key)
         {
-            Image image = (Image)resourceManagerL.GetObject(key);
-
-            return image;
+            return (Image)resourceManagerL.GetObject(key);
         }
 
         #endregion
