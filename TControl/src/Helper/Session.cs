@@ -65,7 +65,7 @@ namespace TControl.Helper
             get
             {
                 Rectangle rect=Screen.PrimaryScreen.Bounds;
-                if (rect.Width > Screen.PrimaryScreen.Bounds.Height)
+                if (rect.Width > rect.Height)
                 {
                     return eOrientation.Landscape;
                 }
