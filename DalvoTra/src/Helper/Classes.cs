@@ -627,19 +627,19 @@ namespace DalvoTra.Tables
 
             for (int i = 0; i < Rows.Count; i++)
             {
-                SupplierRow driver = Rows[i];
+                SupplierRow supplierRow = Rows[i];
 
-                if (driver.RowState == RowItem.eRowState.New)
+                if (supplierRow.RowState == RowItem.eRowState.New)
                 {
-                    Insert(driver);
+                    Insert(supplierRow);
                 }
-                else if (driver.RowState == RowItem.eRowState.Record && driver.IsDirty)
+                else if (supplierRow.RowState == RowItem.eRowState.Record && supplierRow.IsDirty)
                 {
-                    Update(driver);
+                    Update(supplierRow);
                 }
-                else if (driver.RowState == RowItem.eRowState.Deleted)
+                else if (supplierRow.RowState == RowItem.eRowState.Deleted)
                 {
-                    Delete(driver);
+                    Delete(supplierRow);
                     // Delete shrinks Rows, so stepping i back keeps the row that slides into this
                     // position from being skipped.
                     i--;

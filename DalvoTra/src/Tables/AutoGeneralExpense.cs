@@ -130,14 +130,14 @@ namespace DalvoTra.Tables
             using SQLiteTransaction S = Connection.BeginTransaction();
             for (int i = 0; i < Rows.Count; i++)
             {
-                AutoGeneralExpenseRow driverRow = Rows[i];
-                if (driverRow.RowState == RowItem.eRowState.New)
-                    Insert(driverRow);
-                else if (driverRow.RowState == RowItem.eRowState.Record && driverRow.IsDirty)
-                    Update(driverRow);
-                else if (driverRow.RowState == RowItem.eRowState.Deleted)
+                AutoGeneralExpenseRow autoGeneralExpenseRow = Rows[i];
+                if (autoGeneralExpenseRow.RowState == RowItem.eRowState.New)
+                    Insert(autoGeneralExpenseRow);
+                else if (autoGeneralExpenseRow.RowState == RowItem.eRowState.Record && autoGeneralExpenseRow.IsDirty)
+                    Update(autoGeneralExpenseRow);
+                else if (autoGeneralExpenseRow.RowState == RowItem.eRowState.Deleted)
                 {
-                    Delete(driverRow);
+                    Delete(autoGeneralExpenseRow);
                     // Delete has removed this row from Rows, so the next row now sits at index i.
                     // Without this step it would be skipped.
                     i--;

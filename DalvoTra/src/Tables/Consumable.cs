@@ -123,14 +123,14 @@ namespace DalvoTra.Tables
             using SQLiteTransaction S = Connection.BeginTransaction();
             for (int i = 0; i < Rows.Count; i++)
             {
-                ConsumableRow driverRow = Rows[i];
-                if (driverRow.RowState == RowItem.eRowState.New)
-                    Insert(driverRow);
-                else if (driverRow.RowState == RowItem.eRowState.Record && driverRow.IsDirty)
-                    Update(driverRow);
-                else if (driverRow.RowState == RowItem.eRowState.Deleted)
+                ConsumableRow consumableRow = Rows[i];
+                if (consumableRow.RowState == RowItem.eRowState.New)
+                    Insert(consumableRow);
+                else if (consumableRow.RowState == RowItem.eRowState.Record && consumableRow.IsDirty)
+                    Update(consumableRow);
+                else if (consumableRow.RowState == RowItem.eRowState.Deleted)
                 {
-                    Delete(driverRow);
+                    Delete(consumableRow);
                     // Delete removed the row from Rows. Stepping back keeps the row that moved
                     // into this index from being skipped.
                     i--;

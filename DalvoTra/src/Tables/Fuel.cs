@@ -771,10 +771,10 @@ namespace DalvoTra.Tables
         /// </summary>
         public FuelRow FindByID(long idFuelRow)
         {
-            var drivers = Rows.Where(Fuels => Fuels.IDFuel.Equals(idFuelRow));
-            if (drivers.Count() > 0)
+            var fuel = Rows.Where(Fuels => Fuels.IDFuel.Equals(idFuelRow));
+            if (fuel.Count() > 0)
             {
-                return drivers.First();
+                return fuel.First();
             }
             return null;
         }
