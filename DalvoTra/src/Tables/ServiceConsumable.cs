@@ -236,11 +236,11 @@ namespace DalvoTra.Tables
 
         public ServiceConsumableRow[] GetServiceConsumableByIDService(long idService)
         {
-            var query2 = from consumable in Rows where consumable.IDService.Equals(idService) select consumable;
+            var query = from consumable in Rows where consumable.IDService.Equals(idService) select consumable;
 
-            if (query2.Count() > 0)
+            if (query.Count() > 0)
             {
-                return query2.ToArray();
+                return query.ToArray();
             }
 
             return null;
@@ -256,22 +256,22 @@ namespace DalvoTra.Tables
             return query.Count() != 0 ? query.First() : null;
         }
 
-        public ServiceConsumableDisplayRow FindDisplayByID(long idServiceDisplayRow)
+        public ServiceConsumableDisplayRow FindDisplayByID(long idServiceConsumableDisplayRow)
         {
-            IEnumerable<ServiceConsumableDisplayRow> query = from items in DisplayRows where items.IDServiceConsumable.Equals(idServiceDisplayRow) select items;
+            IEnumerable<ServiceConsumableDisplayRow> query = from items in DisplayRows where items.IDServiceConsumable.Equals(idServiceConsumableDisplayRow) select items;
 
             return query.Count() != 0 ? query.First() : null;
         }
 
-        public ServiceConsumableRow FindOrGetById(long idServiceRow)
+        public ServiceConsumableRow FindOrGetById(long idServiceConsumableRow)
         {
-            ServiceConsumableRow row = FindByID(idServiceRow);
+            ServiceConsumableRow row = FindByID(idServiceConsumableRow);
 
             if (row == null)
             {
-                GetDataByID(idServiceRow);
+                GetDataByID(idServiceConsumableRow);
 
-                row = FindByID(idServiceRow);
+                row = FindByID(idServiceConsumableRow);
             }
 
             return row;
