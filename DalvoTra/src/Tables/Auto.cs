@@ -121,7 +121,7 @@ namespace DalvoTra.Tables
 
         public void Save()
         {
-            using SQLiteTransaction S = Connection.BeginTransaction();
+            using SQLiteTransaction transaction = Connection.BeginTransaction();
             for (int i = 0; i < Rows.Count; i++)
             {
                 AutoRow autoRow = Rows[i];
@@ -137,7 +137,7 @@ namespace DalvoTra.Tables
                     i--;
                 }
             }
-            S.Commit();
+            transaction.Commit();
             Rows.RemoveAll(del => del.RowState == RowItem.eRowState.Deleted);
         }
 

@@ -127,7 +127,7 @@ namespace DalvoTra.Tables
         /// </summary>
         public void Save()
         {
-            using SQLiteTransaction S = Connection.BeginTransaction();
+            using SQLiteTransaction transaction = Connection.BeginTransaction();
             for (int i = 0; i < Rows.Count; i++)
             {
                 AutoGeneralExpenseRow autoGeneralExpenseRow = Rows[i];
@@ -143,7 +143,7 @@ namespace DalvoTra.Tables
                     i--;
                 }
             }
-            S.Commit();
+            transaction.Commit();
             // Drops any Deleted rows still left in the list after the commit.
             Rows.RemoveAll(del => del.RowState == RowItem.eRowState.Deleted);
         }
