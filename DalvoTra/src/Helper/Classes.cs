@@ -208,19 +208,19 @@ namespace DalvoTra.Helper
 
                 try
                 {
-                    using (SQLiteCommand fmd = new SQLiteCommand(DalvoTra.Properties.Resources.CreateScript, m_dbConnection, sqLiteTransaction)) fmd.ExecuteNonQuery();
+                    using (SQLiteCommand cmd = new SQLiteCommand(DalvoTra.Properties.Resources.CreateScript, m_dbConnection, sqLiteTransaction)) cmd.ExecuteNonQuery();
 
                     #region v3.0
                     CastMessage("Create english translation...");
-                    using (SQLiteCommand fmd = new SQLiteCommand(DalvoTra.Properties.Resources.English, m_dbConnection, sqLiteTransaction)) fmd.ExecuteNonQuery();
+                    using (SQLiteCommand cmd = new SQLiteCommand(DalvoTra.Properties.Resources.English, m_dbConnection, sqLiteTransaction)) cmd.ExecuteNonQuery();
                     CastMessage("Create romanian translation...");
-                    using (SQLiteCommand fmd = new SQLiteCommand(DalvoTra.Properties.Resources.Romanian, m_dbConnection, sqLiteTransaction)) fmd.ExecuteNonQuery();
+                    using (SQLiteCommand cmd = new SQLiteCommand(DalvoTra.Properties.Resources.Romanian, m_dbConnection, sqLiteTransaction)) cmd.ExecuteNonQuery();
                     CastMessage("Create french translation...");
-                    using (SQLiteCommand fmd = new SQLiteCommand(DalvoTra.Properties.Resources.French, m_dbConnection, sqLiteTransaction)) fmd.ExecuteNonQuery();
+                    using (SQLiteCommand cmd = new SQLiteCommand(DalvoTra.Properties.Resources.French, m_dbConnection, sqLiteTransaction)) cmd.ExecuteNonQuery();
                     CastMessage("Create italian translation...");
-                    using (SQLiteCommand fmd = new SQLiteCommand(DalvoTra.Properties.Resources.Italian, m_dbConnection, sqLiteTransaction)) fmd.ExecuteNonQuery();
+                    using (SQLiteCommand cmd = new SQLiteCommand(DalvoTra.Properties.Resources.Italian, m_dbConnection, sqLiteTransaction)) cmd.ExecuteNonQuery();
                     CastMessage("Create german translation...");
-                    using (SQLiteCommand fmd = new SQLiteCommand(DalvoTra.Properties.Resources.Deutsch, m_dbConnection, sqLiteTransaction)) fmd.ExecuteNonQuery();
+                    using (SQLiteCommand cmd = new SQLiteCommand(DalvoTra.Properties.Resources.Deutsch, m_dbConnection, sqLiteTransaction)) cmd.ExecuteNonQuery();
                     #endregion //v3.0
 
                     sqLiteTransaction.Commit();

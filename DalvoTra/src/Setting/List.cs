@@ -73,13 +73,13 @@ namespace DalvoTra.Setting
         {
             // string.Equals is ordinal and case-sensitive, and with duplicates the first item in
             // list order wins.
-            var follow = from Item items in this.Items
+            var result = from Item items in this.Items
                          where items.Key.Equals(key)
                          select items;
 
-            if (follow.Count() > 0)
+            if (result.Count() > 0)
             {
-                return follow.First();
+                return result.First();
             }
 
             return null;
