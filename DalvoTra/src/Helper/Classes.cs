@@ -208,19 +208,19 @@ namespace DalvoTra.Helper
 
                 try
                 {
-                    using (SQLiteCommand fmd = new SQLiteCommand(DalvoTra.Properties.Resources.CreateScript, m_dbConnection, sqLiteTransaction)) fmd.ExecuteNonQuery();
+                    using (SQLiteCommand cmd = new SQLiteCommand(DalvoTra.Properties.Resources.CreateScript, m_dbConnection, sqLiteTransaction)) cmd.ExecuteNonQuery();
 
                     #region v3.0
                     CastMessage("Create english translation...");
-                    using (SQLiteCommand fmd = new SQLiteCommand(DalvoTra.Properties.Resources.English, m_dbConnection, sqLiteTransaction)) fmd.ExecuteNonQuery();
+                    using (SQLiteCommand cmd = new SQLiteCommand(DalvoTra.Properties.Resources.English, m_dbConnection, sqLiteTransaction)) cmd.ExecuteNonQuery();
                     CastMessage("Create romanian translation...");
-                    using (SQLiteCommand fmd = new SQLiteCommand(DalvoTra.Properties.Resources.Romanian, m_dbConnection, sqLiteTransaction)) fmd.ExecuteNonQuery();
+                    using (SQLiteCommand cmd = new SQLiteCommand(DalvoTra.Properties.Resources.Romanian, m_dbConnection, sqLiteTransaction)) cmd.ExecuteNonQuery();
                     CastMessage("Create french translation...");
-                    using (SQLiteCommand fmd = new SQLiteCommand(DalvoTra.Properties.Resources.French, m_dbConnection, sqLiteTransaction)) fmd.ExecuteNonQuery();
+                    using (SQLiteCommand cmd = new SQLiteCommand(DalvoTra.Properties.Resources.French, m_dbConnection, sqLiteTransaction)) cmd.ExecuteNonQuery();
                     CastMessage("Create italian translation...");
-                    using (SQLiteCommand fmd = new SQLiteCommand(DalvoTra.Properties.Resources.Italian, m_dbConnection, sqLiteTransaction)) fmd.ExecuteNonQuery();
+                    using (SQLiteCommand cmd = new SQLiteCommand(DalvoTra.Properties.Resources.Italian, m_dbConnection, sqLiteTransaction)) cmd.ExecuteNonQuery();
                     CastMessage("Create german translation...");
-                    using (SQLiteCommand fmd = new SQLiteCommand(DalvoTra.Properties.Resources.Deutsch, m_dbConnection, sqLiteTransaction)) fmd.ExecuteNonQuery();
+                    using (SQLiteCommand cmd = new SQLiteCommand(DalvoTra.Properties.Resources.Deutsch, m_dbConnection, sqLiteTransaction)) cmd.ExecuteNonQuery();
                     #endregion //v3.0
 
                     sqLiteTransaction.Commit();
@@ -627,19 +627,19 @@ namespace DalvoTra.Tables
 
             for (int i = 0; i < Rows.Count; i++)
             {
-                SupplierRow driver = Rows[i];
+                SupplierRow supplierRow = Rows[i];
 
-                if (driver.RowState == RowItem.eRowState.New)
+                if (supplierRow.RowState == RowItem.eRowState.New)
                 {
-                    Insert(driver);
+                    Insert(supplierRow);
                 }
-                else if (driver.RowState == RowItem.eRowState.Record && driver.IsDirty)
+                else if (supplierRow.RowState == RowItem.eRowState.Record && supplierRow.IsDirty)
                 {
-                    Update(driver);
+                    Update(supplierRow);
                 }
-                else if (driver.RowState == RowItem.eRowState.Deleted)
+                else if (supplierRow.RowState == RowItem.eRowState.Deleted)
                 {
-                    Delete(driver);
+                    Delete(supplierRow);
                     // Delete shrinks Rows, so stepping i back keeps the row that slides into this
                     // position from being skipped.
                     i--;

@@ -127,23 +127,23 @@ namespace DalvoTra.Tables
         /// </summary>
         public void Save()
         {
-            using SQLiteTransaction S = Connection.BeginTransaction();
+            using SQLiteTransaction transaction = Connection.BeginTransaction();
             for (int i = 0; i < Rows.Count; i++)
             {
-                AutoGeneralExpenseRow driverRow = Rows[i];
-                if (driverRow.RowState == RowItem.eRowState.New)
-                    Insert(driverRow);
-                else if (driverRow.RowState == RowItem.eRowState.Record && driverRow.IsDirty)
-                    Update(driverRow);
-                else if (driverRow.RowState == RowItem.eRowState.Deleted)
+                AutoGeneralExpenseRow autoGeneralExpenseRow = Rows[i];
+                if (autoGeneralExpenseRow.RowState == RowItem.eRowState.New)
+                    Insert(autoGeneralExpenseRow);
+                else if (autoGeneralExpenseRow.RowState == RowItem.eRowState.Record && autoGeneralExpenseRow.IsDirty)
+                    Update(autoGeneralExpenseRow);
+                else if (autoGeneralExpenseRow.RowState == RowItem.eRowState.Deleted)
                 {
-                    Delete(driverRow);
+                    Delete(autoGeneralExpenseRow);
                     // Delete has removed this row from Rows, so the next row now sits at index i.
                     // Without this step it would be skipped.
                     i--;
                 }
             }
-            S.Commit();
+            transaction.Commit();
             // Drops any Deleted rows still left in the list after the commit.
             Rows.RemoveAll(del => del.RowState == RowItem.eRowState.Deleted);
         }
