@@ -54,24 +54,24 @@ namespace DrameNex.Keyboard
 
             profile.Name = "Standard";
 
-            string[] array1 = "q,w,e,r,t,y,u,i,o,p".Split(new char[] { ',' });
-            string[] array2 = "a,s,d,f,g,h,j,k,l".Split(new char[] { ',' });
-            string[] array3 = "z,x,c,v,b,n,m".Split(new char[] { ',' });
-            string[] array4 = "7,8,9,+".Split(new char[] { ',' });
-            string[] array5 = "4,5,6,-".Split(new char[] { ',' });
-            string[] array6 = "1,2,3,*".Split(new char[] { ',' });
+            string[] letterRow1 = "q,w,e,r,t,y,u,i,o,p".Split(new char[] { ',' });
+            string[] letterRow2 = "a,s,d,f,g,h,j,k,l".Split(new char[] { ',' });
+            string[] letterRow3 = "z,x,c,v,b,n,m".Split(new char[] { ',' });
+            string[] numpadRow1 = "7,8,9,+".Split(new char[] { ',' });
+            string[] numpadRow2 = "4,5,6,-".Split(new char[] { ',' });
+            string[] numpadRow3 = "1,2,3,*".Split(new char[] { ',' });
             // Numpad bottom row is 0, the decimal separator of the current culture, and /. It is
             // split on # because the separator may itself be a comma; for example "0#,#/" gives 0
             // , /.
-            string[] array7 =
+            string[] numpadRow4 =
                 string.Format("0#{0}#/",
                     CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator).Split(new char[] { '#' });
 
-            string[] array8 = "!,@,#,$,%,^,&,*,(,)".Split(new char[] { ',' });
-            string[] array9 = "{,},[,],\",|,_,+".Split(new char[] { ',' });
+            string[] specialRow1 = "!,@,#,$,%,^,&,*,(,)".Split(new char[] { ',' });
+            string[] specialRow2 = "{,},[,],\",|,_,+".Split(new char[] { ',' });
             // Split on # because this row contains the comma key; a comma split would break it
             // into empty entries.
-            string[] array10 = "<#>#?#`#~#,#.#/#\\".Split(new char[] { '#' });
+            string[] specialRow3 = "<#>#?#`#~#,#.#/#\\".Split(new char[] { '#' });
 
             // Profile.SubProfile Upper
 
@@ -107,61 +107,61 @@ namespace DrameNex.Keyboard
 
             // Profile.SubProfile Upper/Lower
 
-            for (int index = 0; index < array1.Count(); index++)
+            for (int index = 0; index < letterRow1.Count(); index++)
             {
-                spUpper.AddButton(new Button(spUpper.Name, 0, index, array1[index].ToUpper()));
-                spLower.AddButton(new Button(spLower.Name, 0, index, array1[index]));
+                spUpper.AddButton(new Button(spUpper.Name, 0, index, letterRow1[index].ToUpper()));
+                spLower.AddButton(new Button(spLower.Name, 0, index, letterRow1[index]));
             }
 
-            for (int index = 0; index < array2.Count(); index++)
+            for (int index = 0; index < letterRow2.Count(); index++)
             {
-                spUpper.AddButton(new Button(spUpper.Name, 1, index, array2[index].ToUpper()));
-                spLower.AddButton(new Button(spLower.Name, 1, index, array2[index]));
+                spUpper.AddButton(new Button(spUpper.Name, 1, index, letterRow2[index].ToUpper()));
+                spLower.AddButton(new Button(spLower.Name, 1, index, letterRow2[index]));
             }
 
-            for (int index = 0; index < array3.Count(); index++)
+            for (int index = 0; index < letterRow3.Count(); index++)
             {
-                spUpper.AddButton(new Button(spUpper.Name, 2, index, array3[index].ToUpper()));
-                spLower.AddButton(new Button(spLower.Name, 2, index, array3[index]));
+                spUpper.AddButton(new Button(spUpper.Name, 2, index, letterRow3[index].ToUpper()));
+                spLower.AddButton(new Button(spLower.Name, 2, index, letterRow3[index]));
             }
 
             // Profile.SubProfile Special
 
-            for (int index = 0; index < array8.Count(); index++)
+            for (int index = 0; index < specialRow1.Count(); index++)
             {
-                spSpecial.AddButton(new Button(spSpecial.Name, 0, index, array8[index]));
+                spSpecial.AddButton(new Button(spSpecial.Name, 0, index, specialRow1[index]));
             }
 
-            for (int index = 0; index < array9.Count(); index++)
+            for (int index = 0; index < specialRow2.Count(); index++)
             {
-                spSpecial.AddButton(new Button(spSpecial.Name, 1, index, array9[index]));
+                spSpecial.AddButton(new Button(spSpecial.Name, 1, index, specialRow2[index]));
             }
 
-            for (int index = 0; index < array10.Count(); index++)
+            for (int index = 0; index < specialRow3.Count(); index++)
             {
-                spSpecial.AddButton(new Button(spSpecial.Name, 2, index, array10[index]));
+                spSpecial.AddButton(new Button(spSpecial.Name, 2, index, specialRow3[index]));
             }
 
             // Profile.SubProfile Numpad
 
-            for (int index = 0; index < array4.Count(); index++)
+            for (int index = 0; index < numpadRow1.Count(); index++)
             {
-                spNumpad.AddButton(new Button(spNumpad.Name, 0, index, array4[index]));
+                spNumpad.AddButton(new Button(spNumpad.Name, 0, index, numpadRow1[index]));
             }
 
-            for (int index = 0; index < array5.Count(); index++)
+            for (int index = 0; index < numpadRow2.Count(); index++)
             {
-                spNumpad.AddButton(new Button(spNumpad.Name, 1, index, array5[index]));
+                spNumpad.AddButton(new Button(spNumpad.Name, 1, index, numpadRow2[index]));
             }
 
-            for (int index = 0; index < array6.Count(); index++)
+            for (int index = 0; index < numpadRow3.Count(); index++)
             {
-                spNumpad.AddButton(new Button(spNumpad.Name, 2, index, array6[index]));
+                spNumpad.AddButton(new Button(spNumpad.Name, 2, index, numpadRow3[index]));
             }
 
-            for (int index = 0; index < array7.Count(); index++)
+            for (int index = 0; index < numpadRow4.Count(); index++)
             {
-                spNumpad.AddButton(new Button(spNumpad.Name, 3, index, array7[index]));
+                spNumpad.AddButton(new Button(spNumpad.Name, 3, index, numpadRow4[index]));
             }
 
             Helper.Session.KeyboardProfiles.Add(profile);
