@@ -278,11 +278,11 @@ namespace DrameNex.Keyboard
         /// </summary>
         public void SetSubProfile(string key)
         {
-            IEnumerable<SubProfile> enumerable = from subprofiles in this.Profile.SubProfiles
+            IEnumerable<SubProfile> keyMatches = from subprofiles in this.Profile.SubProfiles
                                                  where subprofiles.Name.Equals(key)
                                                  select subprofiles;
 
-            if (enumerable.Count() <= 0)
+            if (keyMatches.Count() <= 0)
             {
                 this.SubProfile = this.Profile.SubProfiles[0];
                 return;
@@ -290,7 +290,7 @@ namespace DrameNex.Keyboard
 
             // This indexes the list by the match's Index, so each page's Index must equal its
             // position in SubProfiles; the rollup and rolldown keys rely on the same rule.
-            this.SubProfile = this.Profile.SubProfiles[enumerable.First().Index];
+            this.SubProfile = this.Profile.SubProfiles[keyMatches.First().Index];
         }
 
         //Realiza los calculos de los rectangulos de los botones solo lo realiza al cambiar de perfil
