@@ -51,7 +51,7 @@ namespace DrameNex.Keyboard
             Setting.Write(string.Format("SubProfile_{0}_Rows", Index), Rows);
             for (int rowC = 0; rowC < Rows; rowC++)
             {
-                var buttons = from i in from i in Buttons where i.Row.Equals(rowC) select i orderby i.Position select i;
+                var buttons = from i in Buttons where i.Row.Equals(rowC) orderby i.Position select i;
                 // Only the number of buttons whose Row equals rowC is stored, so the ordering has
                 // no effect on the saved value.
                 Setting.Write(string.Format("SubProfile_{0}_Row{1}_Buttons", Name, rowC),buttons.Count());
