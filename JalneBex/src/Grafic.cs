@@ -156,7 +156,7 @@ namespace JalneBex
             // Rounds to the nearest whole, then moves up to the next multiple of 100 unless
             // already one. Example: 250 gives 300, 300 stays 300, 0 stays 0, and 0.4 rounds to 0
             // and stays 0.
-            return Math.Ceiling(value - value % 100.0 + 100 * (Math.Ceiling(Convert.ToDouble(value) % 100.0) == 0 ? 0 : 1));
+            return Math.Ceiling(value - value % 100.0 + 100 * (Math.Ceiling(value % 100.0) == 0 ? 0 : 1));
         }
 
         //String of a given value to display number, date, ...
@@ -371,12 +371,12 @@ namespace JalneBex
             maximalHeightOfY = 0;
             for (int j = 1; j <= NoXDisplay; j++)
             {
-                double value = (double)inValue * j;
+                double value = inValue * j;
                 // maximalHeightOfY ends as the top label of this render. It is the divisor in
                 // SetGraficPoint_Y, so it must be set before any point is placed.
                 if (maximalHeightOfY < value)
                 {
-                    maximalHeightOfY = (double)value;
+                    maximalHeightOfY = value;
                 }
                 SizeF size = bufferGraphics.MeasureString(value.ToString(), FontAxis);
                 if (size.Width > sizeMaximalephoto_X.Width)
