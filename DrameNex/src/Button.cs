@@ -297,7 +297,7 @@ namespace DrameNex
         {
             // Right-aligned: x is Width minus the measured caption width, and y is Separator.
             g.DrawString(upperText, upperFont,
-                 new SolidBrush(upperColor), new RectangleF((float)(this.Width - upperSizeText.Width), Separator,
+                 new SolidBrush(upperColor), new RectangleF(this.Width - upperSizeText.Width, Separator,
                      upperSizeText.Width, upperSizeText.Height));
 
             StringFormat sf = new StringFormat(StringFormatFlags.NoClip);
