@@ -297,7 +297,7 @@ namespace JalneBex
             SizeF sizeTitle = bufferGraphics.MeasureString(Title, FontTitle);
             SizeF sizeJedan = new SizeF(0, 0);
             SizeF sizeVelicinaX = new SizeF(0, 0);
-            SizeF sizeMaximalephoto_X = new SizeF(0, 0);
+            SizeF sizeWidestValueY = new SizeF(0, 0);
 
             //pens
             Pen borderPen = new Pen(ColorBorder);
@@ -327,13 +327,13 @@ namespace JalneBex
             //drawing the area for the legend
             bufferGraphics.DrawRectangle(borderPen, new Rectangle(rectLegend.X, rectLegend.Y, rectLegend.Width, rectLegend.Height));
 
-            SizeF sizeMaximalephoto_Legend = new SizeF(0, 0);
+            SizeF sizeWidestLegend = new SizeF(0, 0);
             foreach (GrafSerie item in GrafSeries)
             {
                 SizeF size = bufferGraphics.MeasureString(item.Title, FontLegend);
-                if (size.Width > sizeMaximalephoto_Legend.Width)
+                if (size.Width > sizeWidestLegend.Width)
                 {
-                    sizeMaximalephoto_Legend = size;
+                    sizeWidestLegend = size;
                 }
             }
             int moveY = 1;
@@ -345,7 +345,7 @@ namespace JalneBex
                 // The colour bar starts just right of the widest legend title, but its width
                 // subtracts the width of this title, so it can run past the image edge. GDI+ clips
                 // it.
-                bufferGraphics.FillRectangle(new SolidBrush(item.BackColor), new Rectangle((int)sizeMaximalephoto_Legend.Width + 1, (int)rectForTitle.Top, bufferImage.Width - ((int)rectForTitle.Width + 1), (int)rectForTitle.Height));
+                bufferGraphics.FillRectangle(new SolidBrush(item.BackColor), new Rectangle((int)sizeWidestLegend.Width + 1, (int)rectForTitle.Top, bufferImage.Width - ((int)rectForTitle.Width + 1), (int)rectForTitle.Height));
                 moveY += (int)rectForTitle.Height + 1;
             }
 
@@ -379,9 +379,9 @@ namespace JalneBex
                     maximalHeightOfY = value;
                 }
                 SizeF size = bufferGraphics.MeasureString(value.ToString(), FontAxis);
-                if (size.Width > sizeMaximalephoto_X.Width)
+                if (size.Width > sizeWidestValueY.Width)
                 {
-                    sizeMaximalephoto_X = size;
+                    sizeWidestValueY = size;
                 }
                 // Labels are placed a fixed StepYDisplay pixels apart, whatever the height of
                 // rectGraph, so with a short image the upper labels can go above the chart area.
@@ -391,7 +391,7 @@ namespace JalneBex
                 bufferGraphics.DrawLine(axisMarker, (int)size.Width + 1, y, bufferImage.Width, y);
                 PointsYAxis.Add(new YPoint(y, Convert.ToDecimal(value)));
             }
-            int x = (int)sizeMaximalephoto_X.Width + 1;
+            int x = (int)sizeWidestValueY.Width + 1;
             //drawing the y axis
             bufferGraphics.DrawLine(axisPen, x, y, x, bufferImage.Height);
 
