@@ -176,13 +176,13 @@ namespace JalneBex
             if (Series.Count <= 0) return;
             if (this.Bounds.Width <= 0 || this.Bounds.Height <= 0) return;
             CreateBackBuffer();
-            var eachSerie = Series.Find(w => w.Enabled.Equals(true));
+            var enabledSerie = Series.Find(w => w.Enabled.Equals(true));
             // If no series is enabled or it has no lines, the new blank buffer stays in place and
             // Invalidate is not called.
-            if (eachSerie == null || eachSerie.Lines == null || eachSerie.Lines.Count == 0) return;
+            if (enabledSerie == null || enabledSerie.Lines == null || enabledSerie.Lines.Count == 0) return;
             // Sorting by total descending puts the largest total first, and every bar is scaled
             // against it.
-            var orderDesc = eachSerie.Lines.OrderByDescending(items => items.TotalValue);
+            var orderDesc = enabledSerie.Lines.OrderByDescending(items => items.TotalValue);
             StringFormat fmt = new StringFormat(StringFormatFlags.NoClip);
             fmt.Alignment = StringAlignment.Near;
             fmt.LineAlignment = StringAlignment.Center;
