@@ -272,15 +272,15 @@ namespace JalneBex
         {
             // The value is turned into a percent of the top axis value, which DrawAllCommon sets
             // (at least 400) before any point is placed.
-            double x = 100 * Convert.ToDouble(point.ValueY) / maximalHeightOfY;
+            double percent = 100 * Convert.ToDouble(point.ValueY) / maximalHeightOfY;
             // The top axis label stands StepYDisplay pixels per label above the x axis, so one
             // percent is a hundredth of that. Convert.ToInt16 throws when the scaled value is
             // beyond the short range.
-            double z = StepYDisplay * NoXDisplay / 100.0;
-            double v = z * x;
+            double pixelsPerPercent = StepYDisplay * NoXDisplay / 100.0;
+            double pixels = pixelsPerPercent * percent;
             // Y grows downwards, so the offset is taken from the bottom of rectGraph, lifted by
             // one text line height to sit above the x-axis labels.
-            point.Point.Y = rectGraph.Top + (rectGraph.Height - ((int)sizeZero.Height + Convert.ToInt16(v)));
+            point.Point.Y = rectGraph.Top + (rectGraph.Height - ((int)sizeZero.Height + Convert.ToInt16(pixels)));
         }
 
         //make a chart image
