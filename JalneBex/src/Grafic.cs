@@ -156,7 +156,7 @@ namespace JalneBex
             // Rounds to the nearest whole, then moves up to the next multiple of 100 unless
             // already one. Example: 250 gives 300, 300 stays 300, 0 stays 0, and 0.4 rounds to 0
             // and stays 0.
-            return Math.Ceiling(value - value % 100.0 + 100 * (Math.Ceiling(Convert.ToDouble(value) % 100.0) == 0 ? 0 : 1));
+            return Math.Ceiling(value - value % 100.0 + 100 * (Math.Ceiling(value % 100.0) == 0 ? 0 : 1));
         }
 
         //String of a given value to display number, date, ...
@@ -272,15 +272,15 @@ namespace JalneBex
         {
             // The value is turned into a percent of the top axis value, which DrawAllCommon sets
             // (at least 400) before any point is placed.
-            double x = 100 * Convert.ToDouble(point.ValueY) / maximalHeightOfY;
+            double percent = 100 * Convert.ToDouble(point.ValueY) / maximalHeightOfY;
             // The top axis label stands StepYDisplay pixels per label above the x axis, so one
             // percent is a hundredth of that. Convert.ToInt16 throws when the scaled value is
             // beyond the short range.
-            double z = StepYDisplay * NoXDisplay / 100.0;
-            double v = z * x;
+            double pixelsPerPercent = StepYDisplay * NoXDisplay / 100.0;
+            double pixels = pixelsPerPercent * percent;
             // Y grows downwards, so the offset is taken from the bottom of rectGraph, lifted by
             // one text line height to sit above the x-axis labels.
-            point.Point.Y = rectGraph.Top + (rectGraph.Height - ((int)sizeZero.Height + Convert.ToInt16(v)));
+            point.Point.Y = rectGraph.Top + (rectGraph.Height - ((int)sizeZero.Height + Convert.ToInt16(pixels)));
         }
 
         //make a chart image
@@ -297,7 +297,7 @@ namespace JalneBex
             SizeF sizeTitle = bufferGraphics.MeasureString(Title, FontTitle);
             SizeF sizeJedan = new SizeF(0, 0);
             SizeF sizeVelicinaX = new SizeF(0, 0);
-            SizeF sizeMaximalephoto_X = new SizeF(0, 0);
+            SizeF sizeWidestValueY = new SizeF(0, 0);
 
             //pens
             Pen borderPen = new Pen(ColorBorder);
@@ -327,13 +327,13 @@ namespace JalneBex
             //drawing the area for the legend
             bufferGraphics.DrawRectangle(borderPen, new Rectangle(rectLegend.X, rectLegend.Y, rectLegend.Width, rectLegend.Height));
 
-            SizeF sizeMaximalephoto_Legend = new SizeF(0, 0);
+            SizeF sizeWidestLegend = new SizeF(0, 0);
             foreach (GrafSerie item in GrafSeries)
             {
                 SizeF size = bufferGraphics.MeasureString(item.Title, FontLegend);
-                if (size.Width > sizeMaximalephoto_Legend.Width)
+                if (size.Width > sizeWidestLegend.Width)
                 {
-                    sizeMaximalephoto_Legend = size;
+                    sizeWidestLegend = size;
                 }
             }
             int moveY = 1;
@@ -345,7 +345,7 @@ namespace JalneBex
                 // The colour bar starts just right of the widest legend title, but its width
                 // subtracts the width of this title, so it can run past the image edge. GDI+ clips
                 // it.
-                bufferGraphics.FillRectangle(new SolidBrush(item.BackColor), new Rectangle((int)sizeMaximalephoto_Legend.Width + 1, (int)rectForTitle.Top, bufferImage.Width - ((int)rectForTitle.Width + 1), (int)rectForTitle.Height));
+                bufferGraphics.FillRectangle(new SolidBrush(item.BackColor), new Rectangle((int)sizeWidestLegend.Width + 1, (int)rectForTitle.Top, bufferImage.Width - ((int)rectForTitle.Width + 1), (int)rectForTitle.Height));
                 moveY += (int)rectForTitle.Height + 1;
             }
 
@@ -371,17 +371,17 @@ namespace JalneBex
             maximalHeightOfY = 0;
             for (int j = 1; j <= NoXDisplay; j++)
             {
-                double value = (double)inValue * j;
+                double value = inValue * j;
                 // maximalHeightOfY ends as the top label of this render. It is the divisor in
                 // SetGraficPoint_Y, so it must be set before any point is placed.
                 if (maximalHeightOfY < value)
                 {
-                    maximalHeightOfY = (double)value;
+                    maximalHeightOfY = value;
                 }
                 SizeF size = bufferGraphics.MeasureString(value.ToString(), FontAxis);
-                if (size.Width > sizeMaximalephoto_X.Width)
+                if (size.Width > sizeWidestValueY.Width)
                 {
-                    sizeMaximalephoto_X = size;
+                    sizeWidestValueY = size;
                 }
                 // Labels are placed a fixed StepYDisplay pixels apart, whatever the height of
                 // rectGraph, so with a short image the upper labels can go above the chart area.
@@ -391,7 +391,7 @@ namespace JalneBex
                 bufferGraphics.DrawLine(axisMarker, (int)size.Width + 1, y, bufferImage.Width, y);
                 PointsYAxis.Add(new YPoint(y, Convert.ToDecimal(value)));
             }
-            int x = (int)sizeMaximalephoto_X.Width + 1;
+            int x = (int)sizeWidestValueY.Width + 1;
             //drawing the y axis
             bufferGraphics.DrawLine(axisPen, x, y, x, bufferImage.Height);
 
