@@ -107,69 +107,69 @@ namespace AutoExpense
             // one, the first matching branch would always win.
             if (menuItem.Name == nomenclatorMenuItem.Name)
             {
-                var formNamed = new Nomenclator();
+                var nomenclator = new Nomenclator();
                 // Each child form gets "Exit" on its left soft key and has its open and close
                 // requests routed back through this form's CastOpen and CastClose.
-                formNamed.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Exit");
-                formNamed.CastOpen += CastOpen;
-                formNamed.CastClose += CastClose;
-                CastOpen(formNamed);
+                nomenclator.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Exit");
+                nomenclator.CastOpen += CastOpen;
+                nomenclator.CastClose += CastClose;
+                CastOpen(nomenclator);
             }
             else if (menuItem.Name == fuelMenuItem.Name)
             {
-                var formMenuNamed = new AutoExpense.Fuel.Menu();
-                formMenuNamed.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Exit");
-                formMenuNamed.CastOpen += CastOpen;
-                formMenuNamed.CastClose += CastClose;
-                CastOpen(formMenuNamed);
+                var fuelMenu = new AutoExpense.Fuel.Menu();
+                fuelMenu.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Exit");
+                fuelMenu.CastOpen += CastOpen;
+                fuelMenu.CastClose += CastClose;
+                CastOpen(fuelMenu);
             }
             else if (menuItem.Name == serviceMenuItem.Name)
             {
-                var formMenuNamed = new AutoExpense.Service.Menu();
-                formMenuNamed.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Exit");
-                formMenuNamed.CastOpen += CastOpen;
-                formMenuNamed.CastClose += CastClose;
-                CastOpen(formMenuNamed);
+                var serviceMenu = new AutoExpense.Service.Menu();
+                serviceMenu.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Exit");
+                serviceMenu.CastOpen += CastOpen;
+                serviceMenu.CastClose += CastClose;
+                CastOpen(serviceMenu);
             }
             else if (menuItem.Name == fineMenuItem.Name)
             {
-                var formNamed = new Fine();
-                formNamed.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Exit");
+                var fine = new Fine();
+                fine.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Exit");
                 // Fine is the only child whose right key is labelled "Menu"; the report, settings
                 // and about screens clear it with an empty string.
-                formNamed.CustomMenu.Right = Data.Database.Tables.Translation.Translate("Menu");
-                formNamed.CastOpen += CastOpen;
-                formNamed.CastClose += CastClose;
-                CastOpen(formNamed);
+                fine.CustomMenu.Right = Data.Database.Tables.Translation.Translate("Menu");
+                fine.CastOpen += CastOpen;
+                fine.CastClose += CastClose;
+                CastOpen(fine);
             }
             else if (menuItem.Name == reportMenuItem.Name)
             {
-                var formMasterNamed = new AutoExpense.Report.Main();
-                formMasterNamed.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Exit");
-                formMasterNamed.CustomMenu.Right = string.Empty;
-                formMasterNamed.CastOpen += CastOpen;
-                formMasterNamed.CastClose += CastClose;
+                var report = new AutoExpense.Report.Main();
+                report.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Exit");
+                report.CustomMenu.Right = string.Empty;
+                report.CastOpen += CastOpen;
+                report.CastClose += CastClose;
                 // Only the report screen has its context menu requests forwarded to this form.
-                formMasterNamed.CastContextMenu += CastContextMenu;
-                CastOpen(formMasterNamed);
+                report.CastContextMenu += CastContextMenu;
+                CastOpen(report);
             }
             else if (menuItem.Name == settingMenuItem.Name)
             {
-                var formMasterNamed = new AutoExpense.Setting.Menu();
-                formMasterNamed.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Exit");
-                formMasterNamed.CustomMenu.Right = string.Empty;
-                formMasterNamed.CastOpen += CastOpen;
-                formMasterNamed.CastClose += CastClose;
-                CastOpen(formMasterNamed);
+                var settingMenu = new AutoExpense.Setting.Menu();
+                settingMenu.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Exit");
+                settingMenu.CustomMenu.Right = string.Empty;
+                settingMenu.CastOpen += CastOpen;
+                settingMenu.CastClose += CastClose;
+                CastOpen(settingMenu);
             }
             else if (menuItem.Name == aboutUsMenuItem.Name)
             {
-                var aboutMeFormNamed = new AboutMe();
-                aboutMeFormNamed.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Exit");
-                aboutMeFormNamed.CustomMenu.Right = string.Empty;
-                aboutMeFormNamed.CastOpen += CastOpen;
-                aboutMeFormNamed.CastClose += CastClose;
-                CastOpen(aboutMeFormNamed);
+                var aboutMe = new AboutMe();
+                aboutMe.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Exit");
+                aboutMe.CustomMenu.Right = string.Empty;
+                aboutMe.CastOpen += CastOpen;
+                aboutMe.CastClose += CastClose;
+                CastOpen(aboutMe);
             }
 
             Cursor.Current = Cursors.Default;
