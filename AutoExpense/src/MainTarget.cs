@@ -338,13 +338,13 @@ namespace AutoExpense
             
             DalvoTra.Database Just2Load = new DalvoTra.Database();
 
-            Login IvmLogin = new Login();
-            IvmLogin.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Exit");
-            IvmLogin.CustomMenu.Right = Data.Database.Tables.Translation.Translate("Login");
-            IvmLogin.CastClose += new ElveVio.dvGeneralEvent(CloseControl);
-            IvmLogin.CastOpen += new ElveVio.dvGeneralEvent(AddControl);
-            IvmLogin.CastContextMenu += new dvGeneralEvent(CastedContextMenu);
-            AddControl(IvmLogin);
+            Login login = new Login();
+            login.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Exit");
+            login.CustomMenu.Right = Data.Database.Tables.Translation.Translate("Login");
+            login.CastClose += new ElveVio.dvGeneralEvent(CloseControl);
+            login.CastOpen += new ElveVio.dvGeneralEvent(AddControl);
+            login.CastContextMenu += new dvGeneralEvent(CastedContextMenu);
+            AddControl(login);
         }
 
         /// <summary>
