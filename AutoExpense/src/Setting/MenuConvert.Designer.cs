@@ -84,8 +84,8 @@ namespace AutoExpense.Setting
 			Helper.Session.KeyBoard.myKeyboard.DisplayTitle = Helper.Shortcut.Data.Database.Tables.Translation.Translate("RoundBy");
 			Helper.Session.KeyBoard.myKeyboard.Value = roundByNumericBox.Value.ToString();
 			Helper.Session.KeyBoard.myKeyboard.SetSubProfile("Numpad");
-			Helper.Session.KeyBoard.myKeyboard.CastResponse = (dvGeneralEvent)Delegate.Remove(Helper.Session.KeyBoard.myKeyboard.CastResponse, new dvGeneralEvent(RoundByResponseCasted));
-			Helper.Session.KeyBoard.myKeyboard.CastResponse = (dvGeneralEvent)Delegate.Combine(Helper.Session.KeyBoard.myKeyboard.CastResponse, new dvGeneralEvent(RoundByResponseCasted));
+			Helper.Session.KeyBoard.myKeyboard.CastResponse -= new dvGeneralEvent(RoundByResponseCasted);
+			Helper.Session.KeyBoard.myKeyboard.CastResponse += new dvGeneralEvent(RoundByResponseCasted);
 			Helper.Session.KeyBoard.Show();
 		}
 
@@ -101,7 +101,7 @@ namespace AutoExpense.Setting
 				return;
 			}
 			roundByNumericBox.Value = num;
-			Helper.Session.KeyBoard.myKeyboard.CastResponse = (dvGeneralEvent)Delegate.Remove(Helper.Session.KeyBoard.myKeyboard.CastResponse, new dvGeneralEvent(RoundByResponseCasted));
+			Helper.Session.KeyBoard.myKeyboard.CastResponse -= new dvGeneralEvent(RoundByResponseCasted);
 			Helper.Session.KeyBoard.Hide();
 		}
 
