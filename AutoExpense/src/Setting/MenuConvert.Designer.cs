@@ -91,16 +91,16 @@ namespace AutoExpense.Setting
 
 		private void RoundByResponseCasted(object source)
 		{
-			int num = 0;
+			int roundBy = 0;
 			try
 			{
-				num = int.Parse(source.ToString());
+				roundBy = int.Parse(source.ToString());
 			}
 			catch (Exception)
 			{
 				return;
 			}
-			roundByNumericBox.Value = num;
+			roundByNumericBox.Value = roundBy;
 			Helper.Session.KeyBoard.myKeyboard.CastResponse -= new dvGeneralEvent(RoundByResponseCasted);
 			Helper.Session.KeyBoard.Hide();
 		}
@@ -112,14 +112,14 @@ namespace AutoExpense.Setting
 
 		public void RightMenu()
 		{
-			bool flag = true;
+			bool ok = true;
 			TControl.ErrorProvider.ClearErrors();
 			if ((int)roundByNumericBox.Value < 0)
 			{
-				flag = false;
+				ok = false;
 				TControl.ErrorProvider.SetError(roundByNumericBox, Helper.Shortcut.Data.Database.Tables.Translation.Translate("DataNonValid"));
 			}
-			if (!flag)
+			if (!ok)
 			{
 				return;
 			}
