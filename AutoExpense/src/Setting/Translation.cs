@@ -53,7 +53,7 @@ namespace AutoExpense.Setting {
 			this.BackColor = Media.ColorListBack;
 			SetDataTranslation();
 			#region "Event attached"
-			CastSupplimentarMenu = (dvGeneralEvent)Delegate.Combine(CastSupplimentarMenu, new dvGeneralEvent(MenuEventCasted));
+			CastSupplimentarMenu += new dvGeneralEvent(MenuEventCasted);
 			listControl.SelectedItemClicked += new EventHandler(listControl_SelectedItemClicked);
 			#endregion
 		}
@@ -90,9 +90,9 @@ namespace AutoExpense.Setting {
 			Detail.Translation detTranslation = new Detail.Translation(transRow);
 			detTranslation.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Cancel");
 			detTranslation.CustomMenu.Right = Data.Database.Tables.Translation.Translate("Save");
-			detTranslation.CastClose = (dvGeneralEvent)Delegate.Combine(detTranslation.CastClose, CastClose);
-			detTranslation.CastOpen = (dvGeneralEvent)Delegate.Combine(detTranslation.CastOpen, CastOpen);
-			detTranslation.CastRefresh = (dvGeneralEvent)Delegate.Combine(detTranslation.CastRefresh, new dvGeneralEvent(RefreshTranslation));
+			detTranslation.CastClose += CastClose;
+			detTranslation.CastOpen += CastOpen;
+			detTranslation.CastRefresh += new dvGeneralEvent(RefreshTranslation);
 			CastOpen(detTranslation);
 		}
 
