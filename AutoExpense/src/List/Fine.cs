@@ -33,7 +33,7 @@ namespace AutoExpense.List {
 				// empty list while it loads.
 				SetDataFine();
 				#region "Event attached"
-				CastSupplimentarMenu = (dvGeneralEvent)Delegate.Combine(CastSupplimentarMenu, new dvGeneralEvent(MenuEventCasted));
+				CastSupplimentarMenu += new dvGeneralEvent(MenuEventCasted);
 				listControl.SelectedItemClicked += new EventHandler(listControlSelectedItemClicked);
 				#endregion
 			}
@@ -101,9 +101,9 @@ namespace AutoExpense.List {
 			
 			// The detail form is opened and closed through this list's own host handlers, and a
 			// save rebuilds this list.
-			detFine.CastClose = (dvGeneralEvent)Delegate.Combine(detFine.CastClose, CastClose);
-			detFine.CastOpen = (dvGeneralEvent)Delegate.Combine(detFine.CastOpen, CastOpen);
-			detFine.CastRefresh = (dvGeneralEvent)Delegate.Combine(detFine.CastRefresh, new dvGeneralEvent(RefreshFineRow));
+			detFine.CastClose += CastClose;
+			detFine.CastOpen += CastOpen;
+			detFine.CastRefresh += new dvGeneralEvent(RefreshFineRow);
 			// The detail form opens only when LicenceTrial returns true.
 			if (detFine.LicenceTrial()) {
 				CastOpen(detFine);
@@ -117,7 +117,7 @@ namespace AutoExpense.List {
 				MessageInput msg = new MessageInput(Data.Database.Tables.Translation.Translate("Warning"),
 							Data.Database.Tables.Translation.Translate("YouHaventSpecifyValue"), MessageInput.eTypeMessage.Warning);
 				msg.CustomMenu.Right = "OK";
-				msg.CastClose = (dvGeneralEvent)Delegate.Combine(msg.CastClose, CastClose);
+				msg.CastClose += CastClose;
 				CastOpen(msg);
 			} else {
 				Cursor.Current = Cursors.WaitCursor;
@@ -125,8 +125,8 @@ namespace AutoExpense.List {
 					string.Format(Data.Database.Tables.Translation.Translate("ConfirmDeleteWithInheritedData"), listControl.SelectedItem.Title), MessageInput.eTypeMessage.Information);
 				msg.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Cancel");
 				msg.CustomMenu.Right = Data.Database.Tables.Translation.Translate("OK");
-				msg.CastClose = (dvGeneralEvent)Delegate.Combine(msg.CastClose, CastClose);
-				msg.CastRefresh = (dvGeneralEvent)Delegate.Combine(msg.CastRefresh, new dvGeneralEvent(FineDeleteConfirmation));
+				msg.CastClose += CastClose;
+				msg.CastRefresh += new dvGeneralEvent(FineDeleteConfirmation);
 				CastOpen(msg);
 				Cursor.Current = Cursors.Default;
 			}
@@ -201,7 +201,7 @@ namespace AutoExpense.List {
 		protected override void Dispose(bool disposing) {
 			if (disposing && (components != null)) {
 				// Handlers are only detached when disposing and components is set.
-				CastSupplimentarMenu = (dvGeneralEvent)Delegate.Remove(CastSupplimentarMenu, new dvGeneralEvent(MenuEventCasted));
+				CastSupplimentarMenu -= new dvGeneralEvent(MenuEventCasted);
 				listControl.SelectedItemClicked -= listControlSelectedItemClicked;
 				components.Dispose();
 			}
