@@ -69,13 +69,13 @@ namespace AutoExpense.Setting {
 			var orderQuery = from trans in Data.Database.Tables.Translation.Rows
 							 orderby trans.Code
 							 select trans;
-			foreach (DalvoTra.Tables.Translation.TranslationRow a in orderQuery) {
+			foreach (DalvoTra.Tables.Translation.TranslationRow transRow in orderQuery) {
 				// Both the title and the value hold the code, which is the key later used to find
 				// the row.
-				listControl.AddItem(a.Code, a.Value, a.Code);
+				listControl.AddItem(transRow.Code, transRow.Value, transRow.Code);
 				// This marks the row as shown, which RefreshTranslation uses to choose between
 				// updating and adding.
-				a.ListAttached = true;
+				transRow.ListAttached = true;
 			}
 			// The record count row is always added, even when there are no translations. It and
 			// the blank row carry no code.
