@@ -84,8 +84,7 @@ namespace AutoExpense.Setting {
 		}
 
 		void EditTranslation(string code) {
-			DalvoTra.Tables.Translation.TranslationRow transRow = null;
-			transRow = Data.Database.Tables.Translation.FindByCode(code);
+			DalvoTra.Tables.Translation.TranslationRow transRow = Data.Database.Tables.Translation.FindByCode(code);
 
 			Detail.Translation detTranslation = new Detail.Translation(transRow);
 			detTranslation.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Cancel");
