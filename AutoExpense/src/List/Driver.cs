@@ -219,7 +219,7 @@ namespace AutoExpense.List
                     break;
                 case TControl.eSuplimentMenu.Edit:
                     // Edit does nothing when no item, or the total or blank row, is selected.
-                    if ((object)listControl.SelectedItem != null && listControl.SelectedItem.Value != null)
+                    if (listControl.SelectedItem != null && listControl.SelectedItem.Value != null)
                         EditDriver((long)listControl.SelectedItem.Value);
                     break;
                 case TControl.eSuplimentMenu.Delete:
