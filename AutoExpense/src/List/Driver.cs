@@ -211,8 +211,8 @@ namespace AutoExpense.List
 
         private void MenuEventCasted(object source)
         {
-            TControl.eSuplimentMenu S = (TControl.eSuplimentMenu)source;
-            switch (S)
+            TControl.eSuplimentMenu idSuplimentMenu = (TControl.eSuplimentMenu)source;
+            switch (idSuplimentMenu)
             {
                 case TControl.eSuplimentMenu.New:
                     EditDriver(-1);
