@@ -223,8 +223,8 @@ namespace AutoExpense.List
         {
             // The menu choice arrives as a boxed eSuplimentMenu, and values other than New, Edit
             // and Delete are ignored.
-            eSuplimentMenu query = (eSuplimentMenu)source;
-            switch (query)
+            eSuplimentMenu idSuplimentMenu = (eSuplimentMenu)source;
+            switch (idSuplimentMenu)
             {
                 case eSuplimentMenu.New:
                     // -1 is not positive, so EditSupplier opens a new row.
