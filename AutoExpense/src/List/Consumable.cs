@@ -168,9 +168,9 @@ namespace AutoExpense.List
         /// </summary>
         private void ConsumableDeleteConfirmation(object source)
         {
-            MessageInput.eResponse message = (MessageInput.eResponse)source;
+            MessageInput.eResponse response = (MessageInput.eResponse)source;
 
-            if (message == MessageInput.eResponse.Left) { return; }
+            if (response == MessageInput.eResponse.Left) { return; }
 
             Cursor.Current = Cursors.WaitCursor;
 
