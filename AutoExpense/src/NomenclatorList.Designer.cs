@@ -26,7 +26,7 @@ namespace AutoExpense {
       this.listControl.TabIndex = 0;
       this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-      this.Controls.Add(((System.Windows.Forms.Control)(this.listControl)));
+      this.Controls.Add(this.listControl);
       this.Name = "NomenclatorList";
       this.ResumeLayout(false);
     }
