@@ -247,8 +247,8 @@ namespace AutoExpense
             splashScreen.ShowTitle("Loading desired language...");
             // If no language is stored, en-US is used. This has to be set before any Translate
             // call below.
-            object a = Data.Setting.Read("Language");
-            Data.Language = a == null ? "en-US" : (string)(a);
+            object value = Data.Setting.Read("Language");
+            Data.Language = value == null ? "en-US" : (string)value;
             splashScreen.ShowProgress(5);
 
             splashScreen.ShowTitle("Initialize database connection...");
@@ -260,23 +260,23 @@ namespace AutoExpense
             splashScreen.ShowProgress(5);
 
             splashScreen.ShowTitle(Data.Database.Tables.Translation.Translate("LoadingConversions"));
-            a = Data.Setting.Read("RoundBy");
+            value = Data.Setting.Read("RoundBy");
             // If RoundBy is missing it becomes 0. On a first run it is overwritten with 2 below.
-            Data.RoundBy = a == null ? 0 : Convert.ToInt32(a);
+            Data.RoundBy = value == null ? 0 : Convert.ToInt32(value);
             splashScreen.ShowProgress(5);
 
             splashScreen.ShowTitle(Data.Database.Tables.Translation.Translate("LoadLastAuto"));
-            a = Data.Setting.Read("LastAuto");
+            value = Data.Setting.Read("LastAuto");
             // The stored id is unboxed as long, so the setting has to hold a boxed Int64. Any
             // other type throws InvalidCastException.
-            if (a != null)
-                Data.Auto = Data.Database.Tables.Auto.FindByID((long)a);
+            if (value != null)
+                Data.Auto = Data.Database.Tables.Auto.FindByID((long)value);
             splashScreen.ShowProgress(5);
 
             splashScreen.ShowTitle(Data.Database.Tables.Translation.Translate("LoadLastDriver"));
-            a = Data.Setting.Read("LastDriver");
-            if (a != null)
-                Data.Driver = Data.Database.Tables.Driver.FindByID((long)a);
+            value = Data.Setting.Read("LastDriver");
+            if (value != null)
+                Data.Driver = Data.Database.Tables.Driver.FindByID((long)value);
             splashScreen.ShowProgress(5);
 
             // This branch runs only when GetDefaultValue has just created the database. It seeds
