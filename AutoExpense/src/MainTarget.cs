@@ -211,7 +211,7 @@ namespace AutoExpense
         /// </summary>
         private void CastedContextMenu(object source)
         {
-            string title        = (string)(((object[])source)[0]);
+            string side         = (string)(((object[])source)[0]);
             MenuItem[] menu     = (MenuItem[])(((object[])source)[1]);
 
             // Null texts are replaced with empty strings before submenu items are added.
@@ -223,7 +223,7 @@ namespace AutoExpense
 
             foreach(MenuItem item in menu)
             {
-                if (title == "left")
+                if (side == "left")
                     this.Menu.MenuItems[0].MenuItems.Add(item);
                 else
                     this.Menu.MenuItems[1].MenuItems.Add(item);
