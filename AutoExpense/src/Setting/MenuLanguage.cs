@@ -133,13 +133,13 @@ namespace AutoExpense.Setting
                 return;
             }
             Cursor.Current = Cursors.WaitCursor;
-            MessageInput messageClear = new MessageInput ( Shortcut.Data.Database.Tables.Translation.Translate( "Confirmation" ) , Shortcut.Data.Database.Tables.Translation.Translate( "CloneLanguage" ) ,
+            MessageInput messageClone = new MessageInput ( Shortcut.Data.Database.Tables.Translation.Translate( "Confirmation" ) , Shortcut.Data.Database.Tables.Translation.Translate( "CloneLanguage" ) ,
                 string.Empty , MessageInput.eTypeMessage.Information );
-            messageClear.CustomMenu.Left = Shortcut.Data.Database.Tables.Translation.Translate( "Cancel" );
-            messageClear.CustomMenu.Right = Shortcut.Data.Database.Tables.Translation.Translate( "OK" );
-            messageClear.CastClose += this.CastClose;
-            messageClear.CastRefresh += this.CloneLanguageResponse;
-            this.CastOpen( messageClear );
+            messageClone.CustomMenu.Left = Shortcut.Data.Database.Tables.Translation.Translate( "Cancel" );
+            messageClone.CustomMenu.Right = Shortcut.Data.Database.Tables.Translation.Translate( "OK" );
+            messageClone.CastClose += this.CastClose;
+            messageClone.CastRefresh += this.CloneLanguageResponse;
+            this.CastOpen( messageClone );
             Cursor.Current = Cursors.Default;
         }
 
