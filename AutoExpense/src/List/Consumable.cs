@@ -147,17 +147,17 @@ namespace AutoExpense.List
 
             Cursor.Current = Cursors.WaitCursor;
 
-            MessageInput messageInput2 = new MessageInput(Helper.Shortcut.Data.Database.Tables.Translation.Translate("Confirmation"),
+            MessageInput confirmDelete = new MessageInput(Helper.Shortcut.Data.Database.Tables.Translation.Translate("Confirmation"),
                                                           string.Format(Helper.Shortcut.Data.Database.Tables.Translation.Translate("ConfirmDeleteWithInheritedData"),
                                                                         this.listControl.SelectedItem.Title), 
                                                           MessageInput.eTypeMessage.Information);
 
 
-            messageInput2.CustomMenu.Left = Helper.Shortcut.Data.Database.Tables.Translation.Translate("Cancel");
-            messageInput2.CustomMenu.Right = Helper.Shortcut.Data.Database.Tables.Translation.Translate("OK");
-            messageInput2.CastClose += this.CastClose;
-            messageInput2.CastRefresh += new ElveVio.dvGeneralEvent(ConsumableDeleteConfirmation);
-            this.CastOpen(messageInput2);
+            confirmDelete.CustomMenu.Left = Helper.Shortcut.Data.Database.Tables.Translation.Translate("Cancel");
+            confirmDelete.CustomMenu.Right = Helper.Shortcut.Data.Database.Tables.Translation.Translate("OK");
+            confirmDelete.CastClose += this.CastClose;
+            confirmDelete.CastRefresh += new ElveVio.dvGeneralEvent(ConsumableDeleteConfirmation);
+            this.CastOpen(confirmDelete);
             Cursor.Current = Cursors.Default;
         }
 
