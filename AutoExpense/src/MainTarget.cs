@@ -211,7 +211,7 @@ namespace AutoExpense
         /// </summary>
         private void CastedContextMenu(object source)
         {
-            string title        = (string)(((object[])source)[0]);
+            string side         = (string)(((object[])source)[0]);
             MenuItem[] menu     = (MenuItem[])(((object[])source)[1]);
 
             // Null texts are replaced with empty strings before submenu items are added.
@@ -223,7 +223,7 @@ namespace AutoExpense
 
             foreach(MenuItem item in menu)
             {
-                if (title == "left")
+                if (side == "left")
                     this.Menu.MenuItems[0].MenuItems.Add(item);
                 else
                     this.Menu.MenuItems[1].MenuItems.Add(item);
@@ -247,8 +247,8 @@ namespace AutoExpense
             splashScreen.ShowTitle("Loading desired language...");
             // If no language is stored, en-US is used. This has to be set before any Translate
             // call below.
-            object a = Data.Setting.Read("Language");
-            Data.Language = a == null ? "en-US" : (string)(a);
+            object value = Data.Setting.Read("Language");
+            Data.Language = value == null ? "en-US" : (string)value;
             splashScreen.ShowProgress(5);
 
             splashScreen.ShowTitle("Initialize database connection...");
@@ -260,23 +260,23 @@ namespace AutoExpense
             splashScreen.ShowProgress(5);
 
             splashScreen.ShowTitle(Data.Database.Tables.Translation.Translate("LoadingConversions"));
-            a = Data.Setting.Read("RoundBy");
+            value = Data.Setting.Read("RoundBy");
             // If RoundBy is missing it becomes 0. On a first run it is overwritten with 2 below.
-            Data.RoundBy = a == null ? 0 : Convert.ToInt32(a);
+            Data.RoundBy = value == null ? 0 : Convert.ToInt32(value);
             splashScreen.ShowProgress(5);
 
             splashScreen.ShowTitle(Data.Database.Tables.Translation.Translate("LoadLastAuto"));
-            a = Data.Setting.Read("LastAuto");
+            value = Data.Setting.Read("LastAuto");
             // The stored id is unboxed as long, so the setting has to hold a boxed Int64. Any
             // other type throws InvalidCastException.
-            if (a != null)
-                Data.Auto = Data.Database.Tables.Auto.FindByID((long)a);
+            if (value != null)
+                Data.Auto = Data.Database.Tables.Auto.FindByID((long)value);
             splashScreen.ShowProgress(5);
 
             splashScreen.ShowTitle(Data.Database.Tables.Translation.Translate("LoadLastDriver"));
-            a = Data.Setting.Read("LastDriver");
-            if (a != null)
-                Data.Driver = Data.Database.Tables.Driver.FindByID((long)a);
+            value = Data.Setting.Read("LastDriver");
+            if (value != null)
+                Data.Driver = Data.Database.Tables.Driver.FindByID((long)value);
             splashScreen.ShowProgress(5);
 
             // This branch runs only when GetDefaultValue has just created the database. It seeds
@@ -338,13 +338,13 @@ namespace AutoExpense
             
             DalvoTra.Database Just2Load = new DalvoTra.Database();
 
-            Login IvmLogin = new Login();
-            IvmLogin.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Exit");
-            IvmLogin.CustomMenu.Right = Data.Database.Tables.Translation.Translate("Login");
-            IvmLogin.CastClose += new ElveVio.dvGeneralEvent(CloseControl);
-            IvmLogin.CastOpen += new ElveVio.dvGeneralEvent(AddControl);
-            IvmLogin.CastContextMenu += new dvGeneralEvent(CastedContextMenu);
-            AddControl(IvmLogin);
+            Login login = new Login();
+            login.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Exit");
+            login.CustomMenu.Right = Data.Database.Tables.Translation.Translate("Login");
+            login.CastClose += new ElveVio.dvGeneralEvent(CloseControl);
+            login.CastOpen += new ElveVio.dvGeneralEvent(AddControl);
+            login.CastContextMenu += new dvGeneralEvent(CastedContextMenu);
+            AddControl(login);
         }
 
         /// <summary>

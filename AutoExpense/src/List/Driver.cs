@@ -211,15 +211,15 @@ namespace AutoExpense.List
 
         private void MenuEventCasted(object source)
         {
-            TControl.eSuplimentMenu S = (TControl.eSuplimentMenu)source;
-            switch (S)
+            TControl.eSuplimentMenu idSuplimentMenu = (TControl.eSuplimentMenu)source;
+            switch (idSuplimentMenu)
             {
                 case TControl.eSuplimentMenu.New:
                     EditDriver(-1);
                     break;
                 case TControl.eSuplimentMenu.Edit:
                     // Edit does nothing when no item, or the total or blank row, is selected.
-                    if ((object)listControl.SelectedItem != null && listControl.SelectedItem.Value != null)
+                    if (listControl.SelectedItem != null && listControl.SelectedItem.Value != null)
                         EditDriver((long)listControl.SelectedItem.Value);
                     break;
                 case TControl.eSuplimentMenu.Delete:

@@ -84,24 +84,24 @@ namespace AutoExpense.Setting
 			Helper.Session.KeyBoard.myKeyboard.DisplayTitle = Helper.Shortcut.Data.Database.Tables.Translation.Translate("RoundBy");
 			Helper.Session.KeyBoard.myKeyboard.Value = roundByNumericBox.Value.ToString();
 			Helper.Session.KeyBoard.myKeyboard.SetSubProfile("Numpad");
-			Helper.Session.KeyBoard.myKeyboard.CastResponse = (dvGeneralEvent)Delegate.Remove(Helper.Session.KeyBoard.myKeyboard.CastResponse, new dvGeneralEvent(RoundByResponseCasted));
-			Helper.Session.KeyBoard.myKeyboard.CastResponse = (dvGeneralEvent)Delegate.Combine(Helper.Session.KeyBoard.myKeyboard.CastResponse, new dvGeneralEvent(RoundByResponseCasted));
+			Helper.Session.KeyBoard.myKeyboard.CastResponse -= new dvGeneralEvent(RoundByResponseCasted);
+			Helper.Session.KeyBoard.myKeyboard.CastResponse += new dvGeneralEvent(RoundByResponseCasted);
 			Helper.Session.KeyBoard.Show();
 		}
 
 		private void RoundByResponseCasted(object source)
 		{
-			int num = 0;
+			int roundBy = 0;
 			try
 			{
-				num = int.Parse(source.ToString());
+				roundBy = int.Parse(source.ToString());
 			}
 			catch (Exception)
 			{
 				return;
 			}
-			roundByNumericBox.Value = num;
-			Helper.Session.KeyBoard.myKeyboard.CastResponse = (dvGeneralEvent)Delegate.Remove(Helper.Session.KeyBoard.myKeyboard.CastResponse, new dvGeneralEvent(RoundByResponseCasted));
+			roundByNumericBox.Value = roundBy;
+			Helper.Session.KeyBoard.myKeyboard.CastResponse -= new dvGeneralEvent(RoundByResponseCasted);
 			Helper.Session.KeyBoard.Hide();
 		}
 
@@ -112,14 +112,14 @@ namespace AutoExpense.Setting
 
 		public void RightMenu()
 		{
-			bool flag = true;
+			bool ok = true;
 			TControl.ErrorProvider.ClearErrors();
 			if ((int)roundByNumericBox.Value < 0)
 			{
-				flag = false;
+				ok = false;
 				TControl.ErrorProvider.SetError(roundByNumericBox, Helper.Shortcut.Data.Database.Tables.Translation.Translate("DataNonValid"));
 			}
-			if (!flag)
+			if (!ok)
 			{
 				return;
 			}

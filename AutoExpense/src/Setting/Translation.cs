@@ -53,7 +53,7 @@ namespace AutoExpense.Setting {
 			this.BackColor = Media.ColorListBack;
 			SetDataTranslation();
 			#region "Event attached"
-			CastSupplimentarMenu = (dvGeneralEvent)Delegate.Combine(CastSupplimentarMenu, new dvGeneralEvent(MenuEventCasted));
+			CastSupplimentarMenu += new dvGeneralEvent(MenuEventCasted);
 			listControl.SelectedItemClicked += new EventHandler(listControl_SelectedItemClicked);
 			#endregion
 		}
@@ -69,13 +69,13 @@ namespace AutoExpense.Setting {
 			var orderQuery = from trans in Data.Database.Tables.Translation.Rows
 							 orderby trans.Code
 							 select trans;
-			foreach (DalvoTra.Tables.Translation.TranslationRow a in orderQuery) {
+			foreach (DalvoTra.Tables.Translation.TranslationRow transRow in orderQuery) {
 				// Both the title and the value hold the code, which is the key later used to find
 				// the row.
-				listControl.AddItem(a.Code, a.Value, a.Code);
+				listControl.AddItem(transRow.Code, transRow.Value, transRow.Code);
 				// This marks the row as shown, which RefreshTranslation uses to choose between
 				// updating and adding.
-				a.ListAttached = true;
+				transRow.ListAttached = true;
 			}
 			// The record count row is always added, even when there are no translations. It and
 			// the blank row carry no code.
@@ -84,15 +84,14 @@ namespace AutoExpense.Setting {
 		}
 
 		void EditTranslation(string code) {
-			DalvoTra.Tables.Translation.TranslationRow transRow = null;
-			transRow = Data.Database.Tables.Translation.FindByCode(code);
+			DalvoTra.Tables.Translation.TranslationRow transRow = Data.Database.Tables.Translation.FindByCode(code);
 
 			Detail.Translation detTranslation = new Detail.Translation(transRow);
 			detTranslation.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Cancel");
 			detTranslation.CustomMenu.Right = Data.Database.Tables.Translation.Translate("Save");
-			detTranslation.CastClose = (dvGeneralEvent)Delegate.Combine(detTranslation.CastClose, CastClose);
-			detTranslation.CastOpen = (dvGeneralEvent)Delegate.Combine(detTranslation.CastOpen, CastOpen);
-			detTranslation.CastRefresh = (dvGeneralEvent)Delegate.Combine(detTranslation.CastRefresh, new dvGeneralEvent(RefreshTranslation));
+			detTranslation.CastClose += CastClose;
+			detTranslation.CastOpen += CastOpen;
+			detTranslation.CastRefresh += new dvGeneralEvent(RefreshTranslation);
 			CastOpen(detTranslation);
 		}
 
