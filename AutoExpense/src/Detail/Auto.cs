@@ -139,19 +139,17 @@ namespace AutoExpense.Detail
             Session.KeyBoard.myKeyboard.DisplayTitle = this.descriptionLabel.Text;
             Session.KeyBoard.myKeyboard.Value = this.descriptionTextBox.Text;
             Session.KeyBoard.myKeyboard.SetSubProfile("Upper");
-            DrameNex.Keyboard.Key myKeyboard = Session.KeyBoard.myKeyboard;
             // The response handler is added to the shared keyboard's delegate and taken off again
             // once a response arrives, so each press gets exactly one reply.
-            myKeyboard.CastResponse = (DrameNex.dvGeneralEvent)Delegate.Remove(myKeyboard.CastResponse, new DrameNex.dvGeneralEvent(this.DescriptionResponseCasted));
-            myKeyboard.CastResponse = (DrameNex.dvGeneralEvent)Delegate.Combine(myKeyboard.CastResponse, new DrameNex.dvGeneralEvent(this.DescriptionResponseCasted));
+            Session.KeyBoard.myKeyboard.CastResponse -= new DrameNex.dvGeneralEvent(this.DescriptionResponseCasted);
+            Session.KeyBoard.myKeyboard.CastResponse += new DrameNex.dvGeneralEvent(this.DescriptionResponseCasted);
             Session.KeyBoard.Show();
         }
 
         private void DescriptionResponseCasted(object source)
         {
             this.descriptionTextBox.Text = source.ToString();
-            DrameNex.Keyboard.Key myKeyboard = Session.KeyBoard.myKeyboard;
-            myKeyboard.CastResponse = (DrameNex.dvGeneralEvent)Delegate.Remove(myKeyboard.CastResponse, new DrameNex.dvGeneralEvent(this.DescriptionResponseCasted));
+            Session.KeyBoard.myKeyboard.CastResponse -= new DrameNex.dvGeneralEvent(this.DescriptionResponseCasted);
             Session.KeyBoard.Hide();
         }
 
@@ -160,9 +158,8 @@ namespace AutoExpense.Detail
             Session.KeyBoard.myKeyboard.DisplayTitle = this.kmLabel.Text;
             Session.KeyBoard.myKeyboard.Value = this.kmNumericBox.Text;
             Session.KeyBoard.myKeyboard.SetSubProfile("Numpad");
-            DrameNex.Keyboard.Key myKeyboard = Session.KeyBoard.myKeyboard;
-            myKeyboard.CastResponse = (DrameNex.dvGeneralEvent)Delegate.Remove(myKeyboard.CastResponse, new DrameNex.dvGeneralEvent(this.KMResponseCasted));
-            myKeyboard.CastResponse = (DrameNex.dvGeneralEvent)Delegate.Combine(myKeyboard.CastResponse, new DrameNex.dvGeneralEvent(this.KMResponseCasted));
+            Session.KeyBoard.myKeyboard.CastResponse -= new DrameNex.dvGeneralEvent(this.KMResponseCasted);
+            Session.KeyBoard.myKeyboard.CastResponse += new DrameNex.dvGeneralEvent(this.KMResponseCasted);
             Session.KeyBoard.Show();
         }
 
@@ -180,8 +177,7 @@ namespace AutoExpense.Detail
                 return;
             }
             this.kmNumericBox.Value = value;
-            DrameNex.Keyboard.Key myKeyboard = Session.KeyBoard.myKeyboard;
-            myKeyboard.CastResponse = (DrameNex.dvGeneralEvent)Delegate.Remove(myKeyboard.CastResponse, new DrameNex.dvGeneralEvent(this.KMResponseCasted));
+            Session.KeyBoard.myKeyboard.CastResponse -= new DrameNex.dvGeneralEvent(this.KMResponseCasted);
             Session.KeyBoard.Hide();
         }
 
