@@ -374,8 +374,8 @@ namespace AutoExpense.Detail
 			Session.KeyBoard.myKeyboard.SetSubProfile("Numpad");
 			// Combine rather than assign, so other subscribers on the shared keyboard keep their
 			// handlers; this one is removed first, so repeated clicks keep one subscription.
-			Session.KeyBoard.myKeyboard.CastResponse = (DrameNex.dvGeneralEvent)Delegate.Remove(Session.KeyBoard.myKeyboard.CastResponse, new DrameNex.dvGeneralEvent(AmountResponseCasted));
-			Session.KeyBoard.myKeyboard.CastResponse = (DrameNex.dvGeneralEvent)Delegate.Combine(Session.KeyBoard.myKeyboard.CastResponse, new DrameNex.dvGeneralEvent(AmountResponseCasted));
+			Session.KeyBoard.myKeyboard.CastResponse -= new DrameNex.dvGeneralEvent(AmountResponseCasted);
+			Session.KeyBoard.myKeyboard.CastResponse += new DrameNex.dvGeneralEvent(AmountResponseCasted);
 			Session.KeyBoard.Show();
 
 		}
@@ -392,9 +392,9 @@ namespace AutoExpense.Detail
 			}
 			amountNumericBox.Value = value;
 			// The handler is detached only after a parseable value, so on a parse failure it stays
-			// combined and the keyboard stays open for another try; Delegate.Remove matches by
+			// combined and the keyboard stays open for another try; removal matches by
 			// target and method, so a fresh delegate instance removes the one added on click.
-			Session.KeyBoard.myKeyboard.CastResponse = (DrameNex.dvGeneralEvent) Delegate.Remove(Session.KeyBoard.myKeyboard.CastResponse, new DrameNex.dvGeneralEvent(AmountResponseCasted));
+			Session.KeyBoard.myKeyboard.CastResponse -= new DrameNex.dvGeneralEvent(AmountResponseCasted);
 			Session.KeyBoard.Hide();
 		}
 		private void reasonKeyBoardButton_Click(object sender, EventArgs e)
@@ -402,14 +402,14 @@ namespace AutoExpense.Detail
 			Session.KeyBoard.myKeyboard.DisplayTitle = reasonLabel.Text;
 			Session.KeyBoard.myKeyboard.Value = reasonTextBox.Text;
 			Session.KeyBoard.myKeyboard.SetSubProfile("Upper");
-			Session.KeyBoard.myKeyboard.CastResponse = (DrameNex.dvGeneralEvent) Delegate.Remove(Session.KeyBoard.myKeyboard.CastResponse, new DrameNex.dvGeneralEvent(ReasonResponseCasted));
-			Session.KeyBoard.myKeyboard.CastResponse = (DrameNex.dvGeneralEvent) Delegate.Combine(Session.KeyBoard.myKeyboard.CastResponse, new DrameNex.dvGeneralEvent(ReasonResponseCasted));
+			Session.KeyBoard.myKeyboard.CastResponse -= new DrameNex.dvGeneralEvent(ReasonResponseCasted);
+			Session.KeyBoard.myKeyboard.CastResponse += new DrameNex.dvGeneralEvent(ReasonResponseCasted);
 			Session.KeyBoard.Show();
 		}
 		private void ReasonResponseCasted(object source)
 		{
 			reasonTextBox.Text = source.ToString();
-			Session.KeyBoard.myKeyboard.CastResponse = (DrameNex.dvGeneralEvent)Delegate.Remove(Session.KeyBoard.myKeyboard.CastResponse, new DrameNex.dvGeneralEvent(ReasonResponseCasted));
+			Session.KeyBoard.myKeyboard.CastResponse -= new DrameNex.dvGeneralEvent(ReasonResponseCasted);
 			Session.KeyBoard.Hide();
 		}
 		private void commentKeyBoardButton_Click(object sender, EventArgs e)
@@ -417,14 +417,14 @@ namespace AutoExpense.Detail
 			Session.KeyBoard.myKeyboard.DisplayTitle = commentLabel.Text;
 			Session.KeyBoard.myKeyboard.Value = commentTextBox.Text;
 			Session.KeyBoard.myKeyboard.SetSubProfile("Upper");
-			Session.KeyBoard.myKeyboard.CastResponse = (DrameNex.dvGeneralEvent)Delegate.Remove(Session.KeyBoard.myKeyboard.CastResponse, new DrameNex.dvGeneralEvent(CommentResponseCasted));
-			Session.KeyBoard.myKeyboard.CastResponse = (DrameNex.dvGeneralEvent)Delegate.Combine(Session.KeyBoard.myKeyboard.CastResponse, new DrameNex.dvGeneralEvent(CommentResponseCasted));
+			Session.KeyBoard.myKeyboard.CastResponse -= new DrameNex.dvGeneralEvent(CommentResponseCasted);
+			Session.KeyBoard.myKeyboard.CastResponse += new DrameNex.dvGeneralEvent(CommentResponseCasted);
 			Session.KeyBoard.Show();
 		}
 		private void CommentResponseCasted(object source)
 		{
 			commentTextBox.Text = source.ToString();
-			Session.KeyBoard.myKeyboard.CastResponse = (DrameNex.dvGeneralEvent)Delegate.Remove(Session.KeyBoard.myKeyboard.CastResponse, new DrameNex.dvGeneralEvent(CommentResponseCasted));
+			Session.KeyBoard.myKeyboard.CastResponse -= new DrameNex.dvGeneralEvent(CommentResponseCasted);
 			Session.KeyBoard.Hide();
 		}
 		#endregion

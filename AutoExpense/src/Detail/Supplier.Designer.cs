@@ -184,15 +184,15 @@ namespace AutoExpense.Detail
 			Helper.Session.KeyBoard.myKeyboard.DisplayTitle = descriptionLabel.Text;
 			Helper.Session.KeyBoard.myKeyboard.Value = descriptionTextBox.Text;
 			Helper.Session.KeyBoard.myKeyboard.SetSubProfile("Upper");
-			Helper.Session.KeyBoard.myKeyboard.CastResponse = (global::DrameNex.dvGeneralEvent)System.Delegate.Remove(Helper.Session.KeyBoard.myKeyboard.CastResponse, new global::DrameNex.dvGeneralEvent(ResponseCasted));
-			Helper.Session.KeyBoard.myKeyboard.CastResponse = (global::DrameNex.dvGeneralEvent)System.Delegate.Combine(Helper.Session.KeyBoard.myKeyboard.CastResponse, new global::DrameNex.dvGeneralEvent(ResponseCasted));
+			Helper.Session.KeyBoard.myKeyboard.CastResponse -= new global::DrameNex.dvGeneralEvent(ResponseCasted);
+			Helper.Session.KeyBoard.myKeyboard.CastResponse += new global::DrameNex.dvGeneralEvent(ResponseCasted);
 			Helper.Session.KeyBoard.Show();
 		}
 
 		private void ResponseCasted(object source)
 		{
 			descriptionTextBox.Text = source.ToString();
-			Helper.Session.KeyBoard.myKeyboard.CastResponse = (global::DrameNex.dvGeneralEvent)System.Delegate.Remove(Helper.Session.KeyBoard.myKeyboard.CastResponse, new global::DrameNex.dvGeneralEvent(ResponseCasted));
+			Helper.Session.KeyBoard.myKeyboard.CastResponse -= new global::DrameNex.dvGeneralEvent(ResponseCasted);
 			Helper.Session.KeyBoard.Hide();
 		}
 	}
