@@ -23,7 +23,7 @@ namespace AutoExpense.Detail
 			}
 		}
 		
-		public new DalvoTra.Tables.Operator.OperatorRow OperatorRow
+		public DalvoTra.Tables.Operator.OperatorRow OperatorRow
 		{
 			get 
     		{ 
