@@ -54,7 +54,7 @@ namespace AutoExpense.Detail
             this.lastNameLabel.Text = "Lastname";
 
 
-            this.firstNameKeyBoardButton.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Right));
+            this.firstNameKeyBoardButton.Anchor = System.Windows.Forms.AnchorStyles.Right;
             this.firstNameKeyBoardButton.BorderColor = System.Drawing.Color.Silver;
             this.firstNameKeyBoardButton.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular);
             this.firstNameKeyBoardButton.GradientEndColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
@@ -71,7 +71,7 @@ namespace AutoExpense.Detail
             this.firstNameKeyBoardButton.UseGradient = true;
             this.firstNameKeyBoardButton.Click += new System.EventHandler(this.firstNameKeyBoardButton_Click);
 
-            this.lastNameKeyBoardButton.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Right));
+            this.lastNameKeyBoardButton.Anchor = System.Windows.Forms.AnchorStyles.Right;
             this.lastNameKeyBoardButton.BorderColor = System.Drawing.Color.Silver;
             this.lastNameKeyBoardButton.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular);
             this.lastNameKeyBoardButton.GradientEndColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));

@@ -67,7 +67,7 @@ namespace AutoExpense.Detail
             this.descriptionTextBox.TabIndex = 0;
 
             // descriptionLabel
-            this.descriptionLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left)));
+            this.descriptionLabel.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this.descriptionLabel.Font = new Font("Tahoma", 10F, (FontStyle.Regular));
             this.descriptionLabel.ForeColor = Color.White;
             this.descriptionLabel.Location = new System.Drawing.Point(2, 137);
@@ -77,7 +77,7 @@ namespace AutoExpense.Detail
 
             //descriptionKeyBoardButton
             this.descriptionKeyBoardButton.BorderColor = Color.Silver;
-            this.descriptionKeyBoardButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Right)));
+            this.descriptionKeyBoardButton.Anchor = System.Windows.Forms.AnchorStyles.Right;
             this.descriptionKeyBoardButton.Font = new Font("Tahoma", 10F, (FontStyle.Regular));
             this.descriptionKeyBoardButton.GradientEndColor = Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.descriptionKeyBoardButton.GradientStart = 20;
@@ -102,7 +102,7 @@ namespace AutoExpense.Detail
             this.codeLabel.Size = new System.Drawing.Size(234, 45);
             this.codeLabel.Text = "Code";
 
-            this.AutoScaleMode = ((System.Windows.Forms.AutoScaleMode)(AutoScaleMode.Inherit));
+            this.AutoScaleMode = AutoScaleMode.Inherit;
             this.Controls.Add(this.descriptionTextBox);
             this.Controls.Add(this.descriptionKeyBoardButton);
             this.Controls.Add(this.codeLabel);
