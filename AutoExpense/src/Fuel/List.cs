@@ -113,8 +113,8 @@ namespace AutoExpense.Fuel
         {
             // The menu returns the value given when the item was added in RightMenu, so the source
             // is always one of these enum values.
-            eSuplimentMenu s = (eSuplimentMenu)source;
-            if (s == eSuplimentMenu.New)
+            eSuplimentMenu menuSelected = (eSuplimentMenu)source;
+            if (menuSelected == eSuplimentMenu.New)
             {
                 Cursor.Current = Cursors.WaitCursor;
 
@@ -136,7 +136,7 @@ namespace AutoExpense.Fuel
 
                 Cursor.Current = Cursors.Default;
             }
-            else if (s == eSuplimentMenu.Edit)
+            else if (menuSelected == eSuplimentMenu.Edit)
             {
                 if (listControl.SelectedItem == null || listControl.SelectedItem.Value == null)
                     return;
@@ -154,7 +154,7 @@ namespace AutoExpense.Fuel
 
                 Cursor.Current = Cursors.Default;
             }
-            else if (s == eSuplimentMenu.Delete)
+            else if (menuSelected == eSuplimentMenu.Delete)
             {
                 DeleteFuel();
             }
