@@ -87,9 +87,9 @@ namespace AutoExpense.Report
             main.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Exit");
             // Open and close requests from child screens are chained to this form's own handlers,
             // so the host that shows this menu also shows and closes the children.
-            main.CastOpen = (dvGeneralEvent)Delegate.Combine(main.CastOpen, this.CastOpen);
-            main.CastClose = (dvGeneralEvent)Delegate.Combine(main.CastClose, this.CastClose);
-            main.CastContextMenu = (dvGeneralEvent)Delegate.Combine(main.CastContextMenu, this.CastContextMenu);
+            main.CastOpen += this.CastOpen;
+            main.CastClose += this.CastClose;
+            main.CastContextMenu += this.CastContextMenu;
             // Child screens receive the range object at the time they open; a later change here
             // does not update screens that are already open.
             main.RangeResponse = this.RangeResponse;
@@ -102,8 +102,8 @@ namespace AutoExpense.Report
             Cursor.Current = Cursors.WaitCursor;
             StatisticMain main = new StatisticMain();
             main.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Exit");
-            main.CastOpen = (dvGeneralEvent)Delegate.Combine(main.CastOpen, this.CastOpen);
-            main.CastClose = (dvGeneralEvent)Delegate.Combine(main.CastClose, this.CastClose);
+            main.CastOpen += this.CastOpen;
+            main.CastClose += this.CastClose;
             main.RangeResponse = this.RangeResponse;
             this.CastOpen(main);
             Cursor.Current = Cursors.Default;
@@ -114,8 +114,8 @@ namespace AutoExpense.Report
             Cursor.Current = Cursors.WaitCursor;
             EstimationMain main = new EstimationMain();
             main.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Exit");
-            main.CastOpen = (dvGeneralEvent)Delegate.Combine(main.CastOpen, this.CastOpen);
-            main.CastClose = (dvGeneralEvent)Delegate.Combine(main.CastClose, this.CastClose);
+            main.CastOpen += this.CastOpen;
+            main.CastClose += this.CastClose;
             main.RangeResponse = this.RangeResponse;
             this.CastOpen(main);
             Cursor.Current = Cursors.Default;
@@ -129,9 +129,9 @@ namespace AutoExpense.Report
             Range range = new Range(this.RangeResponse);
             range.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Cancel");
             range.CustomMenu.Right = Data.Database.Tables.Translation.Translate("OK");
-            range.CastClose = (dvGeneralEvent)Delegate.Combine(range.CastClose, this.CastClose);
-            range.CastOpen = (dvGeneralEvent)Delegate.Combine(range.CastOpen, this.CastOpen);
-            range.CastRefresh = (dvGeneralEvent)Delegate.Combine(range.CastRefresh, new dvGeneralEvent(this.RangeIsModified));
+            range.CastClose += this.CastClose;
+            range.CastOpen += this.CastOpen;
+            range.CastRefresh += new dvGeneralEvent(this.RangeIsModified);
             this.CastOpen(range);
             Cursor.Current = Cursors.Default;
         }

@@ -101,7 +101,7 @@ namespace AutoExpense.Service
 		{
 			if (Helper.Shortcut.Data.IsRuntime)
 			{
-				Text = ((MenuChildType != 0) ? string.Format("{0} {1}", Helper.Shortcut.Data.Database.Tables.Translation.Translate("Menu"), Helper.Shortcut.Data.Database.Tables.Translation.Translate("SparePart")) : string.Format("{0} {1}", Helper.Shortcut.Data.Database.Tables.Translation.Translate("Menu"), Helper.Shortcut.Data.Database.Tables.Translation.Translate("Consumable")));
+				Text = ((MenuChildType != eMenuChild.Consumable) ? string.Format("{0} {1}", Helper.Shortcut.Data.Database.Tables.Translation.Translate("Menu"), Helper.Shortcut.Data.Database.Tables.Translation.Translate("SparePart")) : string.Format("{0} {1}", Helper.Shortcut.Data.Database.Tables.Translation.Translate("Menu"), Helper.Shortcut.Data.Database.Tables.Translation.Translate("Consumable")));
 			}
 		}
 
@@ -113,9 +113,9 @@ namespace AutoExpense.Service
 				global::DalvoTra.Tables.ServiceConsumable.ServiceConsumableRow serviceConsumableRow = Helper.Shortcut.Data.Database.Tables.ServiceConsumable.NewServiceConsumableRow();
 				serviceConsumableRow.IDService = ServiceRow.IDService;
 				DetailConsumable detailConsumable = new DetailConsumable(serviceConsumableRow);
-				detailConsumable.CastClose = (dvGeneralEvent)Delegate.Combine(detailConsumable.CastClose, base.CastClose);
-				detailConsumable.CastOpen = (dvGeneralEvent)Delegate.Combine(detailConsumable.CastOpen, base.CastOpen);
-				detailConsumable.CastRefresh = (dvGeneralEvent)Delegate.Combine(detailConsumable.CastRefresh, base.CastRefresh);
+				detailConsumable.CastClose += base.CastClose;
+				detailConsumable.CastOpen += base.CastOpen;
+				detailConsumable.CastRefresh += base.CastRefresh;
 				detailConsumable.CustomMenu.Left = Helper.Shortcut.Data.Database.Tables.Translation.Translate("Exit");
 				detailConsumable.CustomMenu.Right = Helper.Shortcut.Data.Database.Tables.Translation.Translate("OK");
 				base.CastOpen(detailConsumable);
@@ -125,9 +125,9 @@ namespace AutoExpense.Service
 				global::DalvoTra.Tables.ServiceSparePart.ServiceSparePartRow serviceSparePartRow = Helper.Shortcut.Data.Database.Tables.ServiceSparePart.NewServiceSparePartRow();
 				serviceSparePartRow.IDService = ServiceRow.IDService;
 				DetailServiceSparePart detailServiceSparePart = new DetailServiceSparePart(serviceSparePartRow);
-				detailServiceSparePart.CastClose = (dvGeneralEvent)Delegate.Combine(detailServiceSparePart.CastClose, base.CastClose);
-				detailServiceSparePart.CastOpen = (dvGeneralEvent)Delegate.Combine(detailServiceSparePart.CastOpen, base.CastOpen);
-				detailServiceSparePart.CastRefresh = (dvGeneralEvent)Delegate.Combine(detailServiceSparePart.CastRefresh, base.CastRefresh);
+				detailServiceSparePart.CastClose += base.CastClose;
+				detailServiceSparePart.CastOpen += base.CastOpen;
+				detailServiceSparePart.CastRefresh += base.CastRefresh;
 				detailServiceSparePart.CustomMenu.Left = Helper.Shortcut.Data.Database.Tables.Translation.Translate("Exit");
 				detailServiceSparePart.CustomMenu.Right = Helper.Shortcut.Data.Database.Tables.Translation.Translate("OK");
 				base.CastOpen(detailServiceSparePart);
@@ -139,9 +139,9 @@ namespace AutoExpense.Service
 		{
 			Cursor.Current = Cursors.WaitCursor;
 			ListChild listChild = new ListChild();
-			listChild.CastClose = (dvGeneralEvent)Delegate.Combine(listChild.CastClose, base.CastClose);
-			listChild.CastOpen = (dvGeneralEvent)Delegate.Combine(listChild.CastOpen, base.CastOpen);
-			listChild.CastRefresh = (dvGeneralEvent)Delegate.Combine(listChild.CastRefresh, base.CastRefresh);
+			listChild.CastClose += base.CastClose;
+			listChild.CastOpen += base.CastOpen;
+			listChild.CastRefresh += base.CastRefresh;
 			listChild.MenuChild = MenuChildType;
 			listChild.CustomMenu.Left = Helper.Shortcut.Data.Database.Tables.Translation.Translate("Exit");
 			listChild.CustomMenu.Right = "";
