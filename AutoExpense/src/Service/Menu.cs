@@ -236,11 +236,11 @@ namespace AutoExpense.Service
         {
             Cursor.Current = Cursors.WaitCursor;
 
-            DalvoTra.Tables.Service.ServiceRow tS = Shortcut.Data.Database.Tables.Service.NewServiceRow();
+            DalvoTra.Tables.Service.ServiceRow serviceRow = Shortcut.Data.Database.Tables.Service.NewServiceRow();
             // A new record is dated now, not at a picked date.
-            tS.Date = DateTime.Now;
+            serviceRow.Date = DateTime.Now;
 
-            Detail detail = new Detail(tS);
+            Detail detail = new Detail(serviceRow);
             detail.CustomMenu.Left = Shortcut.Data.Database.Tables.Translation.Translate("Exit");
             detail.CustomMenu.Right = Shortcut.Data.Database.Tables.Translation.Translate("Save");
             // The detail form opens and closes other forms through this menu's own handlers.
@@ -258,7 +258,7 @@ namespace AutoExpense.Service
         {
             Cursor.Current = Cursors.WaitCursor;
 
-            Boolean boError = true;
+            Boolean isValid = true;
 
             // Marks from an earlier attempt are cleared first, so only the current range check
             // shows.
@@ -267,14 +267,14 @@ namespace AutoExpense.Service
             // Both pickers are marked because neither one alone is at fault.
             if (startingWithDateTimePickerControl.DateTime > endingWithDateTimePickerControl.DateTime)
             {
-                boError = false;
+                isValid = false;
                 TControl.ErrorProvider.SetError(startingWithDateTimePickerControl, Shortcut.Data.Database.Tables.Translation.Translate("DataNonValid"));
                 TControl.ErrorProvider.SetError(endingWithDateTimePickerControl, Shortcut.Data.Database.Tables.Translation.Translate("DataNonValid"));
             }
 
 
-            // boError is false here when the range is invalid, and then no list is opened.
-            if (boError == false)
+            // isValid is false here when the range is invalid, and then no list is opened.
+            if (isValid == false)
             {
                 Cursor.Current = Cursors.Default;
                 return;
