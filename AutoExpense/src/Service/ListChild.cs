@@ -210,21 +210,21 @@ namespace AutoExpense.Service
             Cursor.Current = Cursors.WaitCursor;
 
             // The selected item's title is put into the confirmation text. The actual delete
-            // happens only in AutoDeleteConfirmation, when the dialog reports its response.
+            // happens only in ServiceChildDeleteConfirmation, when the dialog reports its response.
             message = new MessageInput(Helper.Shortcut.Data.Database.Tables.Translation.Translate("Confirmation"), string.Format(Helper.Shortcut.Data.Database.Tables.Translation.Translate("ConfirmDeleteWithInheritedData"), listControl.SelectedItem.Title), MessageInput.eTypeMessage.Information);
             message.CustomMenu.Left = Helper.Shortcut.Data.Database.Tables.Translation.Translate("Cancel");
             message.CustomMenu.Right = Helper.Shortcut.Data.Database.Tables.Translation.Translate("OK");
             message.CastClose += CastClose;
-            message.CastRefresh += AutoDeleteConfirmation;
+            message.CastRefresh += ServiceChildDeleteConfirmation;
             CastOpen(message);
 
             Cursor.Current = Cursors.Default;
         }
 
         /// <summary>
-        /// Auto Delete Confirmation Result From MessageInput Form
+        /// Service Child Delete Confirmation Result From MessageInput Form
         /// </summary>
-        private void AutoDeleteConfirmation(object source)
+        private void ServiceChildDeleteConfirmation(object source)
         {
             // The confirmation dialog raises CastRefresh with its response as the source, so the
             // object is cast straight to the response enum. Any response other than Cancel goes on
