@@ -28,10 +28,10 @@ namespace AutoExpense.Report
                 this.PerformDesign();
                 this.PerformTranslation();
                 // Default range is the three full months before this one plus the current month.
-                // For a date in May: 1 February 00:00:00 to 31 May 23:59:59 (0x17, 0x3b, 0x3b are
-                // 23, 59, 59). The end is found by stepping to the 1st of next month and back one
-                // day, so it also works for short months.
-                this.RangeResponse = new RangeResponse(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1, 0, 0, 0).AddMonths(-3), new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1, 0x17, 0x3b, 0x3b).AddMonths(1).AddDays(-1.0), Range.eRangeType.Month);
+                // For a date in May: 1 February 00:00:00 to 31 May 23:59:59. The end is found by
+                // stepping to the 1st of next month and back one day, so it also works for short
+                // months.
+                this.RangeResponse = new RangeResponse(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1, 0, 0, 0).AddMonths(-3), new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1, 23, 59, 59).AddMonths(1).AddDays(-1.0), Range.eRangeType.Month);
             }
         }
 
