@@ -116,7 +116,7 @@ namespace AutoExpense.Service
 
             // DetailConsumable
             this.AutoScaleDimensions = new SizeF(96F, 96F);
-            this.AutoScaleMode = ((System.Windows.Forms.AutoScaleMode)(AutoScaleMode.Dpi));
+            this.AutoScaleMode = AutoScaleMode.Dpi;
             this.Controls.Add(this.amountKeyBoardButton);
             this.Controls.Add(this.consumableLabel);
             this.Controls.Add(this.amountLabel);
