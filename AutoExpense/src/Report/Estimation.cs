@@ -85,13 +85,13 @@ namespace AutoExpense.Report
             var mostUsedSupplierSorted = Shortcut.Data.Database.Tables.Fuel.Estimation.Lines.OrderByDescending(mostUsedSupplier => mostUsedSupplier.Records);
             var mostUsedSuppliers = mostUsedSupplierSorted.First();
 
-            listControl.AddItem($"{Shortcut.Data.Database.Tables.Translation.Translate("MostUsed")}: {mostUsedSuppliers.Supplier}", $"{mostUsedSuppliers.Records} {Records}".ToString(), Shortcut.Media.ColorGood);
+            listControl.AddItem($"{Shortcut.Data.Database.Tables.Translation.Translate("MostUsed")}: {mostUsedSuppliers.Supplier}", $"{mostUsedSuppliers.Records} {Records}", Shortcut.Media.ColorGood);
 
             //Least Used Supplier
             var leastUsedSupplierSorted = Shortcut.Data.Database.Tables.Fuel.Estimation.Lines.OrderBy(leastUsedSupplier => leastUsedSupplier.Records);
             var leastUsedSuppliers = leastUsedSupplierSorted.First();
 
-            listControl.AddItem($"{Shortcut.Data.Database.Tables.Translation.Translate("LeastUsed")}: {leastUsedSuppliers.Supplier}", $"{leastUsedSuppliers.Records} {Records}".ToString(), Shortcut.Media.ColorBad);
+            listControl.AddItem($"{Shortcut.Data.Database.Tables.Translation.Translate("LeastUsed")}: {leastUsedSuppliers.Supplier}", $"{leastUsedSuppliers.Records} {Records}", Shortcut.Media.ColorBad);
             listControl.AddItem(string.Empty, string.Empty);
 
         }
