@@ -20,9 +20,9 @@ namespace AutoExpense.Report {
       this.myChartLine.TabIndex = 3;
       this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-      this.Controls.Add(((System.Windows.Forms.Control)(this.myChartLine)));
+      this.Controls.Add(this.myChartLine);
       this.Name = "ChartLine";
-      this.Controls.SetChildIndex(((System.Windows.Forms.Control)(this.myChartLine)), 0);
+      this.Controls.SetChildIndex(this.myChartLine, 0);
       this.ResumeLayout(false);
     }
   }

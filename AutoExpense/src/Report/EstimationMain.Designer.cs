@@ -31,11 +31,11 @@ namespace AutoExpense.Report {
       this.serviceMenuItem.Click += new System.EventHandler(this.serviceMenuItem_Click);
       this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-      this.Controls.Add(((System.Windows.Forms.Control)(this.serviceMenuItem)));
-      this.Controls.Add(((System.Windows.Forms.Control)(this.fuelMenuItem)));
+      this.Controls.Add(this.serviceMenuItem);
+      this.Controls.Add(this.fuelMenuItem);
       this.Name = "EstimationMain";
-      this.Controls.SetChildIndex(((System.Windows.Forms.Control)(this.fuelMenuItem)), 0);
-      this.Controls.SetChildIndex(((System.Windows.Forms.Control)(this.serviceMenuItem)), 0);
+      this.Controls.SetChildIndex(this.fuelMenuItem, 0);
+      this.Controls.SetChildIndex(this.serviceMenuItem, 0);
       this.ResumeLayout(false);
     }
   }
