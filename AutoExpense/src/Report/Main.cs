@@ -28,10 +28,10 @@ namespace AutoExpense.Report
                 this.PerformDesign();
                 this.PerformTranslation();
                 // Default range is the three full months before this one plus the current month.
-                // For a date in May: 1 February 00:00:00 to 31 May 23:59:59 (0x17, 0x3b, 0x3b are
-                // 23, 59, 59). The end is found by stepping to the 1st of next month and back one
-                // day, so it also works for short months.
-                this.RangeResponse = new RangeResponse(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1, 0, 0, 0).AddMonths(-3), new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1, 0x17, 0x3b, 0x3b).AddMonths(1).AddDays(-1.0), Range.eRangeType.Month);
+                // For a date in May: 1 February 00:00:00 to 31 May 23:59:59. The end is found by
+                // stepping to the 1st of next month and back one day, so it also works for short
+                // months.
+                this.RangeResponse = new RangeResponse(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1, 0, 0, 0).AddMonths(-3), new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1, 23, 59, 59).AddMonths(1).AddDays(-1.0), Range.eRangeType.Month);
             }
         }
 
@@ -87,9 +87,9 @@ namespace AutoExpense.Report
             main.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Exit");
             // Open and close requests from child screens are chained to this form's own handlers,
             // so the host that shows this menu also shows and closes the children.
-            main.CastOpen = (dvGeneralEvent)Delegate.Combine(main.CastOpen, this.CastOpen);
-            main.CastClose = (dvGeneralEvent)Delegate.Combine(main.CastClose, this.CastClose);
-            main.CastContextMenu = (dvGeneralEvent)Delegate.Combine(main.CastContextMenu, this.CastContextMenu);
+            main.CastOpen += this.CastOpen;
+            main.CastClose += this.CastClose;
+            main.CastContextMenu += this.CastContextMenu;
             // Child screens receive the range object at the time they open; a later change here
             // does not update screens that are already open.
             main.RangeResponse = this.RangeResponse;
@@ -102,8 +102,8 @@ namespace AutoExpense.Report
             Cursor.Current = Cursors.WaitCursor;
             StatisticMain main = new StatisticMain();
             main.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Exit");
-            main.CastOpen = (dvGeneralEvent)Delegate.Combine(main.CastOpen, this.CastOpen);
-            main.CastClose = (dvGeneralEvent)Delegate.Combine(main.CastClose, this.CastClose);
+            main.CastOpen += this.CastOpen;
+            main.CastClose += this.CastClose;
             main.RangeResponse = this.RangeResponse;
             this.CastOpen(main);
             Cursor.Current = Cursors.Default;
@@ -114,8 +114,8 @@ namespace AutoExpense.Report
             Cursor.Current = Cursors.WaitCursor;
             EstimationMain main = new EstimationMain();
             main.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Exit");
-            main.CastOpen = (dvGeneralEvent)Delegate.Combine(main.CastOpen, this.CastOpen);
-            main.CastClose = (dvGeneralEvent)Delegate.Combine(main.CastClose, this.CastClose);
+            main.CastOpen += this.CastOpen;
+            main.CastClose += this.CastClose;
             main.RangeResponse = this.RangeResponse;
             this.CastOpen(main);
             Cursor.Current = Cursors.Default;
@@ -129,9 +129,9 @@ namespace AutoExpense.Report
             Range range = new Range(this.RangeResponse);
             range.CustomMenu.Left = Data.Database.Tables.Translation.Translate("Cancel");
             range.CustomMenu.Right = Data.Database.Tables.Translation.Translate("OK");
-            range.CastClose = (dvGeneralEvent)Delegate.Combine(range.CastClose, this.CastClose);
-            range.CastOpen = (dvGeneralEvent)Delegate.Combine(range.CastOpen, this.CastOpen);
-            range.CastRefresh = (dvGeneralEvent)Delegate.Combine(range.CastRefresh, new dvGeneralEvent(this.RangeIsModified));
+            range.CastClose += this.CastClose;
+            range.CastOpen += this.CastOpen;
+            range.CastRefresh += new dvGeneralEvent(this.RangeIsModified);
             this.CastOpen(range);
             Cursor.Current = Cursors.Default;
         }
