@@ -20,8 +20,8 @@ namespace AutoExpense.List {
         CastSupplimentarMenu += new ElveVio.dvGeneralEvent(MenuEventCasted);
         listControl.SelectedItemClicked += new EventHandler(listControlSelectedItemClicked);
 
-        // This height is overwritten by SetDataSparePart, which runs earlier and uses one eighth
-        // of the height plus 15.
+        // This height replaces the one eighth of the height plus 15 that SetDataSparePart, which
+        // runs earlier, set; the next refresh sets that again.
         listControl.ItemHeight = this.Bounds.Height / 8;
       }
     }
