@@ -56,7 +56,7 @@ namespace AutoExpense.Tests
         [Fact]
         public void KeyboardProfileIsCreatedOnFirstStartAndReadBackOnTheNext()
         {
-            string folder = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Keyboard");
+            string folder = Path.Combine(DrameNex.Helper.Session.AppExePath, "Keyboard");
             // The folder path is kept once read (a test that started the program may have read it): empty it, keep it.
             if (Directory.Exists(folder)) foreach (string file in Directory.GetFiles(folder)) File.Delete(file);
             DrameNex.Helper.Session.KeyboardProfiles = null;
